@@ -100,8 +100,8 @@ namespace Core.Config
 
         public section GetSectionValue()
         {
-            // Throws InvalidCastException if the object slot holds something other than a section.
-            if (objvalue != null) return (section)objvalue;
+            // After a load the object slot holds a JSON token, which is read back as a section.
+            if (objvalue != null) return objvalue as section ?? GetObjValue<section>();
 
             return null;
         }

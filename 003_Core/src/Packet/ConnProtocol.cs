@@ -12,6 +12,16 @@ namespace Core.Packet
         IKEV2 = 4,
         IPSec = 5,
         GRE = 6,
-        Socks = 7
+        Socks = 7,
+        SSTP = 8,
+        Winolvpn = 9,
+        TUN = 10,
+        TU = 11,
+        TS = 12,
+        UD = 13,
+        TC = 14,
+        ENCRYPTED = 15,
+        Openvpn = OpenVPN,
+        AUTO = Auto
     }
 }

@@ -7,6 +7,14 @@ namespace Core.Packet
     {
         Auto = 0,
         GameRoute = 1,
-        OverseasRoute = 2
+        OverseasRoute = 2,
+        custom = 3,
+        route = 4,
+        globalroutes = 5,
+        NoRule = 6,
+        VPN = 7,
+        DOVPN = 8,
+        S = 9,
+        AUTO = Auto
     }
 }

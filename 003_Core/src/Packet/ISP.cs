@@ -8,6 +8,9 @@ namespace Core.Packet
         ChinaTelecom = 0x15d,
         ChinaUnicom = 350,
         ChinaMobile = 0x15f,
-        Other = 0x163
+        Other = 0x163,
+        Dianxin = ChinaTelecom,
+        Wangtong = ChinaUnicom,
+        Yidong = ChinaMobile
     }
 }

@@ -5,6 +5,7 @@ namespace Core.Packet
     /// </summary>
     public enum UserLevel
     {
+        Mistake = 0,
         Free = 15,
         Standard = 20,
         Senior = 50,

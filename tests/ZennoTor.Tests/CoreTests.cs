@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Threading;
+using Core.Cache;
+using Core.Config;
+using Core.Packet;
+using Xunit;
+using Hidden = PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1;
+
+namespace ZennoTor.Tests
+{
+    public class CoreTests
+    {
+        [Fact]
+        public void SettingsFileRoundTripsAndHidesEncryptedValues()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            var cfg = new ConfigManage(file);
+            cfg.SetItemStringValue("basic", "test_ip", "localhost:8443");
+            cfg.SetItemCStringValue("remote", "login_url", "config/getUser");
+            var sub = new section("games");
+            sub.AddItem(new item("lol") { strvalue = "1" });
+            cfg.SetItemSectionValue("user", "mygames", sub);
+            cfg.SaveConfigFile();
+
+            var loaded = new ConfigManage(file);
+            Assert.Equal("localhost:8443", loaded.GetItemStringValue("basic", "test_ip"));
+            Assert.Equal("config/getUser", loaded.GetItem("remote", "login_url").cstrvalue);
+            Assert.Equal("1", loaded.GetItemSectionValue("user", "mygames").GetItem("lol").strvalue);
+            Assert.DoesNotContain("config/getUser", File.ReadAllText(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void CachedValueIsGoneAfterItsExpiry()
+        {
+            GlobalCache.Add("core.test", "v", 1);
+            Assert.Equal("v", GlobalCache.GetObject<string>("core.test"));
+            Thread.Sleep(1100);
+            Assert.Null(GlobalCache.GetObject<string>("core.test"));
+        }
+
+        [Fact]
+        public void LoginReplyIsParsed()
+        {
+            var ok = new LoginSession();
+            ok.Analysis(Hidden.x18ZyIKtY(4776) + "|2027-12-31 00:00:00|3|50|g|n|l|2026-12-14 10:00:00|127.0.0.1|" + Hidden.x18ZyIKtY(4740) + "|tok");
+            Assert.True(ok.loginState);
+            Assert.Equal("50", ok.level);
+            Assert.Equal(new DateTime(2027, 12, 31), ok.expireTime);
+            Assert.True(ok.IsPaidUser);
+
+            var bad = new LoginSession();
+            bad.Analysis("<html>error</html>");
+            Assert.False(bad.loginState);
+            Assert.Null(bad.expireTime);
+        }
+    }
+}
