@@ -10,7 +10,7 @@ namespace Core.Net.Http
     /// <summary>
     /// HTTP访问类
     /// </summary>
-    public class HttpHelper : IDisposable
+    public partial class HttpHelper : IDisposable
     {
         #region Httpitem类 请求参数类
         /// <summary>
@@ -99,6 +99,7 @@ namespace Core.Net.Http
         /// <param name="url">地址</param>
         public void HttpGetAsync(string url, object userToken = null)
         {
+            if (DownStringCompleted != null) { NewWebClient().DownloadStringAsync(new Uri(url), userToken); return; }
             SfHttpSpider spider = new SfHttpSpider();
             HttpItem item = new HttpItem()
             {
@@ -303,6 +304,7 @@ namespace Core.Net.Http
         /// <param name="url">地址</param>
         public void HttpGetFileAsync(string url, string fileName, object userToken = null)
         {
+            if (DownFileComplete != null || DownProgressChanged != null) { NewWebClient().DownloadFileAsync(new Uri(url), fileName, userToken); return; }
             SfHttpSpider spider = new SfHttpSpider();
             HttpItem item = new HttpItem()
             {
@@ -323,8 +325,7 @@ namespace Core.Net.Http
                     if (result.StatusCode != System.Net.HttpStatusCode.OK)
                     {
                         // In the byte mode both Result and ResultByte are passed on, so handlers
-                        // for file downloads should read ResultByte. The fileName parameter is
-                        // never used in this async form, so nothing is saved to disk.
+                        // for file downloads should read ResultByte.
                         HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
@@ -338,6 +339,7 @@ namespace Core.Net.Http
                     }
                     else
                     {
+                        IO.File.WriteAllBytes(fileName, result.ResultByte);
                         HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,

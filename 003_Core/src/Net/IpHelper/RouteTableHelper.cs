@@ -129,7 +129,7 @@ namespace Core.Net.IpHelper
                     }
 
                     string s0 = line.ToUpper().Replace("ROUTE ADD", "").Replace("METRIC", "").Replace("IF", "").Replace("DELETE", "").Replace("MASK", "").Replace("ADD", "").Replace("0000", "");
-                    string[] strs = s0.Split(' ');
+                    string[] strs = s0.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     s0 = null;
                     if (strs.Length < 5)
                     {
@@ -329,7 +329,7 @@ namespace Core.Net.IpHelper
                     }
                     netmask_value = dr["netmask_value"] as string;
                     gateway_value = dr["gateway_value"] as string;
-                    ip_uint32 = IpHlpApi.ParseToUintIP(ip);
+                    ip_uint32 = IpHlpApi.ParseToUintIP(string.IsNullOrEmpty(ip) ? destination : ip);
                     IpHlpApi.GetBestInterface(ip_uint32, out _if_id);
                     if (_if_id!= if_old)
                     {
@@ -370,7 +370,7 @@ namespace Core.Net.IpHelper
 
                 if (!ret)
                 {
-                    DeleteRoutes(retDt, null);
+                    DeleteRoutes(retDt, clientIp, clientGateway);
                 }
 
                 return ret;
@@ -385,7 +385,7 @@ namespace Core.Net.IpHelper
         ///删除路由
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool DeleteRoutes(DataTable dt, string clientIp = null)
+        public static bool DeleteRoutes(DataTable dt, string clientIp = null, string clientGateway = null)
         {
             bool ret = false;
             if (dt == null || dt.Rows.Count == 0)
@@ -485,9 +485,13 @@ namespace Core.Net.IpHelper
                     destination = dr["destination"] as string;
                     mask = dr["mask"] as string;
                     gateway = dr["gateway"] as string;
+                    if (!string.IsNullOrEmpty(gateway) && gateway.ToUpper() == "GATEWAY" && !string.IsNullOrEmpty(clientGateway))
+                    {
+                        gateway = clientGateway;
+                    }
                     netmask_value = dr["netmask_value"] as string;
                     gateway_value = dr["gateway_value"] as string;
-                    ip_uint32 = IpHlpApi.ParseToUintIP(ip);
+                    ip_uint32 = IpHlpApi.ParseToUintIP(string.IsNullOrEmpty(ip) ? destination : ip);
                     IpHlpApi.GetBestInterface(ip_uint32, out _if_id);
                     if (_if_id!= if_old)
                     {
@@ -497,7 +501,7 @@ namespace Core.Net.IpHelper
                     if (!string.IsNullOrEmpty(gateway) && gateway.ToUpper() == "GATEWAY")
                     {
                         if (string.IsNullOrEmpty(gateway_old))
-                            gateway = ip_old;
+                            gateway = "0.0.0.0";
                         else
                             gateway = gateway_old;
                     }
@@ -607,6 +611,8 @@ namespace Core.Net.IpHelper
                 // For gettting additional parameters, use WMI
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(String.Format(CultureInfo.InvariantCulture,
                     "SELECT GatewayCostMetric, IPAddress,DefaultIPGateway FROM Win32_NetworkAdapterConfiguration WHERE InterfaceIndex = {0}", interfaceIndex));
+                try
+                {
                 using (ManagementObjectCollection collection = searcher.Get())
                 {
                     foreach (ManagementObject obj in collection)
@@ -635,6 +641,11 @@ namespace Core.Net.IpHelper
                             gateway = gateways.First();
                         }
                     }
+                }
+                }
+                catch (NotImplementedException)
+                {
+                    // Mono has no WMI: the interface entry's metric stands alone
                 }
             }
         }
