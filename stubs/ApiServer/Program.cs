@@ -8,10 +8,10 @@
 // >= V found in data/update (404 "404 Not Found" when there is none):
 //   {"sections":[{"name":"1.2.4.2","items":[{"name":"VersionNum","strvalue":"1.2.4.2"},
 //     {"name":"RootUrl","strvalue":"https://localhost:8443/update/1.2.4.2/"},{"name":"Info","strvalue":"…"}],
-//     "subSections":[{"name":"file","items":[{"name":"Op","strvalue":"ADD"},
+//     "subSections":[{"name":"file","items":[{"name":"Op","strvalue":"上传"},
 //       {"name":"LocalFileName","strvalue":"a\\b.txt"},{"name":"RemoteFileName","strvalue":"a/b.txt"}]}]}]}
 // A version's file items are those of every version after V up to it (newest entry per local
-// name): each file under data/update/<ver>/ (Op ADD), and the "OP local [remote]" lines that
+// name): each file under data/update/<ver>/ (Op 上传), and the "OP local [remote]" lines that
 // follow the info line (line 1) of data/update/<ver>.txt.
 using System.Collections.Concurrent;
 using System.Net;
@@ -115,7 +115,7 @@ app.MapGet("/update/getConfig", (HttpContext c) =>
         {
             if (Directory.Exists(dir))
                 foreach (var f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(dir, f)))
-                    files[f.Replace('/', '\\')] = new[] { "ADD", f.Replace('/', '\\'), f };
+                    files[f.Replace('/', '\\')] = new[] { "上传", f.Replace('/', '\\'), f };
             foreach (var l in txt.Skip(1).Select(l => l.Split(' ', StringSplitOptions.RemoveEmptyEntries)).Where(l => l.Length > 1))
                 files[l[1]] = new[] { l[0], l[1], l.Length > 2 ? l[2] : "" };
         }

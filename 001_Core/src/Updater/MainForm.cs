@@ -14,6 +14,7 @@ using Core.Config;
 using Core.Common;
 using System.Runtime.InteropServices;
 using Updater.Entity;
+using Version = Updater.Entity.Version;
 using System.Diagnostics;
 
 namespace Updater
@@ -289,11 +290,12 @@ namespace Updater
             downloadedCount = 0;
             foreach (DataRow dr in dt.Rows)
             {
-                if (Utility.ToString(dr["Op"]) == "上传")
+                if (Utility.ToString(dr["Op"]) == "上传" || Utility.ToString(dr["Op"]) == "安装包")
                 {
                     needDownloadCount++;
                 }
             }
+            if (needDownloadCount == 0) { AsyncInvoke(doUpdate); return; }
             AsyncInvoke<DataTable>(DownLoadFile, dt);
         }
 
@@ -315,6 +317,7 @@ namespace Updater
                 foreach (DataRow dr in dt.Rows)
                 {
                     FileItem fi = dr["LocalFile"] as FileItem;
+                    if (fi.Op != "上传" && fi.Op != "安装包") continue;
                     string rPath = "";
                     if (!string.IsNullOrEmpty(remoteRootPath))
                     {
@@ -344,11 +347,12 @@ namespace Updater
                     filePath += Path.GetDirectoryName(fi.LocalFileName);
                     EnsureInTempDirectory(filePath, fi.LocalFileName);
                     if (!Directory.Exists(filePath))
-                        Directory.CreateDirectory(filePath);
+                        Directory.CreateDirectory(filePath.Replace('\\', Path.DirectorySeparatorChar));
                     dr["Status"] = "下载中...";
                     this.hh = new HttpHelper();
                     this.hh.DownFileComplete += Hh_DownFileComplete;
                     this.hh.DownProgressChanged += Hh_DownProgressChanged;
+                    this.manualResetEvent.Reset();
                     this.hh.HttpGetFileAsync(rPath, sFile, dr);
                     this.manualResetEvent.WaitOne();
                     if (base.IsHandleCreated)
@@ -459,6 +463,8 @@ namespace Updater
                             {
                                 dt.BeginLoadData();
                                 FileItem fi = dr["LocalFile"] as FileItem;
+                                Exception err = null;
+                                myResetEvent.Reset();
                                 AsyncInvoke(new VoidAction(
                                                                 () =>
                                                                 {
@@ -466,10 +472,11 @@ namespace Updater
                                                                     {
                                                                         uh.ExcuteAction(fi);
                                                                     }
-                                                                    catch
-                                                                    { myResetEvent.Set(); }
+                                                                    catch (Exception ex)
+                                                                    { err = ex; }
                                                                 }), r => { myResetEvent.Set(); });
                                 myResetEvent.WaitOne();
+                                if (err != null) throw err;
                                 dr["Status"] = "操作完毕";
                                 dr["ImgType"] = Updater.Properties.Resources.tick;
                                 dt.EndLoadData();
