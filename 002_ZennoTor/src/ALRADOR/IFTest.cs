@@ -34,7 +34,7 @@ namespace ZennoTor.ALRADOR
             // The flag is read again on every call, so switching it at run time takes effect on
             // the next request. If the key is absent the default is false, which disables every
             // method.
-            return Program.appCfg.GetItemValue<bool>("if_test_enable", false);
+            return Program.appCfg.GetItemValue<bool>("app", "if_test_enable");
         }
 
         /// <summary>

@@ -814,7 +814,7 @@ namespace ZennoTor.ALRADOR
             // server matches. Otherwise it returns the top-scored server, and OrderedServers holds
             // the full ranked list.
             this.log.Put("正在为游戏[" + gid + "]查找满足条件的服务器...", this);
-            LoginSession session = GlobalCache.GetObject<LoginSession>("LoginSession");
+            LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (session == null) throw new Exception("请先登录!");
             List<ServerInfo> servers = QueryServer(gid, zid, session.level, connMode, filterServerId);
             if (servers == null || servers.Count == 0)
@@ -876,7 +876,7 @@ namespace ZennoTor.ALRADOR
                     log.Put("用户未设置过运营商类型,自动获取", this);
                     if (info == null)
                     {
-                        LoginSession session = GlobalCache.GetObject<LoginSession>("LoginSession");
+                        LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
                         info = TaobaoIPHelper.GetIP(session.UserIP);
                         if (info == null)
                         {
@@ -1148,7 +1148,7 @@ namespace ZennoTor.ALRADOR
                     rm.AddOrUpdateRasEntry(entry);
                     log.Put("创建拨号端口成功...", this);
                     this.SetStatus(Status.Connecting, "开始创建拨号网络连接...", entry);
-                    LoginSession session = GlobalCache.GetObject<LoginSession>("LoginSession");
+                    LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
                     this.SetStatus(Status.Connecting, "创建拨号网络连接成功", null);
                     log.Put("开始试一个可用的连接...", this);
                     rm.Dial(session.uid, session.pwd);
@@ -1166,7 +1166,7 @@ namespace ZennoTor.ALRADOR
                     else oldDir = Path.GetFullPath(ConstPool.openvpnDriver200_x86);
                     ovpnDial = new UserDialer(oldDir, configPath, 2, false);
                     ovpnDial.RemoteDefaultGateway = rm.IPv4RemoteDefaultGateway;
-                    LoginSession session = GlobalCache.GetObject<LoginSession>("LoginSession");
+                    LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
                     ovpnDial.setDialParams(server.serverip, server.openvport, server.openvpro, session.uid, session.pwd);
                     ovpnDial.DialComplete += OvpnDial_DialComplete;
                     ovpnDial.DialStateChange += OvpnDial_DialStateChange;

@@ -123,9 +123,22 @@ namespace ZennoTor.ALRADOR
         {
             return log.PrintLogs(level);
         }
-        public void Put(string msg, string moduleName = "", Exception exception = null, LogLevel level = LogLevel.INFO)
+        public void Put(string msg, string moduleName = "", Exception exception = null, LogLevel ModuleLogLevel = LogLevel.INFO)
         {
-            log.Put(msg, moduleName, exception, level);
+            log.Put(msg, moduleName, exception, ModuleLogLevel);
+        }
+
+        public void Put(string msg, object sender, LogLevel level)
+        {
+            Put(msg, sender, null, level);
+        }
+
+        /// <summary>
+        /// The sender's type name is the module name.
+        /// </summary>
+        public void Put(string msg, object sender, Exception exception = null, LogLevel level = LogLevel.INFO)
+        {
+            log.Put(msg, sender == null ? "" : sender.GetType().Name, exception, level);
         }
 
         public void Put(LogItem msg)

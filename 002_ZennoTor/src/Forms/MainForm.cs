@@ -95,7 +95,7 @@ namespace ZennoTor.Forms
 
             //启动时更新用户ip所在地址和修改最佳服务器阀值
             AsyncInvoke(new VoidAction(() => {
-                LoginSession loginSession = GlobalCache.GetObject<LoginSession>("loginSession");
+                LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
                 if (loginSession != null && !string.IsNullOrEmpty(loginSession.UserIP))
                 {
                     IpInfo ipinfo = TaobaoIPHelper.GetIP(loginSession.UserIP);
@@ -410,7 +410,7 @@ namespace ZennoTor.Forms
                         io.strvalue = false.ToString();
                     }
                 Program.userCfg.SaveConfigFile();
-                GlobalCache.Remove("loginSession");
+                GlobalCache.Remove("sgActiveID");
 
                 this.Close();
         }
@@ -434,7 +434,7 @@ namespace ZennoTor.Forms
         //显示反馈界面
         private void itemFeedback(object sender, System.EventArgs e)
         {
-            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("loginSession");
+            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (loginSession == null) return;
             //打开url
             string rooturl = Program.appCfg.GetItemStringValue("api", "root");
@@ -795,7 +795,7 @@ namespace ZennoTor.Forms
             if (speedSeconds < 180) return;
             GameOption gameOption = GlobalCache.GetObject<GameOption>("gameOption");
             if (gameOption == null) return;
-            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("loginSession");
+            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (loginSession == null) return;
             pdata.Add("serverId", this.intelligent.CurServer.id);
             pdata.Add("gameId", gameOption.GameId);

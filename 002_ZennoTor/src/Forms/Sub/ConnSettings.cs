@@ -82,7 +82,7 @@ namespace ZennoTor.Forms.Sub
 
             Busy(null);
             //客户端是否已经登录
-            LoginSession session = GlobalCache.GetObject<LoginSession>("login.session");
+            LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
             // ChangeConnMode and TryPing read session.level without a null check, so they rely on
             // this check passing before the loading thread starts.
             if (session == null)
@@ -130,7 +130,7 @@ namespace ZennoTor.Forms.Sub
             try
             {
                 //客户端是否已经登录
-                LoginSession session = GlobalCache.GetObject<LoginSession>("login.session");
+                LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
 
                 List<ServerInfo> srvListDF = intelligent.QueryServer(curGid, "", session.level, ConnProtocol.AUTO, null);
                 List<ConnProtocol> subFlag = new List<ConnProtocol>();
@@ -199,7 +199,7 @@ namespace ZennoTor.Forms.Sub
             Pth.UseThreadPool = false;
             Pth.PingTimes = 1;
             Pth.HostList = hostList;
-            LoginSession session = GlobalCache.GetObject<LoginSession>("login.session");
+            LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
             List<ServerInfo> srvListDF = intelligent.QueryServer(curGid, zi.zid, session.level, ConnProtocol.AUTO, null);
             foreach (ServerInfo item in srvListDF)
             {

@@ -47,7 +47,7 @@ namespace ZennoTor.Forms.Sub
             curGname = Core.Common.Utility.ToString(Params["gname"]);
             gameOption = GlobalCache.GetObject<GameOption>("GameOption");
             Busy();
-            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("LoginSession");
+            LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
             // Without a login session, nothing is loaded.
             if (loginSession == null)
             {//应该不存在这种情况,万一产生后这里默认按个人会员处理
@@ -131,9 +131,9 @@ namespace ZennoTor.Forms.Sub
         {
             try
             {
-                LoginSession loginSession = GlobalCache.GetObject<LoginSession>("LoginSession");
+                LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
                 //根据用户权限获取线路信息
-                List<ServerInfo> sis = intelligent.QueryServer(curGid, levelId: loginSession.level);
+                List<ServerInfo> sis = intelligent.QueryServer(curGid, userLevel: loginSession.level);
                 List<Zone> zones = intelligent.SrcGameList.QueryZoneByGameId(curGid);
                 if (zones != null)
                 {

@@ -63,13 +63,13 @@ namespace ZennoTor.Forms.Sub
                 }
 
                 // 登录Session
-                LoginSession loginSession = Core.Cache.GlobalCache.GetObject<LoginSession>("LoginSession");
+                LoginSession loginSession = Core.Cache.GlobalCache.GetObject<LoginSession>("sgActiveID");
                 // Without a login session nothing is sent and the form stays busy with the submit
                 // button disabled.
                 if (loginSession == null) return;
 
                 // 获取用户的物理位置
-                IpHelper.IpInfo ipInfo = Core.Cache.GlobalCache.GetObject<IpHelper.IpInfo>("LocalIP");
+                Core.Net.IpHelper.IpInfo ipInfo = Core.Cache.GlobalCache.GetObject<Core.Net.IpHelper.IpInfo>("LocalIP");
                 if(ipInfo == null)
                 {
                     // The cached "LocalIP" wins; only when it is absent is the lookup made, once

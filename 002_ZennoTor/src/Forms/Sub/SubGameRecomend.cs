@@ -31,7 +31,7 @@ namespace ZennoTor.Forms.Sub
                 var site_id = Program.appCfg.GetItemStringValue("server", "site_id");
                 var baseUrl = Program.appCfg.GetItemStringValue("server", "hosturl");
                 var path = Program.appCfg.GetItemStringValue("server", "test_suggestion");
-                var curUser = GlobalCache.GetObject<LoginSession>("curUser");
+                var curUser = GlobalCache.GetObject<LoginSession>("sgActiveID");
                 Dictionary<string, string> param = new Dictionary<string, string>();
                 // The text is URL-encoded here before being put into the query; an empty box is
                 // still sent.

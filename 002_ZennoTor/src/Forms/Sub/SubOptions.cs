@@ -48,7 +48,7 @@ namespace ZennoTor.Forms.Sub
         void ApplyOption()
         {
             //启动自动重连
-            Config.item item = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s16208, Core.Handler.Gateway.Ymgr.Strs.s16280);
+            Core.Config.item item = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s16208, Core.Handler.Gateway.Ymgr.Strs.s16280);
             // A missing item means unchecked. Convert.ToBoolean accepts only "True" or "False" in
             // any case, treats null as false, and throws on any other text.
             if (item == null) chkAutoLogin.Checked = false;
@@ -58,14 +58,14 @@ namespace ZennoTor.Forms.Sub
                 chkAutoLogin.Checked = false;
             //启动加速长路由
 
-            Config.item item2;
+            Core.Config.item item2;
             // The user config wins. The app config is read only when the user has no entry, and
             // with neither entry the box stays unchecked.
             Boolean LongRoute = false;
-            Config.item islongroute = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s6842);
+            Core.Config.item islongroute = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s6842);
             if (islongroute == null)
             {
-                Config.item item3 = Program.appCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s6824, Core.Handler.Gateway.Ymgr.Strs.s6842);
+                Core.Config.item item3 = Program.appCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s6824, Core.Handler.Gateway.Ymgr.Strs.s6842);
                 if (item3 != null) LongRoute = Convert.ToBoolean(item3.strvalue);
             }
             else

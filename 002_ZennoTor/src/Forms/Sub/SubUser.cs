@@ -29,7 +29,7 @@ namespace ZennoTor.Forms.Sub
 
         private void SubUser_Load(object sender, EventArgs e)
         {
-            LoginSession sess = GlobalCache.GetObject<LoginSession>("UserSession");
+            LoginSession sess = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (sess == null) return;
             
 
@@ -67,7 +67,7 @@ namespace ZennoTor.Forms.Sub
 
         private void btnBuy_Click(object sender, EventArgs e)
         {
-            LoginSession sess = GlobalCache.GetObject<LoginSession>("UserSession");
+            LoginSession sess = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (sess == null) return;
 
 
@@ -86,7 +86,7 @@ namespace ZennoTor.Forms.Sub
 
         private void btnUserCenter_Click(object sender, EventArgs e)
         {
-            LoginSession sess = GlobalCache.GetObject<LoginSession>("UserSession");
+            LoginSession sess = GlobalCache.GetObject<LoginSession>("sgActiveID");
             if (sess == null) return;
 
 
@@ -145,7 +145,7 @@ namespace ZennoTor.Forms.Sub
 
             try
             {
-                LoginSession sess = GlobalCache.GetObject<LoginSession>("UserSession");
+                LoginSession sess = GlobalCache.GetObject<LoginSession>("sgActiveID");
                 if (sess == null) return;
 
                 string urlbase = Program.appCfg.GetItemStringValue("AppBase", "svcUrl");
