@@ -359,7 +359,7 @@ namespace ZennoTor.ALRADOR
             try
             {
                 string txt = src;
-                while (txt.Substring(0, 1) != "{" && txt.Length > 0)
+                while (txt.Length > 0 && txt.Substring(0, 1) != "<")
                 {
                     txt = txt.Substring(1);
                 }
@@ -372,11 +372,11 @@ namespace ZennoTor.ALRADOR
                 foreach (XmlNode node in nodes)
                 {
                     message = JsonConvert.SerializeXmlNode(node);
-                    message = message.Substring(8);
+                    message = message.Substring(10);
                     message = message.Substring(0,message.Length-1);
                     xx.Add(message);
                 }
-                string jsonData = "{\"record\":["+ string.Join(",", xx.ToArray()) + "]}";
+                string jsonData = "{\"games\":["+ string.Join(",", xx.ToArray()) + "]}";
                 GameList list = JsonConvert.DeserializeObject<GameList>(jsonData);
                 int cacheTimeOut = Program.appCfg.GetItemValue<int>("MySettingConfig", "gameListTimeOut");
                 //序列化并加载到缓存
@@ -464,7 +464,7 @@ namespace ZennoTor.ALRADOR
             try
             {
                 string txt = src;
-                if (txt.Substring(0, 1) != "{")
+                if (txt.Substring(0, 1) != "<")
                 {
                     txt = txt.Substring(1);
                 }
@@ -481,7 +481,7 @@ namespace ZennoTor.ALRADOR
                     message = message.Substring(0, message.Length - 1);
                     xx.Add(message);
                 }
-                string jsonData = "{\"record\":[" + string.Join(",", xx.ToArray()) + "]}";
+                string jsonData = "{\"servers\":[" + string.Join(",", xx.ToArray()) + "]}";
                 ServerList list = JsonConvert.DeserializeObject<ServerList>(jsonData);
                 int cacheTimeOut = Program.appCfg.GetItemValue<int>("MySettingConfig", "serverListTimeOut");
                 //序列化并加载到缓存
@@ -564,7 +564,7 @@ namespace ZennoTor.ALRADOR
             try
             {
                 string txt = src;
-                if(txt.Substring(0,1) != "{")
+                if(txt.Substring(0,1) != "<")
                 {
                     txt = txt.Substring(1);
                 }
