@@ -864,7 +864,7 @@ namespace ZennoTor.ALRADOR
             ServerInfo result = null;
             log.Put("开始对服务器按权重进行排序...", this);
             //根据线路类型获取线路权重
-            string curISPType = Program.userCfg.GetItemStringValue("UserISPType", "");
+            string curISPType = Program.userCfg.GetItemStringValue(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s11094);
             IpInfo info = GlobalCache.GetObject<IpInfo>("IpInfo");
             try
             {
@@ -911,7 +911,7 @@ namespace ZennoTor.ALRADOR
                         {
                             curISPType = ((int)ISP.Other).ToString();
                         }
-                        Program.userCfg.SetItemStringValue("UserISPType", "", curISPType);
+                        Program.userCfg.SetItemStringValue(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s11094, curISPType);
                         Program.userCfg.SaveConfigFile();
                     }
                 }
@@ -1636,7 +1636,7 @@ result.Stderr)), LogLevel.ERR);
             Core.Config.item useGlobalRoute = null;
             //===================读取客户端配置======================
             //读取方式发生变化,先读取用户客户端,如果用户没有,才读取环境
-            useGlobalRoute = Program.userCfg.GetItem("UserISPType", "isuseglobalroutes");
+            useGlobalRoute = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s6842);
             if (useGlobalRoute == null)
             {
                 useGlobalRoute = Program.appCfg.GetItem("netapp", "isuseglobalroutes");
