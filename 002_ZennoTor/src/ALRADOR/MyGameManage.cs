@@ -466,9 +466,9 @@ namespace ZennoTor.ALRADOR {
             }catch (Exception ex){
                 throw ex;
             }
-            // This is reached when both the cache and the config are empty. The field may still
-            // hold a null or empty list from the cache here, while callers get a fresh empty list.
-            return new List<GameBtnInfo>();
+            // This is reached when both the cache and the config are empty: the field and the
+            // callers get the same fresh empty list.
+            return this.curGameItemList = new List<GameBtnInfo>();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<GameBtnInfo> GetPageList(int pageSize, int pageIndex)
@@ -626,7 +626,7 @@ namespace ZennoTor.ALRADOR {
                                 }catch{
                                 }
                             };
-                            httpHelper.HttpGetFileAsync(url, text, null);
+                            Directory.CreateDirectory(Path.GetDirectoryName(text));
                             try{
                                 httpHelper.HttpGetFile(url, text);
                                 if (File.Exists(text)) {

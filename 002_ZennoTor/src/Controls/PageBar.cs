@@ -200,7 +200,7 @@ namespace ZennoTor.Controls
             // with 1.
             if (!(PageIndex > 0)) PageIndex = 1;
             // An index past the last button leaves all colours unchanged.
-            if (panel.Controls.Count < PageIndex) return;
+            if (panel.Controls.Count < newIndex) return;
             for (int i = 0; i < panel.Controls.Count; i++)
             {
                 if (i + 1 == newIndex)

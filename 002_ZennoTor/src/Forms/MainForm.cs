@@ -560,6 +560,7 @@ namespace ZennoTor.Forms
             if (id != -1)
             {
                 gm.TopGame(id);
+                gm.Update();
                 gm.PageIndex = 1;//回到第一页
                 gm.RefreshListBox();
             }
@@ -687,7 +688,7 @@ namespace ZennoTor.Forms
 
             this.InitSpeedInfoPanel();
             //显示更多信息
-            this.ActiveSubForm<SubInfoForm>(this, "SubInfoForm", new Dictionary<string, object>() { { "GameId", gameOption.GameId } });
+            this.ActiveSubForm<SubInfoForm>(this, "SubInfoForm", new Dictionary<string, object>() { { "gameId", gameOption.GameId } });
             SetSpeedUI("gspeed");
 
             AsyncInvoke(new VoidAction(() =>
@@ -710,8 +711,8 @@ namespace ZennoTor.Forms
         private void btnSpeedSetting_Click(object sender, EventArgs e)
         {
             Dictionary<string, object> parm = new Dictionary<string, object>();
-            parm.Add("GameId", curGame.gid);
-            parm.Add("GameName", curGame.gname);
+            parm.Add("gid", curGame.gid);
+            parm.Add("gname", curGame.gname);
             this.ActiveSubForm<ConnSettings2>(this, "ConnSettings2-" + curGame.gname, parm);
         }
         /// <summary>
@@ -764,7 +765,7 @@ namespace ZennoTor.Forms
                 {
                     GameOption gameOption = GlobalCache.GetObject<GameOption>("gameOption");
                     //显示更多信息
-                    this.ActiveSubForm<SubInfoForm>(this, "SubInfoForm", new Dictionary<string, object>() { { "GameId", gameOption.GameId } });
+                    this.ActiveSubForm<SubInfoForm>(this, "SubInfoForm", new Dictionary<string, object>() { { "gameId", gameOption.GameId } });
                 }
 
                 if (!ShowExpireTip()) return;
