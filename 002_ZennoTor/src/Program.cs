@@ -53,7 +53,7 @@ namespace ZennoTor
             layout.ActivateOptions();
             var appender = new log4net.Appender.RollingFileAppender()
             {
-                File = System.IO.Path.Combine(Constant.DefaultLogPath, ""),
+                File = Constant.DefaultLogPath + "/",
                 AppendToFile = true,
                 StaticLogFileName = false,
                 RollingStyle = log4net.Appender.RollingFileAppender.RollingMode.Date,
