@@ -62,6 +62,7 @@ app.MapGet("/config/getHostList", () => new { hosts = Lines("hosts").Select(l =>
 foreach (var p in new[] { "/config/connectinfo", "/api/speedscore", "/api/game/suggestion", "/api/user/resetConn" })
     app.MapGet(p, (HttpContext c) =>
     {
+        if (p == "/api/game/suggestion" && string.IsNullOrWhiteSpace(Q(c, "content"))) return Results.BadRequest("content");   // an empty suggestion is refused
         lock (tokens) File.AppendAllText("run/reports.log", $"{Now()} {Ip(c)} {c.Request.Path}{c.Request.QueryString}\n");
         return Reply(true, "ok", null);
     });
