@@ -126,9 +126,7 @@ namespace Core.Common
 
                 byte[] dataByte = System.Convert.FromBase64String(sb.ToString());
                 byte[] gdataByte = gunzipData(dataByte);
-                // Encoding mismatch: gzip encodes with UTF-8 but this decodes with code page 950,
-                // so only text that is the same in both, such as ASCII, round-trips unchanged.
-                deStr = Encoding.GetEncoding(950).GetString(gdataByte);//big5
+                deStr = Encoding.UTF8.GetString(gdataByte);
 
             }
             catch

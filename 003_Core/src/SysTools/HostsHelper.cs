@@ -8,12 +8,13 @@ namespace Core.SysTools
 {
     /// <summary>
     /// Puts the given ip/domain pairs into the system hosts file: lines that map one of the
-    /// domains elsewhere are dropped, then each pair is written once.
+    /// domains elsewhere are dropped, then each pair is written once. The environment variable
+    /// ZENNOTOR_HOSTS_FILE points it at another file (a scratch copy in test runs).
     /// </summary>
     public class HostsHelper
     {
-        public string HostsFile { get; set; } = Environment.OSVersion.Platform == PlatformID.Unix
-            ? "/etc/hosts" : Path.Combine(Environment.SystemDirectory, @"drivers\etc\hosts");
+        public string HostsFile { get; set; } = Environment.GetEnvironmentVariable("ZENNOTOR_HOSTS_FILE") ?? (Environment.OSVersion.Platform == PlatformID.Unix
+            ? "/etc/hosts" : Path.Combine(Environment.SystemDirectory, @"drivers\etc\hosts"));
 
         public void FixHosts(Hosts hs)
         {

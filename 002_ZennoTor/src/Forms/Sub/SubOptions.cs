@@ -384,6 +384,7 @@ namespace ZennoTor.Forms.Sub
                 catch (Exception ev)
                 {
                     Program.log.Put(Core.Handler.Gateway.Ymgr.Strs.s27868, Core.Handler.Gateway.Ymgr.Strs.s27888, ev, LogLevel.BUG);
+                    if (this.IsHandleCreated) this.BeginInvoke((Action)(() => { labLog.Text += ev.Message + "\r\n"; btnResetNetwork.Tag = null; btnResetNetwork.Text = Core.Handler.Gateway.Ymgr.Strs.s26300; UnBusy(); }));
                 }
             });
             labLog.Text = "";
@@ -479,7 +480,7 @@ namespace ZennoTor.Forms.Sub
             {
                 #region 获取运营商
                 string isp_code = "";
-                Core.Packet.LoginSession session = Core.Cache.GlobalCache.GetObject<Core.Packet.LoginSession>(Core.Handler.Gateway.Ymgr.Strs.s7594);
+                Core.Packet.LoginSession session = Core.Cache.GlobalCache.GetObject<Core.Packet.LoginSession>("sgActiveID");
                 IpInfo ipInfo = TaobaoIPHelper.GetIP(session.UserIP);
                 if (this.IsHandleCreated) this.BeginInvoke(
                        (Action)(() =>
@@ -712,6 +713,9 @@ namespace ZennoTor.Forms.Sub
                 // An empty value stops the method after the current values are read and before any
                 // adapter is changed.
                 if (string.IsNullOrEmpty(val)) return;
+                // The first originals are kept (AddItem keeps an existing item) where MainForm.ResetDns reads them.
+                if (olddns.Count > 0) Program.userCfg.AddItem("runtime.srcDnses", new Core.Config.item() { name = "DnsInfo", strvalue = Newtonsoft.Json.JsonConvert.SerializeObject(olddns) });
+                Program.userCfg.SaveConfigFile();
                 foreach (var p in olddns.Keys)
                 {
                     DnsHelper.SetDns(p, val);
