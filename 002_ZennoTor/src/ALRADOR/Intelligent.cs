@@ -325,6 +325,8 @@ namespace ZennoTor.ALRADOR
                     this.SetStatus(Status.Ready, "加载完成");
                     if (this.loadLock != null) this.loadLock.Set();
                 }
+                // A single-list reload (a Src* getter on a fresh instance) releases its waiter too.
+                if (!isLoadAllData && this.loadLock != null) this.loadLock.Set();
             }
         }
         #endregion
