@@ -117,11 +117,11 @@ namespace ZennoTor.Forms.Sub
                     }
                     else
                     {
-                        // First traffic for a PID not yet listed adds a row. GetProcessById throws
-                        // if the process has already exited.
+                        // First traffic for a PID not yet listed adds a row; a process that has
+                        // already exited gets no name.
                         var p = new ProcessItem();
                         p.PID = curPid;
-                        p.PName = Process.GetProcessById((int)p.PID)?.ProcessName;
+                        p.PName = Process.GetProcesses().FirstOrDefault(x => x.Id == p.PID)?.ProcessName;
                         if (isOrigination)
                         {
                             p.NetRecvBytes += bytes;
@@ -205,7 +205,7 @@ namespace ZennoTor.Forms.Sub
                         {
                             var p = new ProcessItem();
                             p.PID = i;
-                            p.PName = Process.GetProcessById((int)p.PID)?.ProcessName;
+                            p.PName = Process.GetProcesses().FirstOrDefault(x => x.Id == p.PID)?.ProcessName;
                             processItems.Add(p);
                         }
                     }
@@ -236,7 +236,7 @@ namespace ZennoTor.Forms.Sub
                     lock (processItems)
                     {
                         // The list is bound once. Later changes to the plain List do not notify
-                        // the grid, so rows show new values only when the grid repaints.
+                        // the grid; timer1 refreshes it.
                         if (dSkinDataGridView1.DataSource == null) dSkinDataGridView1.DataSource = processItems;
                     }
                 }));
@@ -264,6 +264,7 @@ namespace ZennoTor.Forms.Sub
             {
                 lock (processItems)
                 {
+                    (BindingContext[processItems] as CurrencyManager)?.Refresh();
                 }
             }));
         }
