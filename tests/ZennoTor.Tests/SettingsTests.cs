@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Core.Common;
+using Core.Config;
+using Core.Packet;
+using Core.SysTools;
+using Xunit;
+using ZennoTor.ALRADOR;
+using ZennoTor.Forms.Sub;
+using Strs = Core.Handler.Gateway.Ymgr.Strs;
+
+namespace ZennoTor.Tests
+{
+    [Collection("ApiServer")]
+    public class SettingsTests
+    {
+        static string Temp(string name)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        static SubOptions Open(string userFile)
+        {
+            Program.userCfg = new ConfigManage(userFile);
+            var f = new SubOptions();
+            f.Show();
+            return f;
+        }
+
+        [Fact]
+        public void AdvancedSettingsOptionIsSavedAndReadBack()
+        {
+            string file = Temp("user.json");
+            Program.appCfg = new ConfigManage(Temp("app.json"));
+            Program.userCfg = new ConfigManage(file);
+            Program.userCfg.SetItemStringValue(Strs.s11084, Strs.s11094, "355"); // a known ISP: no detection on load
+            Program.userCfg.SaveConfigFile();
+            using (var f = Open(file))
+            {
+                var chk = (Control)typeof(SubOptions).GetField("chkAutoLogin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chk, new object[] { EventArgs.Empty });
+            }
+            Assert.Equal("True", new ConfigManage(file).GetItemStringValue(Strs.s16208, Strs.s16280));
+            using (var f = Open(file))
+                Assert.True(((DSkin.Controls.DSkinCheckBox)typeof(SubOptions).GetField("chkAutoLogin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Checked);
+        }
+
+        [Fact]
+        public void HostsRepairPutsTheServiceHostListIntoTheHostsFile()
+        {
+            string app = Temp("app.json");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config/app.json"), app);
+            Program.appCfg = new ConfigManage(app);
+            Program.log = Program.log ?? new LogSupport();
+            ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
+            Program.appCfg.ConfigObj = (config)Load(r => r.GetStartConfig());
+            var hosts = Assert.IsType<Hosts>(Load(r => r.GetHostList()));
+            string file = Temp("hosts");
+            File.WriteAllLines(file, new[] { "127.0.0.1 iftest.example", "10.0.0.1 patch.game.example" });
+            new HostsHelper { HostsFile = file }.FixHosts(hosts);
+            Assert.Equal(new[] { "127.0.0.1 iftest.example", "198.51.100.10\tpatch.game.example", "198.51.100.11\tlogin.game.example" }, File.ReadAllLines(file));
+        }
+
+        static object Load(Action<RemoteDataManage> get)
+        {
+            var rdm = new RemoteDataManage();
+            object res = null; var done = new ManualResetEvent(false);
+            rdm.CompletedEvent += (a, e, r) => { res = e == null ? r : e.Error; done.Set(); };
+            get(rdm);
+            Assert.True(done.WaitOne(15000));
+            return res;
+        }
+
+        [Fact]
+        public void ZipUtilityGivesTheTextBack()
+        {
+            Assert.Equal("加速器 hello", ZipUtility.gunzip(ZipUtility.gzip("加速器 hello")));
+        }
+    }
+}
