@@ -55,8 +55,9 @@ namespace DSkin.Controls
         public object RowData { get; internal set; }
     }
 
-    /// <summary>A scrolling list of DirectUI items laid out in reading order; DataBind builds one Template row per data item.</summary>
-    public class DSkinListBox : FlowLayoutPanel, ISupportInitialize, IItemHost
+    /// <summary>A scrolling list of DirectUI items laid out in reading order; DataBind builds one Template row per data item.
+    /// The mouse wheel goes to the list under the pointer, focused or not.</summary>
+    public class DSkinListBox : FlowLayoutPanel, ISupportInitialize, IItemHost, IMessageFilter
     {
         private DuiBaseControl selected;
         internal Action ItemsChanged;
@@ -66,6 +67,21 @@ namespace DSkin.Controls
             AutoScroll = true;
             DoubleBuffered = true;
             Items = new DuiBaseControlCollection(this, () => { if (selected != null && !Items.Contains(selected)) selected = null; ItemsChanged?.Invoke(); });
+            Application.AddMessageFilter(this);
+        }
+
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != 0x20A || !IsHandleCreated || !Visible || !RectangleToScreen(ClientRectangle).Contains(Cursor.Position)) return false;
+            var p = PointToClient(Cursor.Position);
+            OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, (short)((long)m.WParam >> 16)));
+            return true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Application.RemoveMessageFilter(this);
+            base.Dispose(disposing);
         }
 
         public DuiBaseControlCollection Items { get; }
