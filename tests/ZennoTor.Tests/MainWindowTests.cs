@@ -1,10 +1,17 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using Core.Cache;
 using Core.Config;
 using Core.Packet;
+using DSkin.Controls;
 using Xunit;
 using ZennoTor.ALRADOR;
+using ZennoTor.Entitys;
+using ZennoTor.Forms;
 
 namespace ZennoTor.Tests
 {
@@ -46,6 +53,37 @@ namespace ZennoTor.Tests
             Assert.Equal("1194", servers.Servers[0].openvport.ToString());
             var loads = Assert.IsType<ServerLoadList>(Load(r => r.RemoteGetServerLoadList()));
             Assert.Equal(3, loads.Servers.Count);
+        }
+
+        [Fact]
+        public void MyGames_AddTopDelete_SavedAndReadBack()
+        {
+            StartConfig();
+            GlobalCache.Remove("MyGames");
+            var gm = new MyGameManage(new DSkinListBox());
+            gm.GetMyGames();   // as MainForm.SetupUI does before adding
+            foreach (var g in new[] { "lol", "dota2", "pubg" }) { gm.InsertGame(new GameBtnInfo { gid = g, gname = g }); gm.Update(); }
+            gm.TopGame(gm.SearchGame("lol")); gm.Update();
+            gm.RemoveGame("dota2"); gm.Update();
+            GlobalCache.Remove("MyGames");
+            Program.userCfg = new ConfigManage(Program.userCfg.FileName);
+            Assert.Equal(new[] { "lol", "pubg" }, new MyGameManage(new DSkinListBox()).GetMyGames().Select(g => g.gid));
+        }
+
+        [Fact]
+        public void Notice_ShownOnceAndIdSaved()
+        {
+            StartConfig();
+            var notice = Assert.IsType<NotifyInfo>(Load(r => r.RemoteGetNotifyInfo()));
+            using (var mf = new MainForm())
+            {
+                var h = mf.Handle;
+                var done = typeof(MainForm).GetMethod("Rdm_CompletedEvent", BindingFlags.NonPublic | BindingFlags.Instance);
+                Func<NotifyForm> show = () => { done.Invoke(mf, new object[] { RequestAction.GetNotifyInfo, null, notice }); Application.DoEvents(); return Application.OpenForms.OfType<NotifyForm>().FirstOrDefault(); };
+                show().Close();
+                Assert.Equal(notice.id, Program.userCfg.GetItem("base", "notice_id").cstrvalue);
+                Assert.Null(show());
+            }
         }
     }
 }
