@@ -71,6 +71,7 @@ namespace ZennoTor.Forms.Sub
                     {
                         MsgBox.Show("提示", "提交失败\r\n", e.Error.Message);
                         btnSubmit.Enabled = true;
+                        UnBusy();
                     }
                     else
                     {
