@@ -82,9 +82,14 @@ namespace DSkin.DirectUI
         private bool loaded, hovered, selected, showBorder = true;
         private string toolTip;
         internal bool pressed;
+        // DirectUI elements are windowless in DSkin: making one on a worker thread must not leave that
+        // thread with the WinForms synchronization context the Control base installs (Mono's HTTP
+        // continuations would be posted to it and never run).
+        private readonly System.Threading.SynchronizationContext threadContext = System.Threading.SynchronizationContext.Current;
 
         public DuiBaseControl()
         {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(threadContext);
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             BackColor = Color.Transparent;

@@ -108,7 +108,7 @@ namespace DotRas
 
         public static ReadOnlyCollection<RasConnection> GetActiveConnections() { lock (active) return active.ToList().AsReadOnly(); }
 
-        /// <summary>Adds a connection for the entry; the client gets the next address of 10.8.0.0/24.</summary>
+        /// <summary>Adds a connection for the entry; the client gets the next address of 127.8.0.0/24 (on this machine).</summary>
         internal static void Add(RasEntry entry)
         {
             lock (active)
@@ -116,7 +116,7 @@ namespace DotRas
                 IPAddress server;
                 IPAddress.TryParse(entry.PhoneNumber, out server);
                 active.Add(new RasConnection { EntryName = entry.Name, PhoneBookPath = entry.Owner.Path,
-                    ipInfo = new RasIPInfo { IPAddress = IPAddress.Parse("10.8.0." + (active.Count + 2)), ServerIPAddress = server } });
+                    ipInfo = new RasIPInfo { IPAddress = IPAddress.Parse("127.8.0." + (active.Count + 2)), ServerIPAddress = server } });
             }
         }
 

@@ -1,7 +1,12 @@
 // Stand-in for the OpenVPN dialer library that UserDialer comes from. No tunnel is made: Connect
 // reports the dialer's states in order and completes connected with a client address and gateway
-// on the tunnel's own subnet; an empty user or password fails as a wrong password.
+// on the tunnel's own subnet (127.9.0.0/24, on this machine) and, as EntryName, the name of the
+// local interface that holds that subnet; an empty user or password fails as a wrong password.
+// Disconnect reports the hang-up states and completes the dial as cancelled.
 using System;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
 using System.Threading;
 
 namespace ovpn
@@ -64,8 +69,9 @@ namespace ovpn
                     return;
                 }
                 State("配置线路");
-                ClientIP = "10.8.0.6";
-                ClientGateway = "10.8.0.5";
+                ClientIP = "127.9.0.6";
+                ClientGateway = "127.9.0.5";
+                EntryName = InterfaceOf(IPAddress.Parse(ClientIP)) ?? EntryName;
                 DialComplete?.Invoke(this, new DialCompletedEventArgs(null, false, false, true));
             }) { IsBackground = true }.Start();
         }
@@ -74,6 +80,14 @@ namespace ovpn
         {
             foreach (var s in new[] { "正在断开网络连接", "挂断线路中", "挂断完成" }) State(s);
             ClientIP = ClientGateway = null;
+            DialComplete?.Invoke(this, new DialCompletedEventArgs(null, true, false, false));
+        }
+
+        private static string InterfaceOf(IPAddress ip)
+        {
+            uint U(IPAddress a) => BitConverter.ToUInt32(a.GetAddressBytes(), 0);
+            return NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.GetIPProperties().UnicastAddresses.Any(a =>
+                a.Address.AddressFamily == ip.AddressFamily && a.IPv4Mask != null && (U(a.Address) & U(a.IPv4Mask)) == (U(ip) & U(a.IPv4Mask))))?.Name;
         }
 
         private void State(string state)

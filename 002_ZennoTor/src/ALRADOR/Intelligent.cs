@@ -867,7 +867,7 @@ namespace ZennoTor.ALRADOR
             log.Put("开始对服务器按权重进行排序...", this);
             //根据线路类型获取线路权重
             string curISPType = Program.userCfg.GetItemStringValue(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s11094);
-            IpInfo info = GlobalCache.GetObject<IpInfo>("IpInfo");
+            IpInfo info = GlobalCache.GetObject<IpInfo>("ipInfo");
             try
             {
                 // The ISP is detected only while the user setting is empty, and the result is
@@ -1197,7 +1197,7 @@ namespace ZennoTor.ALRADOR
         /// </summary>
         private void PostConacctInfo()
         {
-            string signUrl = Program.appCfg.GetItemStringValue("connectinfo_url", "");
+            string signUrl = Program.appCfg.GetItemStringValue("config", "connectinfo_url");
             Dictionary<string, string> data = new Dictionary<string, string>();
             // Any missing value is left out or replaced with 127.0.0.1. The request is sent
             // asynchronously, and its result is never checked.
@@ -1207,7 +1207,7 @@ namespace ZennoTor.ALRADOR
                 data.Add("nodeid", this.CurServer.areaid);
                 data.Add("serverip", this.CurServer.serverip);
             }
-            if (RasManagerObj.GetConnectionInfo() != null) data.Add("clientip", RasManagerObj.GetConnectionInfo().IPAddress.ToString()); else data.Add("clientip", "127.0.0.1");
+            data.Add("clientip", string.IsNullOrEmpty(this.ClientIP) ? "127.0.0.1" : this.ClientIP);
             data.Add("gameid", CurGameID);
             data.Add("gameroutetype", ((int)curGameRouteType).ToString());
             data.Add("protocol", ((int)this.CurConnMode).ToString());
@@ -1438,7 +1438,9 @@ result.Stderr)), LogLevel.ERR);
             }
             else if (e.TimedOut || e.Error != null)//有错误时,如果没有启动完成标-自动重拨
             {
-                return;
+                if (!testOver) { TryDial(GlobalCache.GetObject<ServerInfo>("CurServer")); return; }
+                deleteRoutes();
+                if (DialComplete != null) DialComplete(sender, e);
             }
             else if (e.Connected)
             {
@@ -1547,11 +1549,11 @@ result.Stderr)), LogLevel.ERR);
             }
             else if (state.ToLower().Contains("正在断开网络连接"))
             {
-                return RasConnectionState.Authenticated;
+                return RasConnectionState.Disconnected;
             }
             else if (state.ToLower().Contains("挂断线路中"))
             {
-                return RasConnectionState.Connected;
+                return RasConnectionState.Disconnected;
             }
             else if (state.ToLower().Contains("挂断完成"))
             {
@@ -1627,7 +1629,7 @@ result.Stderr)), LogLevel.ERR);
                 log.Put("获取连接器信息失败,原因可能是由于连接存在但没有获取到IP", this, ex);
             }
             Core.Packet.GameInfo gameInfo = GlobalCache.GetObject<GameInfo>("CurGameInfo");
-            GameOption gameOption = GlobalCache.GetObject<GameOption>("GameOption");
+            GameOption gameOption = GlobalCache.GetObject<GameOption>("gameOption");
             //默认采用路由方式
             bool isRoute = false;
             //目标IP会自动采用路由方式
@@ -1734,7 +1736,7 @@ result.Stderr)), LogLevel.ERR);
                     // copy cached in GlobalCache is preferred over reloading the file.
                     if (isGlobal)
                     {
-                        DataTable routeTable = GlobalCache.GetObject<DataTable>("OpenVpnRouteTable");
+                        DataTable routeTable = GlobalCache.GetObject<DataTable>("isrRouteTable");
                         if (routeTable == null)
                         {
                             routeTable = RouteTableHelper.LoadRouteTableForDataFileName(ConstPool.openvpnRouteTable02);
@@ -1751,7 +1753,7 @@ result.Stderr)), LogLevel.ERR);
                     else
                     {
 
-                        DataTable routeTable = GlobalCache.GetObject<DataTable>("WinRouteTable");
+                        DataTable routeTable = GlobalCache.GetObject<DataTable>("dumpRouteTable");
                         if (routeTable == null)
                         {
                             routeTable = RouteTableHelper.LoadRouteTableForDataFileName(ConstPool.winRouteTable);

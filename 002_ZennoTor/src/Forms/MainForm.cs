@@ -1567,21 +1567,21 @@ namespace ZennoTor.Forms
                 this.labTimes.Text = (hartSeconds - dialStateChecktimerSecond).ToString();
             }
 
-            // A timeout while waiting for the connection ends the dial as "超时". A timeout while
-            // hanging up ends it as "取消", calls disconnect again and returns the UI to the idle
-            // state.
+            // A timeout while waiting for the connection redials ("redial"). A timeout while
+            // hanging up ends it as cancelled ("abort"), calls disconnect again and returns the UI
+            // to the idle state.
             if (curSpeedUIState == "wgspeed" && dialStateChecktimerSecond > hartSeconds)
             {
                 //连接成功前超时
                 log.Put("连接加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
-                intelligent.ActiveDialComplete("超时");
+                intelligent.ActiveDialComplete("redial");
                 dialStateChecktimerSecond = 0;
             }
             else if (curSpeedUIState == "cspeed" && dialStateChecktimerSecond > hartSeconds)
             {
                 //断开连接过程超时
                 log.Put("断开加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
-                intelligent.ActiveDialComplete("取消");
+                intelligent.ActiveDialComplete("abort");
                 disconnect();
                 SetSpeedUI("gspeed");
                 dialStateChecktimerSecond = 0;

@@ -20,7 +20,7 @@ namespace Core.Packet
         TS = 12,
         UD = 13,
         TC = 14,
-        ENCRYPTED = 15,
+        ENCRYPTED = Auto,
         Openvpn = OpenVPN,
         AUTO = Auto
     }

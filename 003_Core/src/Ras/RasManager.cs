@@ -47,12 +47,19 @@ namespace Core.Ras
             if (pb.Entries.Contains(entryName)) pb.Entries[entryName].Remove();
         }
 
-        /// <summary>Cancels a dial in progress and hangs up the entry's active connections.</summary>
+        /// <summary>
+        /// Cancels a dial in progress and hangs up the entry's active connections; either way the
+        /// dial ends as cancelled (OnDialComplete), which the connect code waits for after a hang-up.
+        /// </summary>
         public void HangUp()
         {
             if (dialer.IsBusy) dialer.DialAsyncCancel();
             foreach (RasConnection conn in RasConnection.GetActiveConnections())
-                if (conn.EntryName == EntryName) conn.HangUp();
+                if (conn.EntryName == EntryName)
+                {
+                    conn.HangUp();
+                    OnDialComplete?.Invoke(this, new DialCompletedEventArgs(null, null, true, false, false, null));
+                }
         }
 
         public RasEntry CreateRasEntry()

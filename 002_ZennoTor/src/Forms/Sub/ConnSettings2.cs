@@ -45,7 +45,7 @@ namespace ZennoTor.Forms.Sub
 
             curGid = Core.Common.Utility.ToString(Params["gid"]);
             curGname = Core.Common.Utility.ToString(Params["gname"]);
-            gameOption = GlobalCache.GetObject<GameOption>("GameOption");
+            gameOption = GlobalCache.GetObject<GameOption>("gameOption");
             Busy();
             LoginSession loginSession = GlobalCache.GetObject<LoginSession>("sgActiveID");
             // Without a login session, nothing is loaded.
@@ -265,7 +265,7 @@ namespace ZennoTor.Forms.Sub
         /// </summary>
         private void ApplyGameOption()
         {
-            gameOption = GlobalCache.GetObject<GameOption>("GameOption");
+            gameOption = GlobalCache.GetObject<GameOption>("gameOption");
 
             #region 配置文件跟随游戏走
             // A saved option belongs to one game. If the cache holds none, or holds one for
@@ -284,7 +284,7 @@ namespace ZennoTor.Forms.Sub
                 gameOption.CustomConnProt = ConnProtocol.ENCRYPTED;
                 // The default route type is S.
                 gameOption.RouteType = GameRouteType.S;//默认动态
-                GlobalCache.Add("GameOption", gameOption);
+                GlobalCache.Add("gameOption", gameOption);
             }
             #endregion
             // After the reset above this always holds. The saved values are applied to the
@@ -360,7 +360,7 @@ namespace ZennoTor.Forms.Sub
                 // protocol list for that node, and refreshes the main window's info panel.
                 gameOption.OptimalServerId = gds.ServerId;
                 gameOption.OptimalServerName = gds.ServerName;
-                GlobalCache.Add("GameOption", gameOption);
+                GlobalCache.Add("gameOption", gameOption);
                 ChangeConnMode();
                 //根据最新设置更新信息面板显示
                 try
@@ -381,7 +381,7 @@ namespace ZennoTor.Forms.Sub
             this.chkAutoNode.Checked = false;
             gdv.SelectedItem = gdv.Items[e.Index];
             gameOption.AutoOptimalServer = this.chkAutoNode.Checked;
-            GlobalCache.Add("GameOption", gameOption);
+            GlobalCache.Add("gameOption", gameOption);
             //根据最新设置更新信息面板显示
             try
             {
@@ -414,7 +414,7 @@ namespace ZennoTor.Forms.Sub
         {
             // The stored protocol follows the combo even when the list is rebuilt for a new node.
             gameOption.CustomConnProt = DSkinUIHelper.DSkinComboBoxSelectItemValue<ConnProtocol>(cmbConnMode);
-            GlobalCache.Add("GameOption", gameOption);
+            GlobalCache.Add("gameOption", gameOption);
             //根据最新设置更新信息面板显示
             try
             {
@@ -429,7 +429,7 @@ namespace ZennoTor.Forms.Sub
             // The "Default" entry yields an empty zone id.
             gameOption.CustomZoneId = DSkinUIHelper.DSkinComboBoxSelectItemValue<string>(cmbArea);
             gameOption.CustomZoneName = DSkinUIHelper.DSkinComboBoxSelectItemText(cmbArea);
-            GlobalCache.Add("GameOption", gameOption);
+            GlobalCache.Add("gameOption", gameOption);
             //根据最新设置更新信息面板显示
             try
             {
@@ -509,7 +509,7 @@ namespace ZennoTor.Forms.Sub
         private void cmbRouteType_SelectedIndexChanged(object sender, EventArgs e)
         {
             gameOption.RouteType = DSkinUIHelper.DSkinComboBoxSelectItemValue<GameRouteType>(cmbRouteType);
-            GlobalCache.Add("GameOption", gameOption);
+            GlobalCache.Add("gameOption", gameOption);
             //根据最新设置更新信息面板显示
             try
             {
