@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading;
+using Core.Config;
 using Xunit;
+using ZennoTor.ALRADOR;
 
 namespace ZennoTor.Tests
 {
@@ -36,6 +39,48 @@ namespace ZennoTor.Tests
                 p.WaitForExit();
                 if (p.ExitCode != 0) throw new Exception(script + " exited with " + p.ExitCode);
             }
+        }
+    }
+
+    /// <summary>
+    /// Test helper: the program's settings and requests against the service stand-in.
+    /// </summary>
+    internal static class Service
+    {
+        /// <summary>
+        /// Settings as at the login window's start: the shipped app settings (user settings beside
+        /// them) in a new temp folder, which is returned.
+        /// </summary>
+        public static string Settings()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config/app.json"), dir + "/app.json");
+            Program.appCfg = new ConfigManage(dir + "/app.json");
+            Program.userCfg = new ConfigManage(dir + "/user.json");
+            Program.log = Program.log ?? new LogSupport();
+            ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
+            return dir;
+        }
+
+        /// <summary>Settings after the start config has replaced the app settings, as after the login window's start.</summary>
+        public static string StartConfig()
+        {
+            string dir = Settings();
+            Program.appCfg.ConfigObj = (config)Request(r => r.GetStartConfig());
+            return dir;
+        }
+
+        /// <summary>Runs one RemoteDataManage request as the program does and waits for its result (the error, when there is one).</summary>
+        public static object Request(Action<RemoteDataManage> call)
+        {
+            object result = null;
+            var done = new ManualResetEvent(false);
+            var rdm = new RemoteDataManage();
+            rdm.CompletedEvent += (action, error, r) => { result = error == null ? r : error.Error; done.Set(); };
+            call(rdm);
+            Assert.True(done.WaitOne(20000));
+            return result;
         }
     }
 

@@ -18,47 +18,24 @@ namespace ZennoTor.Tests
     [Collection("ApiServer")]
     public class MainWindowTests
     {
-        // Settings as after the login window's start-config step: the shipped app.json, then the service's.
-        static void StartConfig()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config/app.json"), dir + "/app.json");
-            Program.appCfg = new ConfigManage(dir + "/app.json");
-            Program.userCfg = new ConfigManage(dir + "/user.json");
-            Program.log = Program.log ?? new LogSupport();
-            ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
-            Program.appCfg.ConfigObj = (config)Load(r => r.GetStartConfig());
-        }
-
-        static object Load(Action<RemoteDataManage> get)
-        {
-            var rdm = new RemoteDataManage();
-            object res = null; var done = new ManualResetEvent(false);
-            rdm.CompletedEvent += (a, e, r) => { res = e == null ? r : e.Error; done.Set(); };
-            get(rdm);
-            Assert.True(done.WaitOne(15000));
-            return res;
-        }
-
         [Fact]
         public void RemoteDataManage_GivesGameAndServerLists()
         {
-            StartConfig();
-            var games = Assert.IsType<GameList>(Load(r => r.RemoteGetGameList()));
+            Service.StartConfig();
+            var games = Assert.IsType<GameList>(Service.Request(r => r.RemoteGetGameList()));
             Assert.Equal(4, games.Games.Count);
             Assert.Equal("英雄联盟", games.Games[0].gname);
-            var servers = Assert.IsType<ServerList>(Load(r => r.RemoteGetServerList()));
+            var servers = Assert.IsType<ServerList>(Service.Request(r => r.RemoteGetServerList()));
             Assert.Equal(new[] { "1", "2", "3" }, servers.Servers.ConvertAll(s => s.id));
             Assert.Equal("1194", servers.Servers[0].openvport.ToString());
-            var loads = Assert.IsType<ServerLoadList>(Load(r => r.RemoteGetServerLoadList()));
+            var loads = Assert.IsType<ServerLoadList>(Service.Request(r => r.RemoteGetServerLoadList()));
             Assert.Equal(3, loads.Servers.Count);
         }
 
         [Fact]
         public void MyGames_AddTopDelete_SavedAndReadBack()
         {
-            StartConfig();
+            Service.StartConfig();
             GlobalCache.Remove("MyGames");
             var gm = new MyGameManage(new DSkinListBox());
             gm.GetMyGames();   // as MainForm.SetupUI does before adding
@@ -73,8 +50,8 @@ namespace ZennoTor.Tests
         [Fact]
         public void Notice_ShownOnceAndIdSaved()
         {
-            StartConfig();
-            var notice = Assert.IsType<NotifyInfo>(Load(r => r.RemoteGetNotifyInfo()));
+            Service.StartConfig();
+            var notice = Assert.IsType<NotifyInfo>(Service.Request(r => r.RemoteGetNotifyInfo()));
             using (var mf = new MainForm())
             {
                 var h = mf.Handle;

@@ -53,27 +53,12 @@ namespace ZennoTor.Tests
         [Fact]
         public void HostsRepairPutsTheServiceHostListIntoTheHostsFile()
         {
-            string app = Temp("app.json");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config/app.json"), app);
-            Program.appCfg = new ConfigManage(app);
-            Program.log = Program.log ?? new LogSupport();
-            ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
-            Program.appCfg.ConfigObj = (config)Load(r => r.GetStartConfig());
-            var hosts = Assert.IsType<Hosts>(Load(r => r.GetHostList()));
+            Service.StartConfig();
+            var hosts = Assert.IsType<Hosts>(Service.Request(r => r.GetHostList()));
             string file = Temp("hosts");
             File.WriteAllLines(file, new[] { "127.0.0.1 iftest.example", "10.0.0.1 patch.game.example" });
             new HostsHelper { HostsFile = file }.FixHosts(hosts);
             Assert.Equal(new[] { "127.0.0.1 iftest.example", "198.51.100.10\tpatch.game.example", "198.51.100.11\tlogin.game.example" }, File.ReadAllLines(file));
-        }
-
-        static object Load(Action<RemoteDataManage> get)
-        {
-            var rdm = new RemoteDataManage();
-            object res = null; var done = new ManualResetEvent(false);
-            rdm.CompletedEvent += (a, e, r) => { res = e == null ? r : e.Error; done.Set(); };
-            get(rdm);
-            Assert.True(done.WaitOne(15000));
-            return res;
         }
 
         [Fact]

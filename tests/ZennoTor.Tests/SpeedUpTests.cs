@@ -27,15 +27,8 @@ namespace ZennoTor.Tests
         // Settings and session as after the login window; the forward table and phone book in temp files.
         Intelligent Login()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config/app.json"), dir + "/app.json");
-            Program.appCfg = new ConfigManage(dir + "/app.json");
-            Program.userCfg = new ConfigManage(dir + "/user.json");
-            Program.log = Program.log ?? new LogSupport();
-            ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
-            Program.appCfg.ConfigObj = (config)Load(r => r.GetStartConfig());
-            Program.loginSession = (LoginSession)Load(r => r.GetLoginSession("test", "test123"));
+            string dir = Service.StartConfig();
+            Program.loginSession = (LoginSession)Service.Request(r => r.GetLoginSession("test", "test123"));
             Program.loginSession.uid = "test";
             Program.loginSession.pwd = "test123";
             GlobalCache.Remove("gameOption");
@@ -46,16 +39,6 @@ namespace ZennoTor.Tests
             it.DialComplete += (s, e) => done.Add(e);
             it.ReloadAllData();
             return it;
-        }
-
-        static object Load(Action<RemoteDataManage> get)
-        {
-            var rdm = new RemoteDataManage();
-            object res = null; var ok = new ManualResetEvent(false);
-            rdm.CompletedEvent += (a, e, r) => { res = r; ok.Set(); };
-            get(rdm);
-            Assert.True(ok.WaitOne(15000));
-            return res;
         }
 
         DialCompletedEventArgs Next()
