@@ -88,6 +88,12 @@ namespace DSkin.Forms
             return null;
         }
 
+        /// <summary>Keeps the form within MinimumSize, as Windows does (Mono lets Width and Height go below it).</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
