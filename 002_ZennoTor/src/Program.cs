@@ -37,9 +37,9 @@ namespace ZennoTor
             log = new LogSupport();
             do
             {
-                reLogin = false;
                 using (var login = new LoginForm())
                     if (login.ShowDialog() != DialogResult.OK) break;
+                reLogin = false;
                 Application.Run(new MainForm());
             } while (reLogin);
         }

@@ -78,26 +78,25 @@ namespace DSkin.Controls
     /// <summary>A button: state colours and images, text, and the IButtonControl behaviour of a form's accept/cancel button.</summary>
     public class DSkinButton : DSkinLabel, IButtonControl
     {
-        private Color baseColor = Color.FromArgb(0, 133, 186, 233), hoverColor, pressColor, borderColor;
-        private Image image, normal, hover, pressedImg;
+        private readonly ButtonLook look = new ButtonLook();
 
         public DSkinButton() { AutoSize = false; TextAlign = ContentAlignment.MiddleCenter; }
 
         public bool AdaptImage { get; set; } = true;
         public bool IsPureColor { get; set; }
-        public bool ShowButtonBorder { get; set; } = true;
-        public Color BaseColor { get => baseColor; set { baseColor = value; Invalidate(); } }
-        public Color HoverColor { get => hoverColor; set { hoverColor = value; Invalidate(); } }
-        public Color PressColor { get => pressColor; set { pressColor = value; Invalidate(); } }
-        public Color ButtonBorderColor { get => borderColor; set { borderColor = value; Invalidate(); } }
-        public int ButtonBorderWidth { get; set; } = 1;
-        public int Radius { get; set; }
+        public bool ShowButtonBorder { get => look.ShowBorder; set => look.ShowBorder = value; }
+        public Color BaseColor { get => look.BaseColor; set { look.BaseColor = value; Invalidate(); } }
+        public Color HoverColor { get => look.HoverColor; set { look.HoverColor = value; Invalidate(); } }
+        public Color PressColor { get => look.PressColor; set { look.PressColor = value; Invalidate(); } }
+        public Color ButtonBorderColor { get => look.BorderColor; set { look.BorderColor = value; Invalidate(); } }
+        public int ButtonBorderWidth { get => look.BorderWidth; set => look.BorderWidth = value; }
+        public int Radius { get => look.Radius; set => look.Radius = value; }
         public int TextPadding { get; set; }
         public ButtonStyles ButtonStyle { get; set; }
-        public Image Image { get => image; set { image = value; Invalidate(); } }
-        public Image NormalImage { get => normal; set { normal = value; Invalidate(); } }
-        public Image HoverImage { get => hover; set { hover = value; Invalidate(); } }
-        public Image PressedImage { get => pressedImg; set { pressedImg = value; Invalidate(); } }
+        public Image Image { get => look.Image; set { look.Image = value; Invalidate(); } }
+        public Image NormalImage { get => look.NormalImage; set { look.NormalImage = value; Invalidate(); } }
+        public Image HoverImage { get => look.HoverImage; set { look.HoverImage = value; Invalidate(); } }
+        public Image PressedImage { get => look.PressedImage; set { look.PressedImage = value; Invalidate(); } }
         public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleLeft;
         public Point ImageOffset { get; set; }
         public TextRenderingHint TextRenderingHint { get; set; }
@@ -117,14 +116,8 @@ namespace DSkin.Controls
         internal override void PaintContent(Graphics g)
         {
             var r = ClientRectangle;
-            var c = pressed && !pressColor.IsEmpty ? pressColor : hovered && !hoverColor.IsEmpty ? hoverColor : baseColor;
-            Gfx.Fill(g, c, r, Radius);
-            var img = (pressed ? pressedImg : null) ?? (hovered ? hover : null) ?? normal;
-            if (img != null) g.DrawImage(img, AdaptImage ? r : Gfx.Align(img.Size, r, ContentAlignment.MiddleCenter));
-            if (image != null) { var ir = Gfx.Align(image.Size, r, ImageAlign); ir.Offset(ImageOffset); g.DrawImage(image, ir); }
-            var tr = Rectangle.Inflate(r, -TextPadding, 0);
-            Gfx.Text(g, ButtonText(), Font, Enabled ? ForeColor : SystemColors.GrayText, tr, TextAlign, AutoEllipsis);
-            if (ShowButtonBorder) Gfx.Frame(g, borderColor, ButtonBorderWidth, new Rectangle(0, 0, Width - 1, Height - 1), Radius);
+            look.Paint(g, r, look.StateColor(hovered, pressed), hovered, pressed, AdaptImage, ImageAlign, ImageOffset,
+                () => Gfx.Text(g, ButtonText(), Font, Enabled ? ForeColor : SystemColors.GrayText, Rectangle.Inflate(r, -TextPadding, 0), TextAlign, AutoEllipsis));
         }
     }
 

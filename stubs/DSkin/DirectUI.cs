@@ -123,6 +123,14 @@ namespace DSkin.DirectUI
 
         protected override void OnCreateControl() { base.OnCreateControl(); EnsureLoaded(); }
 
+        /// <summary>An element added later lies over the earlier ones and gets the mouse first.</summary>
+        protected override ControlCollection CreateControlsInstance() => new LaterOnTop(this);
+        private class LaterOnTop : ControlCollection
+        {
+            public LaterOnTop(Control owner) : base(owner) { }
+            public override void Add(Control value) { base.Add(value); SetChildIndex(value, 0); }
+        }
+
         /// <summary>Runs the delegate on the UI thread, or at once when no window exists yet.</summary>
         public new IAsyncResult BeginInvoke(Delegate method)
         {
@@ -208,44 +216,34 @@ namespace DSkin.DirectUI
 
     public class DuiButton : DuiLabel
     {
-        private Color baseColor = Color.FromArgb(0, 133, 186, 233), hoverColor, pressColor, borderColor;
-        private Image image, normal, hover, pressedImg;
+        private readonly ButtonLook look = new ButtonLook();
 
         public DuiButton() { TextAlign = ContentAlignment.MiddleCenter; }
 
-        public Color BaseColor { get => baseColor; set { baseColor = value; Invalidate(); } }
-        public Color HoverColor { get => hoverColor; set { hoverColor = value; Invalidate(); } }
-        public Color PressColor { get => pressColor; set { pressColor = value; Invalidate(); } }
-        public Color ButtonBorderColor { get => borderColor; set { borderColor = value; Invalidate(); } }
-        public int ButtonBorderWidth { get; set; } = 1;
-        public int Radius { get; set; }
+        public Color BaseColor { get => look.BaseColor; set { look.BaseColor = value; Invalidate(); } }
+        public Color HoverColor { get => look.HoverColor; set { look.HoverColor = value; Invalidate(); } }
+        public Color PressColor { get => look.PressColor; set { look.PressColor = value; Invalidate(); } }
+        public Color ButtonBorderColor { get => look.BorderColor; set { look.BorderColor = value; Invalidate(); } }
+        public int ButtonBorderWidth { get => look.BorderWidth; set => look.BorderWidth = value; }
+        public int Radius { get => look.Radius; set => look.Radius = value; }
         public bool IsDrawText { get; set; } = true;
         public bool IsPureColor { get; set; }
-        public bool ShowButtonBorder { get; set; } = true;
-        public Image Image { get => image; set { image = value; Invalidate(); } }
-        public Image NormalImage { get => normal; set { normal = value; Invalidate(); } }
-        public Image HoverImage { get => hover; set { hover = value; Invalidate(); } }
-        public Image PressedImage { get => pressedImg; set { pressedImg = value; Invalidate(); } }
+        public bool ShowButtonBorder { get => look.ShowBorder; set => look.ShowBorder = value; }
+        public Image Image { get => look.Image; set { look.Image = value; Invalidate(); } }
+        public Image NormalImage { get => look.NormalImage; set { look.NormalImage = value; Invalidate(); } }
+        public Image HoverImage { get => look.HoverImage; set { look.HoverImage = value; Invalidate(); } }
+        public Image PressedImage { get => look.PressedImage; set { look.PressedImage = value; Invalidate(); } }
         public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
 
         /// <summary>Background for the current state: pressed, hovered, or resting.</summary>
-        protected virtual Color StateColor()
-        {
-            if (pressed && !pressColor.IsEmpty) return pressColor;
-            if (IsHovered && !hoverColor.IsEmpty) return hoverColor;
-            return baseColor;
-        }
+        protected virtual Color StateColor() => look.StateColor(IsHovered, pressed);
 
         protected override void OnPaint(PaintEventArgs e)
         {
             var g = e.Graphics;
             var r = ClientRectangle;
-            Gfx.Fill(g, StateColor(), r, Radius);
-            var img = (pressed ? pressedImg : null) ?? (IsHovered ? hover : null) ?? normal;
-            if (img != null) g.DrawImage(img, r);
-            if (image != null) g.DrawImage(image, Gfx.Align(image.Size, r, ImageAlign));
-            if (IsDrawText) Gfx.Text(g, Text, Font, ForeColor, r, TextAlign, AutoEllipsis);
-            if (ShowButtonBorder) Gfx.Frame(g, borderColor, ButtonBorderWidth, new Rectangle(0, 0, Width - 1, Height - 1), Radius);
+            look.Paint(g, r, StateColor(), IsHovered, pressed, true, ImageAlign, Point.Empty,
+                () => { if (IsDrawText) Gfx.Text(g, Text, Font, ForeColor, r, TextAlign, AutoEllipsis); });
             if (ShowBorder) Borders.Draw(g, r);
         }
     }

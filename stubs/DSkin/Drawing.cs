@@ -83,6 +83,32 @@ namespace DSkin.Drawing
         }
     }
 
+    /// <summary>What DSkinButton and DuiButton share: the colours and images of their states, the
+    /// frame, and the painting of them.</summary>
+    internal class ButtonLook
+    {
+        public Color BaseColor = Color.FromArgb(0, 133, 186, 233), HoverColor, PressColor, BorderColor;
+        public Image Image, NormalImage, HoverImage, PressedImage;
+        public int BorderWidth = 1, Radius;
+        public bool ShowBorder = true;
+
+        /// <summary>Background for the state: pressed, hovered, or resting.</summary>
+        public Color StateColor(bool hovered, bool pressed)
+            => pressed && !PressColor.IsEmpty ? PressColor : hovered && !HoverColor.IsEmpty ? HoverColor : BaseColor;
+
+        /// <summary>Background, the state's image (stretched when adapt), the image at its alignment moved
+        /// by offset, the text, the frame.</summary>
+        public void Paint(Graphics g, Rectangle r, Color back, bool hovered, bool pressed, bool adapt, ContentAlignment imageAlign, Point offset, Action text)
+        {
+            Gfx.Fill(g, back, r, Radius);
+            var img = (pressed ? PressedImage : null) ?? (hovered ? HoverImage : null) ?? NormalImage;
+            if (img != null) g.DrawImage(img, adapt ? r : Gfx.Align(img.Size, r, ContentAlignment.MiddleCenter));
+            if (Image != null) { var ir = Gfx.Align(Image.Size, r, imageAlign); ir.Offset(offset); g.DrawImage(Image, ir); }
+            text();
+            if (ShowBorder) Gfx.Frame(g, BorderColor, BorderWidth, new Rectangle(0, 0, r.Width - 1, r.Height - 1), Radius);
+        }
+    }
+
     internal static class Gfx
     {
         public static TextFormatFlags Flags(ContentAlignment a, bool ellipsis, bool wrap)

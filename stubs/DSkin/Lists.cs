@@ -337,7 +337,25 @@ namespace DSkin.Controls
         public DSkinScrollBar VScrollBar { get; } = new DSkinScrollBar();
         public event EventHandler<DSkinGridListEventArgs> SelectedItemChanged;
 
-        public object DataSource { get => dataSource; set { dataSource = value; DataBind(); } }
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                if (dataSource is DataTable old) old.RowChanged -= TableRowChanged;
+                dataSource = value;
+                if (value is DataTable dt) dt.RowChanged += TableRowChanged;
+                DataBind();
+            }
+        }
+
+        /// <summary>A changed row of the bound table shows its new values at once.</summary>
+        private void TableRowChanged(object sender, DataRowChangeEventArgs e)
+        {
+            if (InvokeRequired) { BeginInvoke((Action)(() => TableRowChanged(sender, e))); return; }
+            var row = Rows.Find(r => r.RowData == e.Row);
+            if (row != null) for (int i = 0; i < Columns.Count; i++) row.Cells[i].Value = ValueOf(e.Row, Columns[i].DataPropertyName);
+        }
 
         public DSkinGridListRow SelectedItem
         {

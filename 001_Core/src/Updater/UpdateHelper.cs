@@ -55,24 +55,26 @@ namespace Updater
             Operation op;
             if (fi.Op == null || !Operations.TryGetValue(fi.Op, out op))
                 op = Operation.None;
+            // The service writes paths with '\'; Mono finds no file by such a path, so it becomes the separator.
+            string local = fi.LocalFileName?.Replace('\\', Path.DirectorySeparatorChar), remote = fi.RemoteFileName?.Replace('\\', Path.DirectorySeparatorChar);
             switch (op)
             {
                 case Operation.ADD:
-                    CreateDirectory(fi.LocalFileName);
-                    File.Copy(Path.Combine(TempDirectory, fi.LocalFileName), fi.LocalFileName, true);
+                    CreateDirectory(local);
+                    File.Copy(Path.Combine(TempDirectory, local), local, true);
                     break;
                 case Operation.DEL:
-                    if (File.Exists(fi.LocalFileName)) File.Delete(fi.LocalFileName);
-                    else if (Directory.Exists(fi.LocalFileName)) Directory.Delete(fi.LocalFileName, true);
+                    if (File.Exists(local)) File.Delete(local);
+                    else if (Directory.Exists(local)) Directory.Delete(local, true);
                     break;
                 case Operation.MOV:
-                    Move(fi.LocalFileName, fi.RemoteFileName);
+                    Move(local, remote);
                     break;
                 case Operation.REN:
-                    Move(fi.LocalFileName, Path.Combine(Path.GetDirectoryName(fi.LocalFileName), fi.RemoteFileName));
+                    Move(local, Path.Combine(Path.GetDirectoryName(local), remote));
                     break;
                 case Operation.CMD:
-                    Process.Start(Path.Combine(TempDirectory, Path.GetFileName(fi.LocalFileName))).WaitForExit();
+                    Process.Start(Path.Combine(TempDirectory, Path.GetFileName(local))).WaitForExit();
                     break;
             }
         }
@@ -84,11 +86,10 @@ namespace Updater
             File.Delete(from);
         }
 
-        /// <summary>'\' is turned into the separator here: Mono's path mapping leaves it in new directory names.</summary>
         private static void CreateDirectory(string file)
         {
             string dir = Path.GetDirectoryName(file);
-            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir.Replace('\\', Path.DirectorySeparatorChar));
+            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
         }
     }
 }

@@ -280,6 +280,7 @@ namespace ZennoTor.ALRADOR
                 LoginSession session = new LoginSession();
                 session.Analysis(src);
                 GlobalCache.Add("sgActiveID", session);
+                GlobalCache.Add(Core.Handler.Gateway.Ymgr.Strs.s7594, session);
                 return session;
             }
             catch (Exception ex)

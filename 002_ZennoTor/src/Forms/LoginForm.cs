@@ -368,7 +368,7 @@ namespace ZennoTor.Forms
                             labStatus.Text = "服务器连接成功...";
                             this.isbusy(false);
                             btnLogin.Enabled = true;
-                            if (chkZdlogin.Checked)
+                            if (chkZdlogin.Checked && !Program.reLogin)
                             {
                                 execLogin();
                             }

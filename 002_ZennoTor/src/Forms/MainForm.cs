@@ -1,4 +1,4 @@
-using DSkin.DirectUI;
+﻿using DSkin.DirectUI;
 using DSkin.Forms;
 using DSKinDemo.Controls;
 using Newtonsoft.Json;
@@ -397,6 +397,7 @@ namespace ZennoTor.Forms
             // of ending the app.
             this.AllowExitWindow = true;
                 Program.reLogin = true;
+                if (hartTimer != null) hartTimer.Stop();
                 this.intelligent.HangUp();
 
                 this.notifyIcon1.Dispose();
@@ -481,18 +482,15 @@ namespace ZennoTor.Forms
                     if (curGames != null)
                     {
                         // Buttons with the delete button disabled came from an earlier server
-                        // list, so they are removed and rebuilt from the current one. i is stepped
+                        // list, so they are removed and rebuilt from the current one. curGames is
+                        // gm's own list, so RemoveGame removes the entry from it; i is stepped
                         // back after each removal so the next item is not skipped.
                         for (int i = 0; i < curGames.Count; i++)
                         {
                             if (curGames[i].disableDeleteButton)
                             {
                                 this.gm.RemoveGame(curGames[i].gid);
-                                if (i < curGames.Count)
-                                {
-                                    curGames.RemoveAt(i);
-                                    i--;
-                                }
+                                i--;
                             }
                         }
                         this.gm.Update();
@@ -901,7 +899,7 @@ namespace ZennoTor.Forms
                             }
                         }
 
-                        this.intelligent.Start(gameOption.GameId, null, gameOption.CustomConnProt
+                        this.intelligent.Start(gameOption.GameId, gameOption.CustomZoneId, gameOption.CustomConnProt
                             , ignoreServerIds, serverId, mustChangeNode);
                         // After a re-selection that skipped earlier servers, the server actually
                         // chosen is written back into the cached option, so the panel and the next

@@ -293,8 +293,8 @@ namespace ZennoTor.Forms.Sub
         {
             // Setting the check boxes below raises their CheckStateChanged handlers. The
             // connection-mode and route-type handlers call SaveGameOption, which rewrites
-            // "game.option" from whatever the controls hold at that moment.
-            GameOption gameOption = GlobalCache.GetObject<GameOption>("game.option");
+            // "gameOption" from whatever the controls hold at that moment.
+            GameOption gameOption = GlobalCache.GetObject<GameOption>("gameOption");
             if (gameOption == null)
             {
                 chkAutoZone.Checked = true;
@@ -303,7 +303,7 @@ namespace ZennoTor.Forms.Sub
                 gameOption.GameId = curGid;
                 gameOption.CustomZoneId = "";
                 gameOption.CustomConnProt = ConnProtocol.AUTO;
-                GlobalCache.Add("game.option", gameOption);
+                GlobalCache.Add("gameOption", gameOption);
             }
             else
             {
@@ -373,7 +373,7 @@ namespace ZennoTor.Forms.Sub
                     gameOption.GameId = curGid;
                     gameOption.CustomZoneId = "";
                     gameOption.CustomConnProt = ConnProtocol.AUTO;
-                    GlobalCache.Add("game.option", gameOption);
+                    GlobalCache.Add("gameOption", gameOption);
                 }
             }
         }
@@ -438,7 +438,7 @@ namespace ZennoTor.Forms.Sub
             }
             // A freshly built GameOption replaces the cached one under the same key that
             // ApplyGameOption reads.
-            GlobalCache.Add("game.option", gameOption);
+            GlobalCache.Add("gameOption", gameOption);
             // Any failure while refreshing the main window, including CurParent not being a
             // MainForm, is ignored, so the saved option still stands.
             try

@@ -480,7 +480,7 @@ namespace ZennoTor.Forms.Sub
             {
                 #region 获取运营商
                 string isp_code = "";
-                Core.Packet.LoginSession session = Core.Cache.GlobalCache.GetObject<Core.Packet.LoginSession>("sgActiveID");
+                Core.Packet.LoginSession session = Core.Cache.GlobalCache.GetObject<Core.Packet.LoginSession>(Core.Handler.Gateway.Ymgr.Strs.s7594);
                 IpInfo ipInfo = TaobaoIPHelper.GetIP(session.UserIP);
                 if (this.IsHandleCreated) this.BeginInvoke(
                        (Action)(() =>

@@ -1,9 +1,0 @@
-namespace Core.Enum
-{
-    /// <summary>
-    /// Core.Enum is imported by Packet/PacketCommon.cs; no type of it is used yet.
-    /// </summary>
-    internal static class EnumNamespace
-    {
-    }
-}
