@@ -30,11 +30,17 @@ namespace ZennoTor.Tests
             if (started) Run("stop.sh");
         }
 
-        static void Run(string script)
+        /// <summary>The stand-in's folder in this checkout.</summary>
+        public static string Folder()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "ZennoTor.sln"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            using (var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(dir, "stubs/ApiServer/" + script)) { UseShellExecute = false }))
+            return Path.Combine(dir, "stubs/ApiServer");
+        }
+
+        static void Run(string script)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Folder(), script)) { UseShellExecute = false }))
             {
                 p.WaitForExit();
                 if (p.ExitCode != 0) throw new Exception(script + " exited with " + p.ExitCode);
@@ -69,6 +75,13 @@ namespace ZennoTor.Tests
             string dir = Settings();
             Program.appCfg.ConfigObj = (config)Request(r => r.GetStartConfig());
             return dir;
+        }
+
+        /// <summary>The reports the stand-in has logged so far (connection reports, ratings, suggestions, resetConn).</summary>
+        public static string Reports()
+        {
+            string file = Path.Combine(ApiServerFixture.Folder(), "run/reports.log");
+            return File.Exists(file) ? File.ReadAllText(file) : "";
         }
 
         /// <summary>Runs one RemoteDataManage request as the program does and waits for its result (the error, when there is one).</summary>
