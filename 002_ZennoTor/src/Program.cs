@@ -45,10 +45,13 @@ namespace ZennoTor
         }
 
         /// <summary>
-        /// Writes the log into one file a day (yyyy-MM-dd.txt) in Constant.DefaultLogPath.
+        /// Writes the log into one file a day (yyyy-MM-dd.txt) in Constant.DefaultLogPath, set up
+        /// once: the main window shown again after a switch of account keeps it.
         /// </summary>
         public static void initBaseLog()
         {
+            var repository = log4net.LogManager.GetRepository(System.Reflection.Assembly.GetExecutingAssembly());
+            if (repository.Configured) return;
             var layout = new log4net.Layout.PatternLayout("%message%newline");
             layout.ActivateOptions();
             var appender = new log4net.Appender.RollingFileAppender()
@@ -61,7 +64,7 @@ namespace ZennoTor
                 Layout = layout
             };
             appender.ActivateOptions();
-            log4net.Config.BasicConfigurator.Configure(log4net.LogManager.GetRepository(System.Reflection.Assembly.GetExecutingAssembly()), appender);
+            log4net.Config.BasicConfigurator.Configure(repository, appender);
         }
     }
 }

@@ -5,19 +5,56 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Cache;
+using Core.Common;
 using Core.Config;
+using Core.Log;
 using Core.Packet;
 using DSkin.Controls;
 using Xunit;
 using ZennoTor.ALRADOR;
+using ZennoTor.Controls;
 using ZennoTor.Entitys;
 using ZennoTor.Forms;
+using ZennoTor.Forms.Sub;
+using ZennoTor.Helpers;
 
 namespace ZennoTor.Tests
 {
     [Collection("ApiServer")]
     public class MainWindowTests
     {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+        // A left click on a DirectUI element, as the mouse gives it (its MouseClick handlers, then its host's).
+        static void Click(Control c) => typeof(Control).GetMethod("OnMouseClick", Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+
+        static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// The main window's start (its Load: the user's games, the service's lists, then SetupUI's
+        /// start-up timer), with the games' cache cleared as in a new process; waits for the tiles.
+        /// </summary>
+        static MainForm Start()
+        {
+            GlobalCache.Remove(UINotifyX.MyGameManage_CacheKey);
+            GlobalCache.Remove("sgActiveID");   // no IP lookup saving the user settings on a pool thread meanwhile
+            Program.appCfg.SetItemStringValue("base", "hartSeconds", "0");   // no heartbeat timer left running
+            var mf = new MainForm();
+            mf.Show();
+            Wait(() => Field<DSkinListBox>(mf, "gameBox").Items.Count > 0 && !mf.IsBusy);
+            return mf;
+        }
+
+        static string[] Tiles(MainForm mf) => Field<DSkinListBox>(mf, "gameBox").Items.OfType<GameButton>().Select(b => b.GameId).ToArray();
+
         [Fact]
         public void RemoteDataManage_GivesGameAndServerLists()
         {
@@ -36,15 +73,94 @@ namespace ZennoTor.Tests
         public void MyGames_AddTopDelete_SavedAndReadBack()
         {
             Service.StartConfig();
-            GlobalCache.Remove("MyGames");
-            var gm = new MyGameManage(new DSkinListBox());
-            gm.GetMyGames();   // as MainForm.SetupUI does before adding
-            foreach (var g in new[] { "lol", "dota2", "pubg" }) { gm.InsertGame(new GameBtnInfo { gid = g, gname = g }); gm.Update(); }
-            gm.TopGame(gm.SearchGame("lol")); gm.Update();
-            gm.RemoveGame("dota2"); gm.Update();
-            GlobalCache.Remove("MyGames");
+            using (var mf = Start())   // first start: the service's default game (flag "1") lol
+            {
+                Assert.Equal(new[] { "lol" }, Tiles(mf));
+                foreach (var g in new[] { "dota2", "pubg", "cf" }) mf.AddGame(new GameBtnInfo { gid = g, gname = g });   // picks
+                GameButton cf = Field<DSkinListBox>(mf, "gameBox").Items.OfType<GameButton>().Single(b => b.GameId == "cf");
+                Click(Field<Control>(cf, "btnDelete"));
+                mf.AddGame(new GameBtnInfo { gid = "lol", gname = "英雄联盟" });   // picked again: moved to the top
+                mf.AddGame(new GameBtnInfo { gid = "dota2", gname = "dota2" });
+                Assert.Equal(new[] { "dota2", "lol", "pubg" }, Tiles(mf));   // a user game right after the default one
+            }
             Program.userCfg = new ConfigManage(Program.userCfg.FileName);
-            Assert.Equal(new[] { "lol", "pubg" }, new MyGameManage(new DSkinListBox()).GetMyGames().Select(g => g.gid));
+            using (var mf = Start())   // next start: the default game rebuilt from the service's list, the user's kept
+                Assert.Equal(new[] { "dota2", "pubg", "lol" }, Tiles(mf));
+        }
+
+        [Fact]
+        public void GameCatalogue_CategoryAndPinyinSearch_PickAddedToMyGames()
+        {
+            Service.StartConfig();
+            using (var mf = Start())
+            {
+                Call(mf, "btnAddGame_Click", mf, EventArgs.Empty);
+                var sg = Assert.IsType<SubGames>(mf.CurSubForm);
+                var list = Field<DSkinListBox>(sg, "gameListBox");
+                Func<string[]> listed = () => list.Items.OfType<ListItemButton>().Select(b => b.Id).ToArray();
+                Wait(() => listed().Length > 0);
+                Assert.Equal(new[] { "lol" }, listed());   // the first category; lol's two areas listed once
+                Click(Field<DSkinTabBar>(sg, "dSkinTabBar1").Items[1]);
+                Assert.Equal(new[] { "dota2" }, listed());
+                Field<DSkinTextBox>(sg, "tbxSearch").Text = "jdqs";   // 绝地求生's initials
+                Wait(() => listed().SequenceEqual(new[] { "pubg" }));
+                Click(list.Items.OfType<ListItemButton>().Single());
+                Assert.Equal(new[] { "pubg", "lol" }, Tiles(mf));
+            }
+        }
+
+        [Fact]
+        public void GameSuggestion_SentAndEmptyOneRefused()
+        {
+            Service.StartConfig();
+            GlobalCache.Add("sgActiveID", new LoginSession { uid = "test" });
+            string text = "newgame" + Guid.NewGuid().ToString("N"), failure = null;
+            using (var f = new SubGameRecomend())
+            using (var closer = new System.Windows.Forms.Timer { Interval = 100 })   // the failure's message box is modal
+            {
+                closer.Tick += (s, e) => { var m = Application.OpenForms.OfType<MsgBox>().FirstOrDefault(); if (m != null) { failure = m.Msg + m.Detial; m.Close(); } };
+                closer.Start();
+                f.Show();
+                Call(f, "btnSubmit_Click", f, EventArgs.Empty);   // nothing typed
+                Wait(() => failure != null);
+                Assert.Equal("提交失败\r\nBadRequest", failure);
+                Assert.True(f.Visible && Field<Control>(f, "btnSubmit").Enabled);
+
+                Field<Control>(f, "tbxContent").Text = text;
+                Call(f, "btnSubmit_Click", f, EventArgs.Empty);
+                Wait(() => f.IsDisposed);
+            }
+            Assert.Contains("/api/game/suggestion?content=" + text + "&user_id=test&", Service.Reports());
+        }
+
+        [Fact]
+        public void RunLog_ShowsEntriesSoFarAndNewOnes()
+        {
+            Service.Settings();
+            string id = Guid.NewGuid().ToString("N");
+            Program.log.Put("so far " + id, "Test");
+            Program.log.Put("debug " + id, "Test", null, LogLevel.DEBUG);   // below the print level
+            using (var f = new SubLogs())
+            {
+                f.Show();
+                var txt = Field<TextBox>(f, "txtLogs");
+                Assert.Contains("so far " + id, txt.Text);
+                Assert.DoesNotContain("debug " + id, txt.Text);
+                Program.log.Put("new " + id, "Test", null, LogLevel.WARN);
+                Wait(() => txt.Text.Contains("new " + id));
+            }
+        }
+
+        [Fact]
+        public void LogCleanup_RemovesDatedLogsOf7DaysAndOlder()
+        {
+            Directory.CreateDirectory(Constant.DefaultLogPath);
+            Func<int, string> dated = d => Path.Combine(Constant.DefaultLogPath, DateTime.Today.AddDays(-d).ToString("yyyy-MM-dd") + ".txt");
+            string[] files = { dated(30), dated(7), dated(6), Path.Combine(Constant.DefaultLogPath, "notes.txt") };
+            foreach (var file in files) File.WriteAllText(file, "x");
+            typeof(MainForm).GetMethod("ClearLogFile", Any).Invoke(null, null);
+            Assert.Equal(new[] { false, false, true, true }, files.Select(File.Exists));
+            foreach (var file in files) File.Delete(file);
         }
 
         [Fact]
@@ -52,6 +168,7 @@ namespace ZennoTor.Tests
         {
             Service.StartConfig();
             var notice = Assert.IsType<NotifyInfo>(Service.Request(r => r.RemoteGetNotifyInfo()));
+            foreach (var left in Application.OpenForms.OfType<NotifyForm>().ToList()) left.Close();   // one a started main window showed
             using (var mf = new MainForm())
             {
                 var h = mf.Handle;
