@@ -1,11 +1,19 @@
 using System;
-using System.IO;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Core.Cache;
 using Core.Config;
+using Core.Net.Http;
 using Core.Packet;
+using DSkin.Controls;
 using Xunit;
 using ZennoTor.ALRADOR;
+using ZennoTor.Forms;
+using ZennoTor.Forms.Sub;
+using static PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1;
 
 namespace ZennoTor.Tests
 {
@@ -15,6 +23,26 @@ namespace ZennoTor.Tests
         public LoginTests()
         {
             Service.Settings();
+            Program.mainArgs = new[] { "/debug" };   // as the program started with /debug: no version check (it would start the Updater)
+            Program.reLogin = false;
+        }
+
+        static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static bool Pump(Func<bool> until, int ms = 20000)
+        {
+            for (var sw = Stopwatch.StartNew(); !until() && sw.ElapsedMilliseconds < ms; Thread.Sleep(20)) Application.DoEvents();
+            return until();
+        }
+
+        // The login window shown, once it has the start config and has handled it.
+        static LoginForm ShowLogin()
+        {
+            var f = new LoginForm();
+            f.Show();
+            Assert.True(Pump(() => Program.appCfg.GetItem("app", "appVersion") != null));
+            Pump(() => false, 1000);
+            return f;
         }
 
         [Fact]
@@ -30,15 +58,94 @@ namespace ZennoTor.Tests
         [Fact]
         public void OnlyAValidUnexpiredAccountLogsIn()
         {
-            Service.StartConfig();
-            var session = (LoginSession)Service.Request(r => r.GetLoginSession("test", "test123"));
-            Assert.True(session.loginState);
-            Assert.True(session.expireTime > DateTime.Now);
-            Assert.Same(session, GlobalCache.GetObject<LoginSession>("sgActiveID"));
+            Type closed = null;   // the dialog the login window showed (closed at once, as the user would)
+            using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                closer.Tick += (s, e) => { foreach (var d in Application.OpenForms.Cast<Form>().Where(d => d is ExpireForm || d is MsgBox).ToList()) { closed = d.GetType(); d.Close(); } };
+                closer.Start();
+                Func<string, string, DialogResult> login = (id, pwd) =>
+                {
+                    closed = null;
+                    using (var f = ShowLogin())
+                    {
+                        Get<DSkinTextBox>(f, "txtId").Text = id;
+                        Get<DSkinTextBox>(f, "txtPwd").Text = pwd;
+                        Get<DSkinButton>(f, "btnLogin").PerformClick();
+                        Pump(() => f.DialogResult == DialogResult.OK || closed != null && f.Visible);
+                        return f.DialogResult;
+                    }
+                };
+                Assert.Equal(DialogResult.OK, login("test", "test123"));
+                Assert.True(Program.loginSession.expireTime > DateTime.Now);
+                Assert.Same(Program.loginSession, GlobalCache.GetObject<LoginSession>("sgActiveID"));
 
-            Assert.False(((LoginSession)Service.Request(r => r.GetLoginSession("test", "wrong"))).loginState);
-            var expired = (LoginSession)Service.Request(r => r.GetLoginSession("expired", "test123"));
-            Assert.True(expired.expireTime <= DateTime.Now);
+                Assert.NotEqual(DialogResult.OK, login("test", "wrong"));
+                Assert.Equal(typeof(MsgBox), closed);
+                Assert.NotEqual(DialogResult.OK, login("expired", "test123"));
+                Assert.Equal(typeof(ExpireForm), closed);
+            }
+        }
+
+        [Fact]
+        public void SwitchAccount_LoginWindowWaits_AutoLoginOtherwise()
+        {
+            foreach (var k in new[] { "chkJZPwd", "chkZdlogin" }) Program.userCfg.SetItemStringValue("login", k, "True");
+            Program.userCfg.SetItemStringValue("login", "ID", "test");
+            Program.userCfg.SetItemCStringValue("login", "PWD", "test123");
+            using (var mf = new MainForm())
+            {
+                var heart = new System.Timers.Timer(60000);
+                heart.Start();
+                typeof(MainForm).GetField("hartTimer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, heart);
+                typeof(MainForm).GetField("intelligent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, new Intelligent());
+                typeof(MainForm).GetMethod("itemChangeAccount_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mf, new object[] { null, EventArgs.Empty });
+                Assert.True(Program.reLogin);
+                Assert.False(heart.Enabled);
+            }
+            using (var f = ShowLogin())
+            {
+                Assert.Equal("服务器连接成功...", Get<DSkinLabel>(f, "labStatus").Text);   // not "登录中..."
+                Assert.True(f.Visible && Get<DSkinButton>(f, "btnLogin").Enabled);
+                Assert.Equal("test123", Get<DSkinTextBox>(f, "txtPwd").Text);
+                Assert.True(Get<DSkinCheckBox>(f, "chkZdlogin").Checked);
+            }
+            Program.reLogin = false;
+            using (var f = ShowLogin())
+                Assert.True(Pump(() => f.DialogResult == DialogResult.OK));
+        }
+
+        [Fact]
+        public void Exit_SendsTheLogoutToTheService()
+        {
+            Service.StartConfig();
+            var session = Program.loginSession = (LoginSession)Service.Request(r => r.GetLoginSession("test", "test123"));
+            session.uid = "test";   // as the login window sets it
+            Func<bool> heart = () => JResult.FromJson(new HttpHelper().HttpGet("https://iftest.example/api/mod3/heart?uid=test&token=" + session.Token).ResultString).success;
+            Assert.True(heart());
+            // What MainForm.itemExitApp_Click sends; the handler then ends the process (Application.Exit, Environment.Exit).
+            IFTest.lgOut();
+            Assert.False(heart());
+        }
+
+        [Fact]
+        public void MemberCentre_ShowsAccountLevelAndExpiryCountdown()
+        {
+            Service.StartConfig();
+            var session = Program.loginSession = (LoginSession)Service.Request(r => r.GetLoginSession("test", "test123"));
+            session.uid = "test";   // as the login window sets it
+            using (var mf = new MainForm())
+            {
+                var h = mf.Handle;
+                var sub = mf.ActiveSubForm<SubUser>(mf, "SubUser", null);
+                var countdown = Get<DSkinLabel>(sub, "labExpireTime");
+                string before = countdown.Text;
+                Assert.True(Pump(() => countdown.Text != before, 3000));
+                Assert.Equal("test", Get<DSkinLabel>(sub, "labUserName").Text);
+                Assert.Equal(x18ZyIKtY(4808), Get<DSkinLabel>(sub, "labUserLevel").Text);   // level 20, Standard
+                Assert.Equal("2099-12-31 23:59:59", Get<DSkinLabel>(sub, "labExprire").Text);
+                var left = session.expireTime.Value - mf.GetNow();
+                Assert.StartsWith(left.Days + "  天" + left.Hours + "  小时", countdown.Text);
+            }
         }
     }
 }

@@ -367,11 +367,14 @@ namespace ZennoTor.Forms
                 // close.
                 this.AllowExitWindow = true;
                 if (intelligent != null) intelligent.HangUp();
-                this.AsyncInvoke(new VoidAction(() =>
+                var logout = this.AsyncInvoke(new VoidAction(() =>
                 {
                     IFTest.lgOut();
                 }));
                 this.notifyIcon1.Dispose();
+                // Environment.Exit below ends the pool thread too, so the logout is waited for
+                // (at most 5 s); otherwise its request does not reach the service.
+                logout.AsyncWaitHandle.WaitOne(5000);
                 Application.ExitThread();
                 Application.Exit();
                 Environment.Exit(Environment.ExitCode);
