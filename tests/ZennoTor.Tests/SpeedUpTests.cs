@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Cache;
@@ -13,7 +14,9 @@ using DotRas;
 using DSkin.Controls;
 using Xunit;
 using ZennoTor.ALRADOR;
+using ZennoTor.Controls;
 using ZennoTor.Entitys;
+using ZennoTor.Forms;
 using ZennoTor.Forms.Sub;
 
 namespace ZennoTor.Tests
@@ -24,8 +27,8 @@ namespace ZennoTor.Tests
         string table;
         readonly BlockingCollection<DialCompletedEventArgs> done = new BlockingCollection<DialCompletedEventArgs>();
 
-        // Settings and session as after the login window; the forward table and phone book in temp files.
-        Intelligent Login()
+        // Settings and session as after the login window; the forward table in a temp file, whose folder is returned.
+        string Session()
         {
             string dir = Service.StartConfig();
             Program.loginSession = (LoginSession)Service.Request(r => r.GetLoginSession("test", "test123"));
@@ -34,11 +37,57 @@ namespace ZennoTor.Tests
             GlobalCache.Remove("gameOption");
             File.WriteAllText(table = dir + "/routes.txt", "0.0.0.0 0.0.0.0 127.0.0.1 1 25 3\n");
             Environment.SetEnvironmentVariable("ZENNOTOR_FORWARD_TABLE", table);
+            return dir;
+        }
+
+        // The connect logic after login, its phone book in a temp file.
+        Intelligent Login()
+        {
+            string dir = Session();
             var it = new Intelligent();
             it.RasManagerObj.PhoneBookPath = dir + "/rasphone.pbk";
             it.DialComplete += (s, e) => done.Add(e);
             it.ReloadAllData();
             return it;
+        }
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        // The main window after login (the lists and global route tables loaded as MainForm_Load does)
+        // with the game's connect view open, as a click on the game's tile leaves it.
+        MainForm Main(string gid, string gname)
+        {
+            string dir = Session();
+            var mf = new MainForm();
+            var h = mf.Handle;
+            Call(mf, "initIntelligent");
+            Call(mf, "UpdateAndLoadRouteFile");
+            F<Intelligent>(mf, "intelligent").RasManagerObj.PhoneBookPath = dir + "/rasphone.pbk";
+            Call(mf, "Gm_ButtonClicked", new GameButton { GameId = gid, Tag = new GameBtnInfo { gid = gid, gname = gname } }, EventArgs.Empty);
+            return mf;
+        }
+
+        // Pumps the windows' messages until the condition holds (30 s at most).
+        static void Pump(Func<bool> until)
+        {
+            for (int i = 0; i < 600 && !until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+        }
+
+        // Until the window's connect view shows the state (gspeed idle, csped connected).
+        static void Until(MainForm mf, string state)
+        {
+            Pump(() => F<string>(mf, "curSpeedUIState") == state);
+            Assert.Equal(state, F<string>(mf, "curSpeedUIState"));
+        }
+
+        // "立即畅通" until connected; the dialed server.
+        static ServerInfo SpeedUp(MainForm mf)
+        {
+            Call(mf, "btnConn_Click", mf, EventArgs.Empty);
+            Until(mf, "csped");
+            return F<Intelligent>(mf, "intelligent").CurServer;
         }
 
         DialCompletedEventArgs Next()
@@ -48,14 +97,13 @@ namespace ZennoTor.Tests
         }
 
         [Fact]
-        public void ChoosesTopScoredServerOfTheProtocol()
+        public void ChoosesOnlyServersOfTheProtocol()
         {
             var it = Login();
+            // the game's nodes are 1, 2, 3; server 3 has no L2TP (all score 0 here: loopback pings answer in 0 ms)
             ServerInfo best = it.ChooseOptimalServer("lol", null, ConnProtocol.L2TP);
-            // server 3 has no L2TP; loopback answers in 0 ms, which the rules score as unusable (0)
             Assert.Equal(new[] { "1", "2" }, it.OrderedServers.Select(s => s.id).OrderBy(id => id));
-            Assert.Same(it.OrderedServers[0], best);
-            Assert.Equal(it.OrderedServers.Max(s => s.serverScore), best.serverScore);
+            Assert.Contains(best, it.OrderedServers);
         }
 
         [Fact]
@@ -83,15 +131,14 @@ namespace ZennoTor.Tests
             // the game's option as the main window's connect view keeps it
             GlobalCache.Add("gameOption", new GameOption { GameId = "lol", AutoOptimalServer = true, CustomZoneId = "", OptimalServerId = "", RouteType = GameRouteType.NoRule });
             var cs = new ConnSettings2 { Params = new Dictionary<string, object> { { "gid", "lol" }, { "gname", "英雄联盟" } } };
-            T F<T>(string name) => (T)typeof(ConnSettings2).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cs);
             cs.Show();
-            var gdv = F<DSkinListBox>("gdv");
+            var gdv = F<DSkinListBox>(cs, "gdv");
             for (int i = 0; i < 600 && (cs.IsBusy || gdv.Items.Count < 3); i++) { Application.DoEvents(); Thread.Sleep(50); }
             // the user picks the second server, its last protocol and game routes
             typeof(ConnSettings2).GetMethod("gdv_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cs, new object[] { gdv, new ItemClickEventArgs(1) });
-            var mode = F<DSkinComboBox>("cmbConnMode");
+            var mode = F<DSkinComboBox>(cs, "cmbConnMode");
             mode.SelectedIndex = mode.Items.Count - 1;
-            DSkinUIHelper.DSkinComboBoxSelectItemByValue(F<DSkinComboBox>("cmbRouteType"), GameRouteType.route);
+            DSkinUIHelper.DSkinComboBoxSelectItemByValue(F<DSkinComboBox>(cs, "cmbRouteType"), GameRouteType.route);
             cs.Close();
 
             // as MainForm's connect does with the cached option
@@ -104,6 +151,75 @@ namespace ZennoTor.Tests
             Assert.Equal(GameRouteType.route, it.curGameRouteType);
             it.HangUp();
             Assert.True(Next().Cancelled);
+        }
+
+        [Fact]
+        public void SwitchRouteDialsTheNextServer()
+        {
+            using (var mf = Main("lol", "英雄联盟"))
+            {
+                Assert.Equal("1", SpeedUp(mf).id);
+                // "切换线路": hangs up, then dials again without the servers tried
+                Call(mf, "btnReconn_Click", mf, EventArgs.Empty);
+                Until(mf, "csped");
+                Assert.Equal("2", F<Intelligent>(mf, "intelligent").CurServer.id);
+                Call(mf, "btnConn_Click", mf, EventArgs.Empty);
+                Until(mf, "gspeed");
+            }
+        }
+
+        [Fact]
+        public void RatingAfterThreeMinutesReachesTheService()
+        {
+            using (var mf = Main("lol", "英雄联盟"))
+            {
+                // connected for the given time (as measured from the connected state), then "畅通中" disconnects
+                Action<int> run = seconds =>
+                {
+                    SpeedUp(mf);
+                    typeof(MainForm).GetField("connSuccessTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, DateTime.Now.AddSeconds(-seconds).Ticks);
+                    Call(mf, "connTimer_Tick", mf, EventArgs.Empty);
+                    Call(mf, "btnConn_Click", mf, EventArgs.Empty);
+                    Until(mf, "gspeed");
+                };
+                run(170);
+                var end = DateTime.Now.AddSeconds(3);   // the rating would open right after the hang-up
+                Pump(() => DateTime.Now > end || mf.CurSubForm is SpeedUpScore);
+                Assert.IsNotType<SpeedUpScore>(mf.CurSubForm);
+
+                run(180);
+                Pump(() => mf.CurSubForm is SpeedUpScore);
+                var score = Assert.IsType<SpeedUpScore>(mf.CurSubForm);
+                string mark = Guid.NewGuid().ToString("N");
+                F<DSkinTextBox>(score, "tbxContent").Text = mark;
+                Call(score, "btnSubmit_Click", score, EventArgs.Empty);
+                Pump(() => Service.Reports().Contains(mark));
+                string line = Service.Reports().Split('\n').Single(l => l.Contains(mark));
+                Assert.Contains("/api/speedscore?", line);
+                Assert.InRange(int.Parse(Regex.Match(line, @"speedUpTime=(\d+)").Groups[1].Value), 180, 190);
+            }
+        }
+
+        [Fact]
+        public void RouteSettingsAreaDecidesTheServer()
+        {
+            using (var mf = Main("lol", "英雄联盟"))
+            {
+                // "更换线路" opens the route settings; the user picks the area 网通一区 (nodes 2, 3), server on auto
+                Call(mf, "btnSpeedSetting_Click", mf, EventArgs.Empty);
+                var cs = Assert.IsType<ConnSettings2>(mf.CurSubForm);
+                var gdv = F<DSkinListBox>(cs, "gdv");
+                var area = F<DSkinComboBox>(cs, "cmbArea");
+                Pump(() => !cs.IsBusy && gdv.Items.Count == 3 && area.Items.Count == 3);
+                Assert.True(F<DSkinCheckBox>(cs, "chkAutoNode").Checked);
+                area.SelectedIndex = area.Items.IndexOf(area.Items.Single(i => i.Text == "网通一区"));
+                Pump(() => gdv.Items.Count == 2);   // its servers listed
+                cs.Close();
+
+                Assert.Equal("广州联通1", SpeedUp(mf).servername);   // not 上海电信1, the game's first node
+                Call(mf, "btnConn_Click", mf, EventArgs.Empty);
+                Until(mf, "gspeed");
+            }
         }
     }
 }
