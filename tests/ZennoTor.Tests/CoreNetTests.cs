@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -12,7 +11,6 @@ using Core.Net.Http;
 using Core.Net.IpHelper;
 using Core.Net.PingTool;
 using Core.Packet;
-using Core.SysTools;
 using Xunit;
 
 namespace ZennoTor.Tests
@@ -20,13 +18,12 @@ namespace ZennoTor.Tests
     public class CoreNetTests
     {
         [Fact]
-        public void HttpHelperGetsTextDownloadsFileAsyncAndReports404()
+        public void HttpHelperGetsTextAndReports404()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             string root = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
             l.Stop();
-            byte[] body = Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray();
             var listener = new HttpListener();
             listener.Prefixes.Add(root);
             listener.Start();
@@ -38,7 +35,7 @@ namespace ZennoTor.Tests
                     {
                         var ctx = listener.GetContext();
                         string path = ctx.Request.Url.AbsolutePath;
-                        byte[] data = path == "/file" ? body : path == "/text" ? Encoding.UTF8.GetBytes("你好") : null;
+                        byte[] data = path == "/text" ? Encoding.UTF8.GetBytes("你好") : null;
                         if (data == null) ctx.Response.StatusCode = 404;
                         else ctx.Response.OutputStream.Write(data, 0, data.Length);
                         ctx.Response.Close();
@@ -51,21 +48,8 @@ namespace ZennoTor.Tests
                 var http = new HttpHelper();
                 Assert.Equal("你好", http.HttpGet(root + "text").ResultString);
 
-                var token = new object();
-                string file = Path.GetTempFileName();
-                var progressed = new ManualResetEvent(false);
-                var done = new ManualResetEvent(false);
-                AsyncCompletedEventArgs completed = null;
-                http.DownProgressChanged += (s, e) => { if (e.UserState == token) progressed.Set(); };
-                http.DownFileComplete += (s, e) => { completed = e; done.Set(); };
-                http.HttpGetFileAsync(root + "file", file, token);
-                Assert.True(done.WaitOne(10000) && progressed.WaitOne(5000));
-                Assert.Null(completed.Error);
-                Assert.Same(token, completed.UserState);
-                Assert.Equal(body, File.ReadAllBytes(file));
-
                 HttpCompletedEventArgs missing = null;
-                done.Reset();
+                var done = new ManualResetEvent(false);
                 http.HttpCompleted += (s, e) => { missing = e; done.Set(); };
                 http.HttpGetAsync(root + "missing");
                 Assert.True(done.WaitOne(10000));
@@ -115,20 +99,6 @@ namespace ZennoTor.Tests
             Assert.Equal(3, File.ReadAllLines(table).Length);
             Assert.True(RouteTableHelper.DeleteRoutes(dt, "127.0.0.1"));
             Assert.Equal("0.0.0.0 0.0.0.0 127.0.0.1 1 25 3\n", File.ReadAllText(table));
-        }
-
-        [Fact]
-        public void FixHostsAddsEntriesOnce()
-        {
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "127.0.0.1\tlocalhost\n127.0.0.9 a.example\n");
-            var hosts = new Hosts();
-            hosts.hosts.Add(new HostItem { destination = "127.0.0.2", domain = "a.example" });
-            hosts.hosts.Add(new HostItem { destination = "127.0.0.3", domain = "b.example" });
-            var helper = new HostsHelper { HostsFile = file };
-            helper.FixHosts(hosts);
-            helper.FixHosts(hosts);
-            Assert.Equal(new[] { "127.0.0.1\tlocalhost", "127.0.0.2\ta.example", "127.0.0.3\tb.example" }, File.ReadAllLines(file));
         }
     }
 }

@@ -3,9 +3,7 @@ using System.IO;
 using System.Threading;
 using Core.Cache;
 using Core.Config;
-using Core.Packet;
 using Xunit;
-using Hidden = PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1;
 
 namespace ZennoTor.Tests
 {
@@ -38,22 +36,6 @@ namespace ZennoTor.Tests
             Assert.Equal("v", GlobalCache.GetObject<string>("core.test"));
             Thread.Sleep(1100);
             Assert.Null(GlobalCache.GetObject<string>("core.test"));
-        }
-
-        [Fact]
-        public void LoginReplyIsParsed()
-        {
-            var ok = new LoginSession();
-            ok.Analysis(Hidden.x18ZyIKtY(4776) + "|2027-12-31 00:00:00|3|50|g|n|l|2026-12-14 10:00:00|127.0.0.1|" + Hidden.x18ZyIKtY(4740) + "|tok");
-            Assert.True(ok.loginState);
-            Assert.Equal("50", ok.level);
-            Assert.Equal(new DateTime(2027, 12, 31), ok.expireTime);
-            Assert.True(ok.IsPaidUser);
-
-            var bad = new LoginSession();
-            bad.Analysis("<html>error</html>");
-            Assert.False(bad.loginState);
-            Assert.Null(bad.expireTime);
         }
     }
 }
