@@ -1,4 +1,4 @@
-﻿using DSkin.DirectUI;
+using DSkin.DirectUI;
 using DSkin.Forms;
 using DSKinDemo.Controls;
 using Newtonsoft.Json;
