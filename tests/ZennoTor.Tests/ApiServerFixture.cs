@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Core.Config;
 using Xunit;
 using ZennoTor.ALRADOR;
@@ -94,6 +96,25 @@ namespace ZennoTor.Tests
             call(rdm);
             Assert.True(done.WaitOne(20000));
             return result;
+        }
+    }
+
+    /// <summary>
+    /// Test helper: the forms' private members, and their messages pumped, as the tests drive the program's forms.
+    /// </summary>
+    internal static class Ui
+    {
+        public const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
+
+        public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+        /// <summary>Pumps the windows' messages until the condition holds or ms have passed; whether it holds.</summary>
+        public static bool Pump(Func<bool> until, int ms = 20000)
+        {
+            for (var sw = Stopwatch.StartNew(); !until() && sw.ElapsedMilliseconds < ms; Thread.Sleep(20)) Application.DoEvents();
+            return until();
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -14,6 +13,7 @@ using ZennoTor.ALRADOR;
 using ZennoTor.Forms;
 using ZennoTor.Forms.Sub;
 using static PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1;
+using static ZennoTor.Tests.Ui;
 
 namespace ZennoTor.Tests
 {
@@ -25,14 +25,6 @@ namespace ZennoTor.Tests
             Service.Settings();
             Program.mainArgs = new[] { "/debug" };   // as the program started with /debug: no version check (it would start the Updater)
             Program.reLogin = false;
-        }
-
-        static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
-        static bool Pump(Func<bool> until, int ms = 20000)
-        {
-            for (var sw = Stopwatch.StartNew(); !until() && sw.ElapsedMilliseconds < ms; Thread.Sleep(20)) Application.DoEvents();
-            return until();
         }
 
         // The login window shown, once it has the start config and has handled it.
@@ -68,9 +60,9 @@ namespace ZennoTor.Tests
                     closed = null;
                     using (var f = ShowLogin())
                     {
-                        Get<DSkinTextBox>(f, "txtId").Text = id;
-                        Get<DSkinTextBox>(f, "txtPwd").Text = pwd;
-                        Get<DSkinButton>(f, "btnLogin").PerformClick();
+                        Field<DSkinTextBox>(f, "txtId").Text = id;
+                        Field<DSkinTextBox>(f, "txtPwd").Text = pwd;
+                        Field<DSkinButton>(f, "btnLogin").PerformClick();
                         Pump(() => f.DialogResult == DialogResult.OK || closed != null && f.Visible);
                         return f.DialogResult;
                     }
@@ -96,18 +88,18 @@ namespace ZennoTor.Tests
             {
                 var heart = new System.Timers.Timer(60000);
                 heart.Start();
-                typeof(MainForm).GetField("hartTimer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, heart);
-                typeof(MainForm).GetField("intelligent", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, new Intelligent());
-                typeof(MainForm).GetMethod("itemChangeAccount_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mf, new object[] { null, EventArgs.Empty });
+                typeof(MainForm).GetField("hartTimer", Any).SetValue(mf, heart);
+                typeof(MainForm).GetField("intelligent", Any).SetValue(mf, new Intelligent());
+                Call(mf, "itemChangeAccount_Click", null, EventArgs.Empty);
                 Assert.True(Program.reLogin);
                 Assert.False(heart.Enabled);
             }
             using (var f = ShowLogin())
             {
-                Assert.Equal("服务器连接成功...", Get<DSkinLabel>(f, "labStatus").Text);   // not "登录中..."
-                Assert.True(f.Visible && Get<DSkinButton>(f, "btnLogin").Enabled);
-                Assert.Equal("test123", Get<DSkinTextBox>(f, "txtPwd").Text);
-                Assert.True(Get<DSkinCheckBox>(f, "chkZdlogin").Checked);
+                Assert.Equal("服务器连接成功...", Field<DSkinLabel>(f, "labStatus").Text);   // not "登录中..."
+                Assert.True(f.Visible && Field<DSkinButton>(f, "btnLogin").Enabled);
+                Assert.Equal("test123", Field<DSkinTextBox>(f, "txtPwd").Text);
+                Assert.True(Field<DSkinCheckBox>(f, "chkZdlogin").Checked);
             }
             Program.reLogin = false;
             using (var f = ShowLogin())
@@ -137,12 +129,12 @@ namespace ZennoTor.Tests
             {
                 var h = mf.Handle;
                 var sub = mf.ActiveSubForm<SubUser>(mf, "SubUser", null);
-                var countdown = Get<DSkinLabel>(sub, "labExpireTime");
+                var countdown = Field<DSkinLabel>(sub, "labExpireTime");
                 string before = countdown.Text;
                 Assert.True(Pump(() => countdown.Text != before, 3000));
-                Assert.Equal("test", Get<DSkinLabel>(sub, "labUserName").Text);
-                Assert.Equal(x18ZyIKtY(4808), Get<DSkinLabel>(sub, "labUserLevel").Text);   // level 20, Standard
-                Assert.Equal("2099-12-31 23:59:59", Get<DSkinLabel>(sub, "labExprire").Text);
+                Assert.Equal("test", Field<DSkinLabel>(sub, "labUserName").Text);
+                Assert.Equal(x18ZyIKtY(4808), Field<DSkinLabel>(sub, "labUserLevel").Text);   // level 20, Standard
+                Assert.Equal("2099-12-31 23:59:59", Field<DSkinLabel>(sub, "labExprire").Text);
                 var left = session.expireTime.Value - mf.GetNow();
                 Assert.StartsWith(left.Days + "  天" + left.Hours + "  小时", countdown.Text);
             }

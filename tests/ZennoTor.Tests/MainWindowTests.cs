@@ -17,26 +17,15 @@ using ZennoTor.Entitys;
 using ZennoTor.Forms;
 using ZennoTor.Forms.Sub;
 using ZennoTor.Helpers;
+using static ZennoTor.Tests.Ui;
 
 namespace ZennoTor.Tests
 {
     [Collection("ApiServer")]
     public class MainWindowTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
-        static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
-
         // A left click on a DirectUI element, as the mouse gives it (its MouseClick handlers, then its host's).
         static void Click(Control c) => typeof(Control).GetMethod("OnMouseClick", Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
-
-        static void Wait(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            Assert.True(done());
-        }
 
         /// <summary>
         /// The main window's start (its Load: the user's games, the service's lists, then SetupUI's
@@ -49,7 +38,7 @@ namespace ZennoTor.Tests
             Program.appCfg.SetItemStringValue("base", "hartSeconds", "0");   // no heartbeat timer left running
             var mf = new MainForm();
             mf.Show();
-            Wait(() => Field<DSkinListBox>(mf, "gameBox").Items.Count > 0 && !mf.IsBusy);
+            Assert.True(Pump(() => Field<DSkinListBox>(mf, "gameBox").Items.Count > 0 && !mf.IsBusy));
             return mf;
         }
 
@@ -98,12 +87,12 @@ namespace ZennoTor.Tests
                 var sg = Assert.IsType<SubGames>(mf.CurSubForm);
                 var list = Field<DSkinListBox>(sg, "gameListBox");
                 Func<string[]> listed = () => list.Items.OfType<ListItemButton>().Select(b => b.Id).ToArray();
-                Wait(() => listed().Length > 0);
+                Assert.True(Pump(() => listed().Length > 0));
                 Assert.Equal(new[] { "lol" }, listed());   // the first category; lol's two areas listed once
                 Click(Field<DSkinTabBar>(sg, "dSkinTabBar1").Items[1]);
                 Assert.Equal(new[] { "dota2" }, listed());
                 Field<DSkinTextBox>(sg, "tbxSearch").Text = "jdqs";   // 绝地求生's initials
-                Wait(() => listed().SequenceEqual(new[] { "pubg" }));
+                Assert.True(Pump(() => listed().SequenceEqual(new[] { "pubg" })));
                 Click(list.Items.OfType<ListItemButton>().Single());
                 Assert.Equal(new[] { "pubg", "lol" }, Tiles(mf));
             }
@@ -122,13 +111,13 @@ namespace ZennoTor.Tests
                 closer.Start();
                 f.Show();
                 Call(f, "btnSubmit_Click", f, EventArgs.Empty);   // nothing typed
-                Wait(() => failure != null);
+                Assert.True(Pump(() => failure != null));
                 Assert.Equal("提交失败\r\nBadRequest", failure);
                 Assert.True(f.Visible && Field<Control>(f, "btnSubmit").Enabled);
 
                 Field<Control>(f, "tbxContent").Text = text;
                 Call(f, "btnSubmit_Click", f, EventArgs.Empty);
-                Wait(() => f.IsDisposed);
+                Assert.True(Pump(() => f.IsDisposed));
             }
             Assert.Contains("/api/game/suggestion?content=" + text + "&user_id=test&", Service.Reports());
         }
@@ -147,7 +136,7 @@ namespace ZennoTor.Tests
                 Assert.Contains("so far " + id, txt.Text);
                 Assert.DoesNotContain("debug " + id, txt.Text);
                 Program.log.Put("new " + id, "Test", null, LogLevel.WARN);
-                Wait(() => txt.Text.Contains("new " + id));
+                Assert.True(Pump(() => txt.Text.Contains("new " + id)));
             }
         }
 

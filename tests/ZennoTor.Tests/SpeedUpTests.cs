@@ -18,6 +18,7 @@ using ZennoTor.Controls;
 using ZennoTor.Entitys;
 using ZennoTor.Forms;
 using ZennoTor.Forms.Sub;
+using static ZennoTor.Tests.Ui;
 
 namespace ZennoTor.Tests
 {
@@ -51,10 +52,6 @@ namespace ZennoTor.Tests
             return it;
         }
 
-        static object Call(object o, string name, params object[] args) =>
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
         // The main window after login (the lists and global route tables loaded as MainForm_Load does)
         // with the game's connect view open, as a click on the game's tile leaves it.
         MainForm Main(string gid, string gname)
@@ -64,22 +61,16 @@ namespace ZennoTor.Tests
             var h = mf.Handle;
             Call(mf, "initIntelligent");
             Call(mf, "UpdateAndLoadRouteFile");
-            F<Intelligent>(mf, "intelligent").RasManagerObj.PhoneBookPath = dir + "/rasphone.pbk";
+            Field<Intelligent>(mf, "intelligent").RasManagerObj.PhoneBookPath = dir + "/rasphone.pbk";
             Call(mf, "Gm_ButtonClicked", new GameButton { GameId = gid, Tag = new GameBtnInfo { gid = gid, gname = gname } }, EventArgs.Empty);
             return mf;
-        }
-
-        // Pumps the windows' messages until the condition holds (30 s at most).
-        static void Pump(Func<bool> until)
-        {
-            for (int i = 0; i < 600 && !until(); i++) { Application.DoEvents(); Thread.Sleep(50); }
         }
 
         // Until the window's connect view shows the state (gspeed idle, csped connected).
         static void Until(MainForm mf, string state)
         {
-            Pump(() => F<string>(mf, "curSpeedUIState") == state);
-            Assert.Equal(state, F<string>(mf, "curSpeedUIState"));
+            Pump(() => Field<string>(mf, "curSpeedUIState") == state, 30000);
+            Assert.Equal(state, Field<string>(mf, "curSpeedUIState"));
         }
 
         // "立即畅通" until connected; the dialed server.
@@ -87,7 +78,7 @@ namespace ZennoTor.Tests
         {
             Call(mf, "btnConn_Click", mf, EventArgs.Empty);
             Until(mf, "csped");
-            return F<Intelligent>(mf, "intelligent").CurServer;
+            return Field<Intelligent>(mf, "intelligent").CurServer;
         }
 
         DialCompletedEventArgs Next()
@@ -132,13 +123,13 @@ namespace ZennoTor.Tests
             GlobalCache.Add("gameOption", new GameOption { GameId = "lol", AutoOptimalServer = true, CustomZoneId = "", OptimalServerId = "", RouteType = GameRouteType.NoRule });
             var cs = new ConnSettings2 { Params = new Dictionary<string, object> { { "gid", "lol" }, { "gname", "英雄联盟" } } };
             cs.Show();
-            var gdv = F<DSkinListBox>(cs, "gdv");
-            for (int i = 0; i < 600 && (cs.IsBusy || gdv.Items.Count < 3); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            var gdv = Field<DSkinListBox>(cs, "gdv");
+            Pump(() => !cs.IsBusy && gdv.Items.Count >= 3, 30000);
             // the user picks the second server, its last protocol and game routes
-            typeof(ConnSettings2).GetMethod("gdv_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cs, new object[] { gdv, new ItemClickEventArgs(1) });
-            var mode = F<DSkinComboBox>(cs, "cmbConnMode");
+            Call(cs, "gdv_ItemClick", gdv, new ItemClickEventArgs(1));
+            var mode = Field<DSkinComboBox>(cs, "cmbConnMode");
             mode.SelectedIndex = mode.Items.Count - 1;
-            DSkinUIHelper.DSkinComboBoxSelectItemByValue(F<DSkinComboBox>(cs, "cmbRouteType"), GameRouteType.route);
+            DSkinUIHelper.DSkinComboBoxSelectItemByValue(Field<DSkinComboBox>(cs, "cmbRouteType"), GameRouteType.route);
             cs.Close();
 
             // as MainForm's connect does with the cached option
@@ -162,7 +153,7 @@ namespace ZennoTor.Tests
                 // "切换线路": hangs up, then dials again without the servers tried
                 Call(mf, "btnReconn_Click", mf, EventArgs.Empty);
                 Until(mf, "csped");
-                Assert.Equal("2", F<Intelligent>(mf, "intelligent").CurServer.id);
+                Assert.Equal("2", Field<Intelligent>(mf, "intelligent").CurServer.id);
                 Call(mf, "btnConn_Click", mf, EventArgs.Empty);
                 Until(mf, "gspeed");
             }
@@ -177,23 +168,23 @@ namespace ZennoTor.Tests
                 Action<int> run = seconds =>
                 {
                     SpeedUp(mf);
-                    typeof(MainForm).GetField("connSuccessTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mf, DateTime.Now.AddSeconds(-seconds).Ticks);
+                    typeof(MainForm).GetField("connSuccessTime", Any).SetValue(mf, DateTime.Now.AddSeconds(-seconds).Ticks);
                     Call(mf, "connTimer_Tick", mf, EventArgs.Empty);
                     Call(mf, "btnConn_Click", mf, EventArgs.Empty);
                     Until(mf, "gspeed");
                 };
                 run(170);
                 var end = DateTime.Now.AddSeconds(3);   // the rating would open right after the hang-up
-                Pump(() => DateTime.Now > end || mf.CurSubForm is SpeedUpScore);
+                Pump(() => DateTime.Now > end || mf.CurSubForm is SpeedUpScore, 30000);
                 Assert.IsNotType<SpeedUpScore>(mf.CurSubForm);
 
                 run(180);
-                Pump(() => mf.CurSubForm is SpeedUpScore);
+                Pump(() => mf.CurSubForm is SpeedUpScore, 30000);
                 var score = Assert.IsType<SpeedUpScore>(mf.CurSubForm);
                 string mark = Guid.NewGuid().ToString("N");
-                F<DSkinTextBox>(score, "tbxContent").Text = mark;
+                Field<DSkinTextBox>(score, "tbxContent").Text = mark;
                 Call(score, "btnSubmit_Click", score, EventArgs.Empty);
-                Pump(() => Service.Reports().Contains(mark));
+                Pump(() => Service.Reports().Contains(mark), 30000);
                 string line = Service.Reports().Split('\n').Single(l => l.Contains(mark));
                 Assert.Contains("/api/speedscore?", line);
                 Assert.InRange(int.Parse(Regex.Match(line, @"speedUpTime=(\d+)").Groups[1].Value), 180, 190);
@@ -208,12 +199,12 @@ namespace ZennoTor.Tests
                 // "更换线路" opens the route settings; the user picks the area 网通一区 (nodes 2, 3), server on auto
                 Call(mf, "btnSpeedSetting_Click", mf, EventArgs.Empty);
                 var cs = Assert.IsType<ConnSettings2>(mf.CurSubForm);
-                var gdv = F<DSkinListBox>(cs, "gdv");
-                var area = F<DSkinComboBox>(cs, "cmbArea");
-                Pump(() => !cs.IsBusy && gdv.Items.Count == 3 && area.Items.Count == 3);
-                Assert.True(F<DSkinCheckBox>(cs, "chkAutoNode").Checked);
+                var gdv = Field<DSkinListBox>(cs, "gdv");
+                var area = Field<DSkinComboBox>(cs, "cmbArea");
+                Pump(() => !cs.IsBusy && gdv.Items.Count == 3 && area.Items.Count == 3, 30000);
+                Assert.True(Field<DSkinCheckBox>(cs, "chkAutoNode").Checked);
                 area.SelectedIndex = area.Items.IndexOf(area.Items.Single(i => i.Text == "网通一区"));
-                Pump(() => gdv.Items.Count == 2);   // its servers listed
+                Pump(() => gdv.Items.Count == 2, 30000);   // its servers listed
                 cs.Close();
 
                 Assert.Equal("广州联通1", SpeedUp(mf).servername);   // not 上海电信1, the game's first node

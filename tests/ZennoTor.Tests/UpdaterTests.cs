@@ -12,6 +12,7 @@ using DSkin.Controls;
 using Updater.Entity;
 using Xunit;
 using UpdaterForm = Updater.MainForm;
+using static ZennoTor.Tests.Ui;
 
 namespace ZennoTor.Tests
 {
@@ -58,14 +59,6 @@ namespace ZennoTor.Tests
             public override void Post(SendOrPostCallback d, object state) => marshal.BeginInvoke(d, new[] { state });
         }
 
-        T Get<T>(string field) => (T)typeof(UpdaterForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            Assert.True(done());
-        }
-
         /// <summary>Shows the window for the given current version and waits for the service's file list.</summary>
         DataTable Open(string version)
         {
@@ -74,16 +67,16 @@ namespace ZennoTor.Tests
             SynchronizationContext.SetSynchronizationContext(new ThisThreadContext());
             form = new UpdaterForm(new[] { version });
             form.Show();
-            Until(() => Get<DSkinButton>("dSkinButton1").Enabled);
-            return Get<DataTable>("dt");
+            Assert.True(Pump(() => Field<DSkinButton>(form, "dSkinButton1").Enabled));
+            return Field<DataTable>(form, "dt");
         }
 
         /// <summary>Clicks "开始更新" and waits until every file is applied (the button is then "操作完毕").</summary>
         void Update()
         {
-            DSkinButton start = Get<DSkinButton>("dSkinButton1");
+            DSkinButton start = Field<DSkinButton>(form, "dSkinButton1");
             start.PerformClick();
-            Until(() => (string)start.Tag == "AppRun");
+            Assert.True(Pump(() => (string)start.Tag == "AppRun"));
         }
 
         [Fact]
@@ -104,8 +97,8 @@ namespace ZennoTor.Tests
 
             // a row's new download percentage shows in its grid cell at once
             var progress = (DownloadProgressChangedEventArgs)Activator.CreateInstance(typeof(DownloadProgressChangedEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { 50, dt.Rows[0], 4L, 8L }, null);
-            typeof(UpdaterForm).GetMethod("Hh_DownProgressChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, progress });
-            Assert.Equal("50%", Get<DSkinGridList>("gridLst").Rows[0].Cells[3].Value);
+            Call(form, "Hh_DownProgressChanged", null, progress);
+            Assert.Equal("50%", Field<DSkinGridList>(form, "gridLst").Rows[0].Cells[3].Value);
         }
 
         [Fact]
