@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Common;
@@ -10,6 +9,7 @@ using Core.SysTools;
 using Xunit;
 using ZennoTor.ALRADOR;
 using ZennoTor.Forms.Sub;
+using static ZennoTor.Tests.Ui;
 using Strs = Core.Handler.Gateway.Ymgr.Strs;
 
 namespace ZennoTor.Tests
@@ -42,12 +42,11 @@ namespace ZennoTor.Tests
             Program.userCfg.SaveConfigFile();
             using (var f = Open(file))
             {
-                var chk = (Control)typeof(SubOptions).GetField("chkAutoLogin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chk, new object[] { EventArgs.Empty });
+                Call(Field<Control>(f, "chkAutoLogin"), "OnClick", EventArgs.Empty);
             }
             Assert.Equal("True", new ConfigManage(file).GetItemStringValue(Strs.s16208, Strs.s16280));
             using (var f = Open(file))
-                Assert.True(((DSkin.Controls.DSkinCheckBox)typeof(SubOptions).GetField("chkAutoLogin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Checked);
+                Assert.True(Field<DSkin.Controls.DSkinCheckBox>(f, "chkAutoLogin").Checked);
         }
 
         [Fact]
