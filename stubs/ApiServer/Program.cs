@@ -124,9 +124,12 @@ app.MapGet("/update/getConfig", (HttpContext c) =>
             subSections = files.Values.Select(f => new { name = "file", items = new[] { It("Op", f[0]), It("LocalFileName", f[1]), It("RemoteFileName", f[2]) } }).ToList() };
     }).ToList() });
 });
+// A version's RootUrl serves each listed file from the newest version folder up to it that holds the file.
 app.MapGet("/update/{ver}/{**path}", (string ver, string path) =>
 {
-    var f = Path.GetFullPath(Path.Combine(Upd, ver, path));
-    return f.StartsWith(Path.GetFullPath(Upd) + "/") && File.Exists(f) ? Results.File(f, "application/octet-stream") : Results.NotFound();
+    var f = Version.TryParse(ver, out var top) ? Directory.GetDirectories(Upd).Where(d => Version.TryParse(Path.GetFileName(d), out var v) && v <= top)
+        .OrderByDescending(d => Version.Parse(Path.GetFileName(d))).Select(d => Path.GetFullPath(Path.Combine(d, path)))
+        .FirstOrDefault(x => x.StartsWith(Path.GetFullPath(Upd) + "/") && File.Exists(x)) : null;
+    return f != null ? Results.File(f, "application/octet-stream") : Results.NotFound();
 });
 app.Run();
