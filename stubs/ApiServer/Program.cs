@@ -40,6 +40,7 @@ IResult Records(string f) => Results.Text("\uFEFF<?xml version=\"1.0\" encoding=
     Table(f).Select(r => new XElement("record", r.Select(p => new XElement(p.Key, p.Value))))), "text/xml; charset=utf-8");
 IResult Reply(bool ok, string msg, object data) => Results.Json(new { success = ok, message = msg, data });
 string NewToken(string user) { var t = Guid.NewGuid().ToString("N"); tokens[t] = user; return t; }
+IEnumerable<Version> Versions() => Directory.GetFiles(Upd, "*.txt").Select(f => Version.Parse(Path.GetFileNameWithoutExtension(f)));   // those in data/update
 uint U(IPAddress a) => System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(a.GetAddressBytes());
 
 app.MapGet("/config/getStartSetting", () => Results.File(Path.GetFullPath("data/settings.json"), "application/json"));
@@ -104,7 +105,7 @@ app.MapGet("/api/mod3/{act}", (HttpContext c, string act) =>
 app.MapGet("/update/getConfig", (HttpContext c) =>
 {
     if (!Version.TryParse(Q(c, "cVersion"), out var cur)) return Results.BadRequest("cVersion");
-    var vers = Directory.GetFiles(Upd, "*.txt").Select(f => Version.Parse(Path.GetFileNameWithoutExtension(f))).Where(v => v >= cur).OrderBy(v => v).ToList();
+    var vers = Versions().Where(v => v >= cur).OrderBy(v => v).ToList();
     if (vers.Count == 0) return Results.Text("404 Not Found", statusCode: 404);
     object It(string n, string v) => new { name = n, strvalue = v };
     var files = new Dictionary<string, string[]>();   // local name -> op, local, remote
@@ -127,9 +128,8 @@ app.MapGet("/update/getConfig", (HttpContext c) =>
 // A version's RootUrl serves each listed file from the newest version folder up to it that holds the file.
 app.MapGet("/update/{ver}/{**path}", (string ver, string path) =>
 {
-    var f = Version.TryParse(ver, out var top) ? Directory.GetDirectories(Upd).Where(d => Version.TryParse(Path.GetFileName(d), out var v) && v <= top)
-        .OrderByDescending(d => Version.Parse(Path.GetFileName(d))).Select(d => Path.GetFullPath(Path.Combine(d, path)))
-        .FirstOrDefault(x => x.StartsWith(Path.GetFullPath(Upd) + "/") && File.Exists(x)) : null;
+    var f = Version.TryParse(ver, out var top) ? Versions().Where(v => v <= top).OrderByDescending(v => v)
+        .Select(v => Path.GetFullPath(Path.Combine(Upd, v.ToString(), path))).FirstOrDefault(x => x.StartsWith(Path.GetFullPath(Upd) + "/") && File.Exists(x)) : null;
     return f != null ? Results.File(f, "application/octet-stream") : Results.NotFound();
 });
 app.Run();
