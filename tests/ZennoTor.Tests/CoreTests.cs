@@ -18,6 +18,9 @@ namespace ZennoTor.Tests
             cfg.SetItemCStringValue("remote", "login_url", "config/getUser");
             var sub = new section("games");
             sub.AddItem(new item("lol") { strvalue = "1" });
+            // a name already there keeps its stored item (read back as "1" below) and hands that back
+            Assert.Same(sub.GetItem("lol"), sub.AddItem(new item("lol") { strvalue = "2" }));
+            Assert.Same(sub, new section("user") { subSections = { sub } }.AddSubSection(new section("games")));
             cfg.SetItemSectionValue("user", "mygames", sub);
             cfg.SaveConfigFile();
 
@@ -25,6 +28,7 @@ namespace ZennoTor.Tests
             Assert.Equal("localhost:8443", loaded.GetItemStringValue("basic", "test_ip"));
             Assert.Equal("config/getUser", loaded.GetItem("remote", "login_url").cstrvalue);
             Assert.Equal("1", loaded.GetItemSectionValue("user", "mygames").GetItem("lol").strvalue);
+            Assert.Equal("1", loaded.GetItemValue<section>("user", "mygames").GetItem("lol").strvalue);
             Assert.DoesNotContain("config/getUser", File.ReadAllText(file));
             File.Delete(file);
         }

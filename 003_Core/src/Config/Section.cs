@@ -137,7 +137,7 @@ namespace Core.Config
                     return default(T);
                 }
             }
-            if (objvalue != null) return (T)objvalue;
+            if (objvalue != null) return objvalue is T ? (T)objvalue : GetObjValue<T>();
 
             return default(T);
         }
@@ -246,13 +246,12 @@ namespace Core.Config
         public item AddItem(item item)
         {
             if (item == null) return null;
-            // When the name already exists, the list is left unchanged and the caller gets a
-            // detached copy of the new item.
+            // When the name already exists, the list is left unchanged and the caller gets the
+            // item already stored.
             item tmp = GetItem(item.name);
             if (tmp != null)
             {
-                tmp = (item)item.Clone(); //重复内容
-                return tmp;
+                return tmp; //重复内容
             }
             items.Add(item);
             return item;
@@ -294,8 +293,7 @@ namespace Core.Config
             section tmpsec = GetSubSection(sec.name, sec.desc);
             if (tmpsec != null)
             {
-                tmpsec = (section)sec.Clone(); //重复内容
-                return tmpsec;
+                return tmpsec; //重复内容
             }
             subSections.Add(sec);
             return sec;

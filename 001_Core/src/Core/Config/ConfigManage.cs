@@ -117,7 +117,7 @@ namespace Core.Config
             }
             finally
             {
-                rwLock.ReleaseWriterLock();
+                if (rwLock.IsWriterLockHeld) rwLock.ReleaseWriterLock();
             }
         }
         /// <summary>
@@ -136,12 +136,12 @@ namespace Core.Config
                 opt.Formatting = jsonFormatting;
                 string jsonStr = JsonConvert.SerializeObject(ConfigObj, opt);
                 byte[] bytes = System.Text.Encoding.UTF8.GetBytes(jsonStr);
-                FileStream fs = File.Open(fileName, FileMode.Create);
-                fs.Seek(0, System.IO.SeekOrigin.Begin);
-                fs.Write(bytes, 0, bytes.Length);
-                fs.Flush();
-                fs.Close();
-                fs.Dispose();
+                using (FileStream fs = File.Open(fileName, FileMode.Create))
+                {
+                    fs.Seek(0, System.IO.SeekOrigin.Begin);
+                    fs.Write(bytes, 0, bytes.Length);
+                    fs.Flush();
+                }
             }
             catch (Exception e)
             {
@@ -149,7 +149,7 @@ namespace Core.Config
             }
             finally
             {
-                rwLock.ReleaseWriterLock();
+                if (rwLock.IsWriterLockHeld) rwLock.ReleaseWriterLock();
             }
         }
 

@@ -104,7 +104,7 @@ namespace Core.Config
         {
             if (objvalue != null)
             {
-                return (section)objvalue;
+                return objvalue as section ?? GetObjValue<section>();
             }
             else
             {
@@ -145,7 +145,7 @@ namespace Core.Config
             }
             else if (objvalue != null)
             {
-                return (T)objvalue;
+                return objvalue is T ? (T)objvalue : GetObjValue<T>();
             }
             else
             {
@@ -176,7 +176,7 @@ namespace Core.Config
         public bool CheckTicks(int expire)
         {
             long spantime = (DateTime.Now.Ticks - ticks);
-            if (spantime >= expire * 1000) { return false; }
+            if (spantime >= expire * TimeSpan.TicksPerSecond) { return false; }
             return true;
         }
 

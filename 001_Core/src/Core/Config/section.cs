@@ -121,7 +121,6 @@ namespace Core.Config
             item getItem = GetItem(item.name);
             if (getItem != null)
             {
-                getItem = (item)item.Clone();
                 return getItem;
             }
             else
@@ -178,7 +177,6 @@ namespace Core.Config
             section getObj = GetSubSection(sec.name, sec.desc);
             if (getObj != null)
             {
-                getObj = (section)sec.Clone();
                 return getObj;
             }
             else
