@@ -106,20 +106,23 @@ namespace ZennoTor.Tests
         {
             Directory.CreateDirectory("data");
             foreach (string f in new[] { "del.txt", "mov.txt", "ren.txt" }) File.WriteAllText("data/" + f, f);
+            File.WriteAllText("kept.txt", "kept");
             DataTable dt = Open("1.2.4.1");
-            // the version's files as the service writes sub-folder paths (with '\'); the last one is missing
+            // the version's files as the service writes sub-folder paths (with '\'); the last two are missing (the last one on the service)
             dt.Rows.Clear();
             foreach (FileItem fi in new[] {
                 new FileItem { Op = "删除", LocalFileName = @"data\del.txt" },
                 new FileItem { Op = "移动", LocalFileName = @"data\mov.txt", RemoteFileName = @"moved\mov.txt" },
                 new FileItem { Op = "重命名", LocalFileName = @"data\ren.txt", RemoteFileName = "new.txt" },
-                new FileItem { Op = "移动", LocalFileName = @"data\gone.txt", RemoteFileName = "gone.txt" } })
+                new FileItem { Op = "移动", LocalFileName = @"data\gone.txt", RemoteFileName = "gone.txt" },
+                new FileItem { Op = "上传", LocalFileName = "kept.txt", RemoteFileName = "kept.txt" } })
                 dt.Rows.Add(null, fi.LocalFileName, "等待更新", fi.Op, "字节", fi);
             Update();
 
             Assert.Equal(new[] { "mov.txt", "ren.txt" }, new[] { File.ReadAllText("moved/mov.txt"), File.ReadAllText("data/new.txt") });
             Assert.Equal(new[] { "new.txt" }, Directory.GetFiles("data").Select(Path.GetFileName));
-            Assert.Equal(new[] { "操作完毕", "操作完毕", "操作完毕", "操作失败" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["Status"]));
+            Assert.Equal(new[] { "操作完毕", "操作完毕", "操作完毕", "操作失败", "操作失败" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["Status"]));
+            Assert.Equal("kept", File.ReadAllText("kept.txt")); // a failed download is not applied
             Assert.Contains("gone.txt", (string)dt.Rows[3]["Message"]);
         }
     }

@@ -463,6 +463,7 @@ namespace Updater
                             {
                                 dt.BeginLoadData();
                                 FileItem fi = dr["LocalFile"] as FileItem;
+                                if (Utility.ToString(dr["Status"]) == "下载失败") throw new InvalidOperationException("下载失败");
                                 Exception err = null;
                                 myResetEvent.Reset();
                                 AsyncInvoke(new VoidAction(
