@@ -80,6 +80,17 @@ namespace ZennoTor.Tests
         [Fact]
         public void GameCatalogue_CategoryAndPinyinSearch_PickAddedToMyGames()
         {
+            Service.Settings();   // no start config yet: the game list has no address, so no request is sent
+            GlobalCache.Remove("_GameListData");
+            string failure = null;
+            using (var f = new SubGames())
+            using (var closer = new System.Windows.Forms.Timer { Interval = 100 })   // the failure's message box is modal
+            {
+                closer.Tick += (s, e) => { var m = Application.OpenForms.OfType<MsgBox>().FirstOrDefault(); if (m != null) { failure = m.Title; m.Close(); } };
+                closer.Start();
+                f.Show();
+                Assert.True(Pump(() => failure != null, 3000) && !f.IsBusy);
+            }
             Service.StartConfig();
             using (var mf = Start())
             {

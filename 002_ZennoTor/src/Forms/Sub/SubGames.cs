@@ -50,8 +50,11 @@ namespace ZennoTor.Forms.Sub
             {
                 rdm.GetGameList();
             }
-            catch (Exception)
-            {}
+            catch (Exception ex)
+            {
+                // A request that fails before it is sent ends as a failed download.
+                Rdm_CompletedEvent(RequestAction.GetGameList, ex, null);
+            }
         }
         #endregion
 
