@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,6 +134,26 @@ namespace ZennoTor.Tests
                 Assert.True(Pump(() => f.IsDisposed));
             }
             Assert.Contains("/api/game/suggestion?content=" + text + "&user_id=test&", Service.Reports());
+        }
+
+        [Fact]
+        public void ProcessMonitor_CountsLocalTrafficUntilClosed()
+        {
+            Service.Settings();
+            var listener = new TcpListener(IPAddress.Loopback, 0);   // in the connection table at the form's first refresh
+            listener.Start();
+            Action talk = () => { using (var c = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port)) using (listener.AcceptTcpClient()) c.GetStream().Write(new byte[100], 0, 100); };
+            var f = new SubProcOptimized();
+            var items = Field<List<ProcessItem>>(f, "processItems");
+            Func<long> bytes = () => { lock (items) return items.Sum(p => p.NetRecvBytes + p.NetSendBytes); };
+            f.Show();
+            Assert.True(Pump(() => { talk(); return bytes() > 0; }));
+            f.Close();
+            lock (items) items.Clear();
+            talk();
+            Thread.Sleep(500);
+            Assert.Equal(0, bytes());   // no capture after closing
+            listener.Stop();
         }
 
         [Fact]

@@ -25,6 +25,8 @@ namespace ZennoTor.Forms.Sub
         private RawSocket rs = new RawSocket();
         private List<NetstatItem> netstatItems = new List<NetstatItem>();
         private List<ProcessItem> processItems = new List<ProcessItem>();
+        // The grid's copy of processItems, changed only on the UI thread, where the grid reads it.
+        private List<ProcessItem> gridItems = new List<ProcessItem>();
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer1;
         private DSkinDataGridView dSkinDataGridView1;
@@ -40,7 +42,7 @@ namespace ZennoTor.Forms.Sub
 
         private void SubProcOptimized_Load(object sender, EventArgs e)
         {
-            // The connection table refresh loop never returns, so it is started asynchronously
+            // The connection table refresh loop runs until the form is disposed, so it is started asynchronously
             // before capture begins; packets arriving before the first refresh match nothing and
             // are not counted.
             AsyncInvoke(new BaseForm.VoidAction(RefreshProcList), null);
@@ -147,12 +149,12 @@ namespace ZennoTor.Forms.Sub
         }
 
         /// <summary>
-        /// Runs forever on a background thread, rebuilding the table every ten seconds and then
-        /// syncing the process list with it.
+        /// Runs on a background thread until the form is disposed, rebuilding the table every ten
+        /// seconds and then syncing the process list with it.
         /// </summary>
         private void RefreshProcList()
         {
-            while (true)
+            while (!IsDisposed)
             {
                 List<NetstatItem> ckReplace = netstatItems;
                 lock (ckReplace)
@@ -236,8 +238,8 @@ namespace ZennoTor.Forms.Sub
                     lock (processItems)
                     {
                         // The list is bound once. Later changes to the plain List do not notify
-                        // the grid; timer1 refreshes it.
-                        if (dSkinDataGridView1.DataSource == null) dSkinDataGridView1.DataSource = processItems;
+                        // the grid; timer1 copies processItems into it and refreshes it.
+                        if (dSkinDataGridView1.DataSource == null) dSkinDataGridView1.DataSource = gridItems;
                     }
                 }));
                 Thread.Sleep(10*1000);
@@ -264,7 +266,9 @@ namespace ZennoTor.Forms.Sub
             {
                 lock (processItems)
                 {
-                    (BindingContext[processItems] as CurrencyManager)?.Refresh();
+                    gridItems.Clear();
+                    gridItems.AddRange(processItems);
+                    (BindingContext[gridItems] as CurrencyManager)?.Refresh();
                 }
             }));
         }
@@ -274,6 +278,12 @@ namespace ZennoTor.Forms.Sub
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // Capture ends with the form: no further receive is started and no packet is counted.
+                rs.KeepRunning = false;
+                rs.PacketArrival -= Rs_PacketArrival;
             }
             base.Dispose(disposing);
         }
