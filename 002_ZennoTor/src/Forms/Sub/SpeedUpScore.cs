@@ -64,9 +64,8 @@ namespace ZennoTor.Forms.Sub
 
                 // 登录Session
                 LoginSession loginSession = Core.Cache.GlobalCache.GetObject<LoginSession>("sgActiveID");
-                // Without a login session nothing is sent and the form stays busy with the submit
-                // button disabled.
-                if (loginSession == null) return;
+                // Without a login session nothing is sent; the catch below ends the busy state.
+                if (loginSession == null) throw new InvalidOperationException("sgActiveID");
 
                 // 获取用户的物理位置
                 Core.Net.IpHelper.IpInfo ipInfo = Core.Cache.GlobalCache.GetObject<Core.Net.IpHelper.IpInfo>("LocalIP");
@@ -144,16 +143,17 @@ namespace ZennoTor.Forms.Sub
 
                 hh.HttpGetAsync(APIUrl);
             }
-            catch(Exception ex)
+            catch(Exception)
             {
-                // The work runs off the UI thread, so the busy state is cleared through
-                // BeginInvoke, and only while the window handle exists.
+                // The work runs off the UI thread, so the busy state is cleared and the button
+                // re-enabled through BeginInvoke, and only while the window handle exists.
                 if (this.IsHandleCreated)
                     this.BeginInvoke(new Action(() =>
                     {
                         this.UnBusy();
+                        this.btnSubmit.Enabled = true;
                     }));
-                throw ex;
+                throw;
             }
         }
 

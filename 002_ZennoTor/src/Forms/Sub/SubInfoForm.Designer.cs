@@ -72,9 +72,7 @@ namespace ZennoTor.Forms.Sub
 				}
 				catch
 				{
-					text = uri.Scheme + "://" + uri.Host;
-					text = Core.Common.Utility.CombinURL(text, jsValue.ToString());
-					uri2 = new Uri(text);
+					uri2 = new Uri(uri, jsValue.ToString());
 					text = uri2.AbsoluteUri;
 				}
 				if (uri2.Scheme == Uri.UriSchemeHttp || uri2.Scheme == Uri.UriSchemeHttps)

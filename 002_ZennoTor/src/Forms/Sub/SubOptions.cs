@@ -410,9 +410,11 @@ namespace ZennoTor.Forms.Sub
             // key or value is left as it is.
             if (subKey != null && Utility.ToInt32(subKey.GetValue(Core.Handler.Gateway.Ymgr.Strs.s538)) != 0)
             {
+                subKey.Close();
                 subKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Core.Handler.Gateway.Ymgr.Strs.s422);
                 subKey.SetValue(Core.Handler.Gateway.Ymgr.Strs.s538, 0);
             }
+            subKey?.Close();
 
             //禁用Windows XP服务：“Windows 自动更新”以便更新 URLAllowList.txt 文件 
             subKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Core.Handler.Gateway.Ymgr.Strs.s626);
@@ -420,11 +422,14 @@ namespace ZennoTor.Forms.Sub
             // both key paths.
             if (subKey == null || subKey.GetValue(Core.Handler.Gateway.Ymgr.Strs.s694) == null || Utility.ToInt32(subKey.GetValue(Core.Handler.Gateway.Ymgr.Strs.s694)) != 0)
             {
+                subKey?.Close();
                 subKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Core.Handler.Gateway.Ymgr.Strs.s626);
                 subKey.SetValue(Core.Handler.Gateway.Ymgr.Strs.s694, 0);
+                subKey.Close();
                 subKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Core.Handler.Gateway.Ymgr.Strs.s794);
                 subKey.SetValue(Core.Handler.Gateway.Ymgr.Strs.s694, 0);
             }
+            subKey?.Close();
             labLog.Text += Core.Handler.Gateway.Ymgr.Strs.s26334;
         }
 
