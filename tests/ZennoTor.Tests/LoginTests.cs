@@ -42,6 +42,8 @@ namespace ZennoTor.Tests
         {
             GlobalCache.Remove("_config");
             Assert.Null(Program.appCfg.GetItem("app", "appVersion"));
+            Program.appCfg.SetItemCStringValue("pool", "backup_test_ip", "");   // no backup: the next address is the main one again
+            Assert.Equal(ServerIPHelper.DefaultIP, ServerIPHelper.GetNextIP());
             Program.appCfg.ConfigObj = (config)Service.Request(r => r.GetStartConfig());
             Assert.Equal("1.2.4.1", Program.appCfg.GetItemStringValue("app", "appVersion"));
             Assert.Equal("config/getUser", Program.appCfg.GetItem("config", "getUser").cstrvalue);
@@ -71,8 +73,10 @@ namespace ZennoTor.Tests
                 Assert.True(Program.loginSession.expireTime > DateTime.Now);
                 Assert.Same(Program.loginSession, GlobalCache.GetObject<LoginSession>("sgActiveID"));
 
-                Assert.NotEqual(DialogResult.OK, login("test", "wrong"));
+                string wrong = "wrong" + Guid.NewGuid().ToString("N");
+                Assert.NotEqual(DialogResult.OK, login("test", wrong));
                 Assert.Equal(typeof(MsgBox), closed);
+                Assert.DoesNotContain(wrong, System.IO.File.ReadAllText(ApiServerFixture.Folder() + "/run/server.log"));   // not in the request's address
                 Assert.NotEqual(DialogResult.OK, login("expired", "test123"));
                 Assert.Equal(typeof(ExpireForm), closed);
             }

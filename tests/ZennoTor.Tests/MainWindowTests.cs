@@ -56,6 +56,13 @@ namespace ZennoTor.Tests
             Assert.Equal("1194", servers.Servers[0].openvport.ToString());
             var loads = Assert.IsType<ServerLoadList>(Service.Request(r => r.RemoteGetServerLoadList()));
             Assert.Equal(3, loads.Servers.Count);
+            var replies = new System.Collections.Concurrent.ConcurrentQueue<string>();   // two requests back to back on one instance
+            var rdm = new RemoteDataManage();
+            rdm.CompletedEvent += (action, error, r) => replies.Enqueue(action + ":" + (error == null ? r : error.Error).GetType().Name);
+            rdm.RemoteGetGameList();
+            rdm.RemoteGetServerList();
+            Assert.True(Pump(() => replies.Count == 2));
+            Assert.Equal(new[] { "GetGameList:GameList", "GetServerList:ServerList" }, replies.OrderBy(x => x));
         }
 
         [Fact]
@@ -138,6 +145,11 @@ namespace ZennoTor.Tests
                 Program.log.Put("new " + id, "Test", null, LogLevel.WARN);
                 Assert.True(Pump(() => txt.Text.Contains("new " + id)));
             }
+            var log = new LogSupport();
+            int heard = 0;
+            for (int i = 0; i < 2; i++) log.LogChange += (msg, item) => Interlocked.Increment(ref heard);   // two listeners
+            log.Put("heard " + id, "Test");
+            Assert.True(Pump(() => heard == 2));
         }
 
         [Fact]

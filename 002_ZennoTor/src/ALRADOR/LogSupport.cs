@@ -92,19 +92,21 @@ namespace ZennoTor.ALRADOR
                 }
             }
 
-            // BeginInvoke runs the handler on a pool thread, so listeners must not touch form
-            // controls directly. It also throws if several handlers are subscribed, because
-            // multicast delegates cannot be invoked asynchronously.
-            LogChange?.BeginInvoke(msg, item, null, null);
+            // BeginInvoke runs each handler on a pool thread, so listeners must not touch form
+            // controls directly. A multicast delegate cannot be invoked asynchronously as a whole,
+            // so each subscribed handler is started on its own.
+            if (LogChange != null)
+                foreach (LogChangeHandler handler in LogChange.GetInvocationList())
+                    handler.BeginInvoke(msg, item, null, null);
 
 
 
             //异步通知回调
             if (logChangeCallbacks != null && logChangeCallbacks.Count > 0)
             {
-                // Adding or removing a callback on another thread while this loop runs breaks the
-                // enumeration, since the list has no lock.
-                foreach (var ar in logChangeCallbacks)
+                // A copy is enumerated, so a window adding or removing its callback on another
+                // thread while this loop runs does not break the enumeration.
+                foreach (var ar in logChangeCallbacks.ToArray())
                 {
                     if (ar == null)
                         continue;

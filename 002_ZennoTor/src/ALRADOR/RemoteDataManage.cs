@@ -39,7 +39,7 @@ namespace ZennoTor.ALRADOR
 
         //下载器
         private HttpHelper hh;
-        //处理异步调用用的
+        //处理异步调用用的(每个请求的操作随请求的 userToken 回到完成事件)
         private RequestAction curAction;
 
         /// <summary>
@@ -58,25 +58,26 @@ namespace ZennoTor.ALRADOR
 
         private void Hh_DownStringCompleted(object sender, HttpCompletedEventArgs e)
         {
+            RequestAction action = (RequestAction)(e.UserState ?? curAction);
             if (e.Error != null)
             {
                 if (CompletedEvent != null)
                 {
-                    CompletedEvent(curAction, e, null);
+                    CompletedEvent(action, e, null);
                 }
                 return ;
             }
 
-            DispatcherAnalysis(e.Result);
+            DispatcherAnalysis(action, e.Result);
         }
 
-        private void DispatcherAnalysis(string result)
+        private void DispatcherAnalysis(RequestAction action, string result)
         {
             object resultData = null;
             try
             {
                 string fText = FilterScriptTag(result);
-                switch (curAction)
+                switch (action)
                 {
                     case RequestAction.GetGameList:
                         resultData = AnalysisGameList(fText);
@@ -102,13 +103,13 @@ namespace ZennoTor.ALRADOR
                 }
                 if (CompletedEvent != null)
                 {
-                    CompletedEvent(curAction, null, resultData);
+                    CompletedEvent(action, null, resultData);
                 }
             }catch(Exception exception)
             {
                 if (CompletedEvent != null)
                 {
-                    CompletedEvent(curAction, new HttpCompletedEventArgs()
+                    CompletedEvent(action, new HttpCompletedEventArgs()
                     {
                         Error = exception
                     }, result);
@@ -173,7 +174,7 @@ namespace ZennoTor.ALRADOR
                 item _item = Program.appCfg.GetItem("config", "getStartSetting");
                 string url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, _item.cstrvalue);
                 url = Utility.AddUrlParams(url, this.url_random());
-                this.hh.HttpGetAsync(url, null);
+                this.hh.HttpGetAsync(url, this.curAction);
             }
             catch
             {
@@ -248,13 +249,10 @@ namespace ZennoTor.ALRADOR
                 this.curAction = RequestAction.GetLoginSessionData;
                 item configItem = Program.appCfg.GetItem("config", "getUser");
                 string url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
-                //这些参数请求服务器的时候，必须传递过去
-                Dictionary<string, string> prarms = new Dictionary<string, string>();
-                prarms.Add("username", uid);
-                prarms.Add("password", pwd);
-                url = Utility.AddUrlParams(url, prarms);
+                //这些参数请求服务器的时候，必须传递过去(放在POST正文中,不放在地址里)
+                string postData = "username=" + Uri.EscapeDataString(uid) + "&password=" + Uri.EscapeDataString(pwd);
                 url = Utility.AddUrlParams(url, this.url_random());
-                this.hh.HttpGetAsync(url, null);
+                this.hh.HttpPostAsync(url, postData, this.curAction);
             }
             catch
             {
@@ -342,7 +340,7 @@ namespace ZennoTor.ALRADOR
                 string url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
                 url = url.Replace("{configNum}", cfgNum);
                 url = Utility.AddUrlParams(url, this.url_random());
-                this.hh.HttpGetAsync(url, null);
+                this.hh.HttpGetAsync(url, this.curAction);
             }
             finally
             {
@@ -448,7 +446,7 @@ namespace ZennoTor.ALRADOR
                 string url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
                 url = url.Replace("{configNum}", cfgNum);
                 url = Utility.AddUrlParams(url, this.url_random());
-                this.hh.HttpGetAsync(url, null);
+                this.hh.HttpGetAsync(url, this.curAction);
             }finally
             {
                 rwLock.ReleaseWriterLock();    //解锁
@@ -548,7 +546,7 @@ namespace ZennoTor.ALRADOR
                 string url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
                 url = url.Replace("{configNum}", cfgNum);
                 url = Utility.AddUrlParams(url, this.url_random());
-                this.hh.HttpGetAsync(url, null);
+                this.hh.HttpGetAsync(url, this.curAction);
             }catch
             {
                 throw;
@@ -647,7 +645,7 @@ namespace ZennoTor.ALRADOR
                     string tt_url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
                     //这些参数请求服务器的时候，必须传递过去
                     tt_url = Utility.AddUrlParams(tt_url, this.url_random());
-                    this.hh.HttpGetAsync(tt_url, null);
+                    this.hh.HttpGetAsync(tt_url, this.curAction);
                 }
             }
             catch (Exception ex)
@@ -726,7 +724,7 @@ namespace ZennoTor.ALRADOR
                     string tt_url = Utility.CombinURL(ServerIPHelper.CurrentServerUrl, configItem.cstrvalue);
                     //这些参数请求服务器的时候，必须传递过去
                     tt_url = Utility.AddUrlParams(tt_url, this.url_random());
-                    this.hh.HttpGetAsync(tt_url, null);
+                    this.hh.HttpGetAsync(tt_url, this.curAction);
                 }
             }
             catch (Exception ex)

@@ -84,10 +84,10 @@ namespace ZennoTor.ALRADOR
             // Seeding with the millisecond gives only 1000 possible sequences; two calls in the
             // same millisecond pick the same index.
             Random random = new Random(DateTime.Now.Millisecond);
-            // Split always yields at least one element, so the list is never empty and Next(0,
-            // Count) stays in range.
+            // With no main address and no backups the list is empty and "" is returned, as
+            // GetNextIP does.
             int rindex = random.Next(0,ips.Count);
-            return ips[rindex];           
+            return ips.Count > 0 ? ips[rindex] : "";           
         }
 
         public static string GetNextIP()
@@ -159,9 +159,9 @@ namespace ZennoTor.ALRADOR
                 throw new Exception("保密");
             }
 
-            // Entries are separated by "|"; an empty value gives one empty entry, and empty
-            // entries are kept.
-            string[] sips = item.cstrvalue.Split('|');
+            // Entries are separated by "|" and normalized as the main address; empty entries
+            // are dropped, so an empty value gives no backup.
+            string[] sips = item.cstrvalue.ToLower().Replace("https://", "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 
             return sips;
         }
