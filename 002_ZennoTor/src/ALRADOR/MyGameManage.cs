@@ -607,8 +607,8 @@ namespace ZennoTor.ALRADOR {
                             string url = item.cstrvalue + gid + UINotifyX.MyGameManage_IconSuffix;
                             HttpHelper httpHelper = new HttpHelper();
                             httpHelper.HttpCompleted += delegate(object s, HttpCompletedEventArgs e) {
-                                // Exceptions inside the completion callback are swallowed, so a
-                                // failed image load there raises no event.
+                                // A failed image load inside the completion callback is reported
+                                // as the event's error.
                                 try{
                                     if (e.Error != null) {
                                         if (this.dj != null)
@@ -623,7 +623,11 @@ namespace ZennoTor.ALRADOR {
                                             this.dj(sender, null, gid, loadedImage);
                                         }
                                     }
-                                }catch{
+                                }catch (Exception ex){
+                                    if (this.dj != null)
+                                    {
+                                        this.dj(sender, ex, gid, null);
+                                    }
                                 }
                             };
                             Directory.CreateDirectory(Path.GetDirectoryName(text));

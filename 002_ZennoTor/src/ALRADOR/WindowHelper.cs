@@ -161,8 +161,10 @@ namespace ZennoTor.ALRADOR
                     continue;
                 }
                 // Reading MainModule of a process that belongs to another user or has a different
-                // bitness can throw, and this loop does not catch it.
-                if (p.MainModule.FileName == cuproc.MainModule.FileName)
+                // bitness can throw; such a process is skipped, as in GetRuningProcess2.
+                string fileName;
+                try { fileName = p.MainModule.FileName; } catch { continue; }
+                if (fileName == cuproc.MainModule.FileName)
                 {
                     procR = p;
                     break;

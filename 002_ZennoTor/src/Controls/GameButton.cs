@@ -277,7 +277,7 @@ namespace ZennoTor.Controls
 				_Icon = value;
 				((DuiBaseControl)picIcon).BeginInvoke((MethodInvoker)delegate
 				{
-					picIcon.Image = _Icon;
+					picIcon.Image = Icon;
 				});
 			}
 		}
@@ -482,7 +482,7 @@ namespace ZennoTor.Controls
 					// cannot be replaced while this icon is in use.
 					Icon = Image.FromFile(fileName);
 					// Reads back through the getter, so a disabled tile shows the greyed copy here
-					// while the queued BeginInvoke then sets the colour _Icon.
+					// and again when the queued BeginInvoke runs.
 					picIcon.Image = Icon;
 				}
 				catch (Exception)

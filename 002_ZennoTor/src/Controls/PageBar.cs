@@ -163,8 +163,8 @@ namespace ZennoTor.Controls
                 btn.MouseClick += Btn_MouseClick;
             }
             panel.Height = BtnWidth;
-            // Two margins are counted per button. With 5 pages this gives 5*12 + 5*3*2 = 90.
-            panel.Width = PageCount * BtnWidth + PageCount * BtnMargin * 2;
+            // One margin between neighbouring buttons. With 5 pages this gives 5*12 + 4*3 = 72.
+            panel.Width = PageCount * BtnWidth + Math.Max(PageCount - 1, 0) * BtnMargin;
             // Integer halving centres the panel. The offset goes negative when the panel is wider
             // than the strip.
             panel.Left = (this.Width - panel.Width) / 2;
@@ -197,8 +197,8 @@ namespace ZennoTor.Controls
             // There is nothing to recolour before the buttons have been built.
             if (panel.Controls.Count == 0) return;
             // A non-positive index is reset through the setter, which re-enters this method once
-            // with 1.
-            if (!(PageIndex > 0)) PageIndex = 1;
+            // with 1 and recolours the buttons for page 1.
+            if (!(newIndex > 0)) { PageIndex = 1; return; }
             // An index past the last button leaves all colours unchanged.
             if (panel.Controls.Count < newIndex) return;
             for (int i = 0; i < panel.Controls.Count; i++)
