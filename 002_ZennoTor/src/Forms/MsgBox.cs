@@ -44,6 +44,7 @@ namespace ZennoTor.Forms
       // Blocks until the dialog closes. The designer's button DialogResult values set the base
       // Form property, not the one returned here.
       msgBox.ShowDialog();
+      msgBox.Dispose();
       return msgBox.DialogResult;
     }
 
@@ -190,8 +191,8 @@ namespace ZennoTor.Forms
       else
       {
         // Counts wrapped lines from the single-line width. For a 1000 px string and a 400 px
-        // width, 1000 % 400 = 200, so 2 + 1 = 3 lines of height. The returned width stays the
-        // unwrapped 1000.
+        // width, 1000 % 400 = 200, so 2 + 1 = 3 lines of height. The returned width is the wrap
+        // width, 400.
         float width2 = sW % width;
         int rtNum = 1;
         if (width2 == 0)//整除
@@ -204,7 +205,7 @@ namespace ZennoTor.Forms
           rtNum++;
         }
         sH = sH * rtNum;
-        return new Size((int)sW, (int)sH);
+        return new Size(width, (int)sH);
       }
     }
 
@@ -224,7 +225,7 @@ namespace ZennoTor.Forms
       // Caps the wrap width at 641 px. Wider text is counted as extra lines. MaximumSize (680x540)
       // still bounds the form.
       if (lbmsgWidth > 641) lbmsgWidth = 641;
-      Size strSize = CalcStringSize(this.labMsg.CreateGraphics(), this.Msg, this.labMsg.Font, lbmsgWidth, int.MaxValue);
+      Size strSize = CalcStringSize(g, this.Msg, this.labMsg.Font, lbmsgWidth, int.MaxValue);
       // Offsets are taken before resizing. dSkinPanel1 is anchored on all sides, so it grows with
       // the form.
       int widthOffset = this.Width - this.dSkinPanel1.Width;
@@ -244,12 +245,13 @@ namespace ZennoTor.Forms
         // The wrap width shrinks by the horizontal overflow plus 25. For Maximum 500 and a panel
         // width of 400, it becomes 641 - 125 = 516.
         int wOffset = this.dSkinPanel1.HorizontalScroll.Maximum - this.dSkinPanel1.Width + 25;
-        strSize = CalcStringSize(this.labMsg.CreateGraphics(), this.Msg, this.labMsg.Font, lbmsgWidth - wOffset, int.MaxValue);
+        strSize = CalcStringSize(g, this.Msg, this.labMsg.Font, lbmsgWidth - wOffset, int.MaxValue);
         this.labMsg.Height = strSize.Height;
         this.Width = strSize.Width + widthOffset;
         this.Height = strSize.Height + heightOffset;
       }
       this.dSkinPanel1.HorizontalScroll.Visible = false;
+      g.Dispose();
     }
 
     private void MsgBox_SystemButtonMouseClick(object sender, DSkin.Forms.SystemButtonMouseClickEventArgs e)
