@@ -166,6 +166,10 @@ namespace ZennoTor.Tests
                 show().Close();
                 Assert.Equal(notice.id, Program.userCfg.GetItem("base", "notice_id").cstrvalue);
                 Assert.Null(show());
+                notice.id += "-1"; notice.expire = null;   // one the service sends without an expiry date
+                var undated = show();
+                Assert.NotNull(undated);
+                undated.Close();
             }
         }
     }

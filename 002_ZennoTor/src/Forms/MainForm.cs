@@ -237,7 +237,7 @@ namespace ZennoTor.Forms
                 if (this.IsHandleCreated)
                     this.BeginInvoke(new Action(() =>
                         {
-                            NotifyForm nf = new NotifyForm(notify.title, notify.content, notify.url, notify.expire.Value, notify.id);
+                            NotifyForm nf = new NotifyForm(notify.title, notify.content, notify.url, notify.expire ?? DateTime.MaxValue, notify.id);
                             nf.Show();
                         }));
             }
@@ -472,8 +472,8 @@ namespace ZennoTor.Forms
             int timer_seconds = 0;
             timer.Tick += (s, e) =>
             {
-                // This timer polls every 200 ms, but every tick disables it: on success after
-                // merging, and otherwise at once. In practice, it tries once. timer_seconds counts
+                // This timer polls every 200 ms until the server's game list is there, at most 30
+                // ticks; it is disabled after merging, or after the last try. timer_seconds counts
                 // ticks, not seconds.
                 if (timer_seconds < 30 && this.intelligent.SrcGameList != null && this.intelligent.SrcGameList.Games.Count > 0)
                 {
@@ -520,7 +520,7 @@ namespace ZennoTor.Forms
                     timer.Enabled = false;
                     this.UnBusy();
                 }
-                else
+                else if (timer_seconds >= 30)
                 {
                     //结束状态界面
                     this.UnBusy();
