@@ -119,6 +119,13 @@ namespace ZennoTor.Tests
         public void RouteSettingsChoiceIsDialed()
         {
             var it = Login();
+            // an option left by another game (its area 3) does not narrow this game's servers
+            GlobalCache.Add("gameOption", new GameOption { GameId = "dota2", CustomZoneId = "3" });
+            using (var other = new ConnSettings2 { Params = new Dictionary<string, object> { { "gid", "lol" }, { "gname", "英雄联盟" } } })
+            {
+                other.Show();
+                Assert.True(Pump(() => !other.IsBusy && Field<DSkinListBox>(other, "gdv").Items.Count == 3, 30000));
+            }
             // the game's option as the main window's connect view keeps it
             GlobalCache.Add("gameOption", new GameOption { GameId = "lol", AutoOptimalServer = true, CustomZoneId = "", OptimalServerId = "", RouteType = GameRouteType.NoRule });
             var cs = new ConnSettings2 { Params = new Dictionary<string, object> { { "gid", "lol" }, { "gname", "英雄联盟" } } };
@@ -205,6 +212,12 @@ namespace ZennoTor.Tests
                 Assert.True(Field<DSkinCheckBox>(cs, "chkAutoNode").Checked);
                 area.SelectedIndex = area.Items.IndexOf(area.Items.Single(i => i.Text == "网通一区"));
                 Pump(() => gdv.Items.Count == 2, 30000);   // its servers listed
+                cs.Close();
+                Call(mf, "btnSpeedSetting_Click", mf, EventArgs.Empty);   // opened again: the area kept
+                cs = Assert.IsType<ConnSettings2>(mf.CurSubForm);
+                area = Field<DSkinComboBox>(cs, "cmbArea");
+                Assert.True(Pump(() => !cs.IsBusy && area.Items.Count == 3, 30000));
+                Assert.Equal("网通一区", area.Items[area.SelectedIndex].Text);
                 cs.Close();
 
                 Assert.Contains(SpeedUp(mf).id, new[] { "2", "3" });   // not 上海电信1, the game's first node

@@ -88,6 +88,7 @@ namespace ZennoTor.Forms.Sub
             if (session == null)
             {
                 MsgBox.Show("无效的登录会话，请重新登录游戏客户端。");
+                UnBusy();
                 return;
             }
 

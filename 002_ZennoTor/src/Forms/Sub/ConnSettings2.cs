@@ -52,6 +52,7 @@ namespace ZennoTor.Forms.Sub
             if (loginSession == null)
             {//应该不存在这种情况,万一产生后这里默认按个人会员处理
                 MsgBox.Show(Lang.Get("Error41"));
+                UnBusy();
                 return;
             }
             AsyncInvoke(() =>
@@ -147,13 +148,12 @@ namespace ZennoTor.Forms.Sub
                             zones.RemoveAt(i--);
                     }
                 }
-                cmbArea.Items.Clear();
-                DSkinUIHelper.DSkinComboBoxAddItem(cmbArea, Lang.Get("Default"), "");
-                DSkinUIHelper.DSkinComboBoxSelectItem(cmbArea, 0);
-
                 if (this.IsHandleCreated)
                     this.BeginInvoke(new Action(() =>
                     {
+                        cmbArea.Items.Clear();
+                        DSkinUIHelper.DSkinComboBoxAddItem(cmbArea, Lang.Get("Default"), "");
+                        DSkinUIHelper.DSkinComboBoxSelectItem(cmbArea, 0);
                         // Zones are added on the UI thread after the "Default" entry, which is
                         // always item 0 with an empty id. That empty id is the same value a fresh
                         // GameOption stores as CustomZoneId.
@@ -226,8 +226,8 @@ namespace ZennoTor.Forms.Sub
         {
             try
             {
-                // With no saved option, an empty zone id is passed to ChooseOptimalServer.
-                ServerInfo si = intelligent.ChooseOptimalServer(curGid, gameOption == null ? "" : gameOption.CustomZoneId);
+                // With no saved option for this game, an empty zone id is passed to ChooseOptimalServer.
+                ServerInfo si = intelligent.ChooseOptimalServer(curGid, gameOption == null || gameOption.GameId != curGid ? "" : gameOption.CustomZoneId);
 
                 // If no server can be chosen, the grid is left unchanged and a message is shown.
                 if (si == null)
@@ -425,6 +425,8 @@ namespace ZennoTor.Forms.Sub
 
         private void cmbArea_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // While loading, the list is filled and the saved area selected: no choice of the user.
+            if (IsBusy) return;
             string oldZone = gameOption.CustomZoneId;
             // The "Default" entry yields an empty zone id.
             gameOption.CustomZoneId = DSkinUIHelper.DSkinComboBoxSelectItemValue<string>(cmbArea);
@@ -494,9 +496,9 @@ namespace ZennoTor.Forms.Sub
                     }
                     catch (Exception ex)
                     {
-                        // If the refresh fails, only the log is written. UnBusy is not called on
-                        // this path.
+                        // If the refresh fails, the log is written and the form is released.
                         log.Put(MethodInfo.GetCurrentMethod().Name, MethodInfo.GetCurrentMethod().Name, ex, LogLevel.Error);
+                        UnBusy();
                     }
                 });
             }
