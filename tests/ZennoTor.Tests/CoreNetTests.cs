@@ -50,11 +50,20 @@ namespace ZennoTor.Tests
 
                 HttpCompletedEventArgs missing = null;
                 var done = new ManualResetEvent(false);
+                var other = new ManualResetEvent(false);
+                http.HttpCompleted += (s, e) => other.Set();
                 http.HttpCompleted += (s, e) => { missing = e; done.Set(); };
                 http.HttpGetAsync(root + "missing");
                 Assert.True(done.WaitOne(10000));
+                Assert.True(other.WaitOne(10000));
                 Assert.NotNull(missing.Error);
                 Assert.Equal(HttpStatusCode.NotFound, missing.StatusCode);
+
+                // no answer at all (connection refused) is reported too
+                done.Reset();
+                http.HttpGetAsync("http://127.0.0.1:1/");
+                Assert.True(done.WaitOne(10000));
+                Assert.IsType<WebException>(missing.Error.InnerException);
             }
             finally
             {

@@ -111,22 +111,20 @@ namespace Core.Net.Http
             };
             try
             {
-                // The try/catch around this call only catches failures to queue the work item. An
-                // exception thrown by GetHtml inside the lambda escapes on a pool thread, and no
-                // HttpCompleted event is raised for it.
+                // The try/catch around this call only catches failures to queue the work item. A
+                // GetHtml failure inside the work item is reported through HttpCompleted with Error set.
                 ThreadPool.QueueUserWorkItem(obj =>
                 {
                     //初始化对像，并设置请求的URL地址   
-                    HttpResult result = spider.GetHtml(item);
+                    HttpResult result;
+                    try { result = spider.GetHtml(item); }
+                    catch (Exception ex) { OnFailed(url, userToken, ex); return; }
                     //请求SUCCESS 返回200
                     if (result.StatusCode != System.Net.HttpStatusCode.OK)
                     {
-                        // BeginInvoke on a multicast delegate throws ArgumentException when more
-                        // than one handler is subscribed, so this path supports at most one
-                        // HttpCompleted subscriber. The handler runs on yet another thread-pool
-                        // thread, so Windows Forms handlers must marshal back to the UI thread
-                        // themselves.
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        // Each HttpCompleted handler runs on its own thread-pool thread, so Windows
+                        // Forms handlers must marshal back to the UI thread themselves.
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = true,
@@ -134,11 +132,11 @@ namespace Core.Net.Http
                             Result = result.ResultString,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
                     else
                     {
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = false,
@@ -146,7 +144,7 @@ namespace Core.Net.Http
                             Result = result.ResultString,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
                 });
             }
@@ -218,11 +216,13 @@ namespace Core.Net.Http
                 ThreadPool.QueueUserWorkItem((f) =>
                 {
                     //初始化对像，并设置请求的URL地址   
-                    HttpResult result = spider.GetHtml(item);
+                    HttpResult result;
+                    try { result = spider.GetHtml(item); }
+                    catch (Exception ex) { OnFailed(url, userToken, ex); return; }
                     //请求SUCCESS 返回200
                     if (result.StatusCode != System.Net.HttpStatusCode.OK)
                     {
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = true,
@@ -230,11 +230,11 @@ namespace Core.Net.Http
                             Result = result.ResultString,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
                     else
                     {
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = false,
@@ -242,7 +242,7 @@ namespace Core.Net.Http
                             Result = result.ResultString,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
 
                 });
@@ -320,13 +320,15 @@ namespace Core.Net.Http
                 ThreadPool.QueueUserWorkItem((f) =>
                 {
                     //初始化对像，并设置请求的URL地址   
-                    HttpResult result = spider.GetHtml(item);
+                    HttpResult result;
+                    try { result = spider.GetHtml(item); }
+                    catch (Exception ex) { OnFailed(url, userToken, ex); return; }
                     //请求SUCCESS 返回200
                     if (result.StatusCode != System.Net.HttpStatusCode.OK)
                     {
                         // In the byte mode both Result and ResultByte are passed on, so handlers
                         // for file downloads should read ResultByte.
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = true,
@@ -335,12 +337,12 @@ namespace Core.Net.Http
                             ResultByte = result.ResultByte,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
                     else
                     {
                         IO.File.WriteAllBytes(fileName, result.ResultByte);
-                        HttpCompleted?.BeginInvoke(result, new HttpCompletedEventArgs()
+                        RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
                             Cancelled = false,
@@ -349,7 +351,7 @@ namespace Core.Net.Http
                             ResultByte = result.ResultByte,
                             UserState = userToken,
                             StatusCode = result.StatusCode
-                        }, null, null);
+                        });
                     }
                 });
             }
@@ -358,6 +360,31 @@ namespace Core.Net.Http
                 var e = new Exception(ex.Message + " 抓取URL网页错误！" + url, ex);
                 throw e;
             }
+        }
+
+        /// <summary>
+        /// 异步请求未得到应答（网络错误、超时）时，以 Error 报告完成
+        /// </summary>
+        private void OnFailed(string url, object userToken, Exception ex)
+        {
+            RaiseCompleted(this, new HttpCompletedEventArgs()
+            {
+                Url = url,
+                Cancelled = true,
+                Error = new Exception(ex.Message + " 抓取URL网页错误！" + url, ex),
+                UserState = userToken
+            });
+        }
+
+        /// <summary>
+        /// 逐个处理函数异步调用（多播委托不能直接 BeginInvoke）
+        /// </summary>
+        private void RaiseCompleted(object sender, HttpCompletedEventArgs e)
+        {
+            HttpCompletedEventHandler handler = HttpCompleted;
+            if (handler == null) return;
+            foreach (HttpCompletedEventHandler h in handler.GetInvocationList())
+                h.BeginInvoke(sender, e, null, null);
         }
 
         /// <summary>
