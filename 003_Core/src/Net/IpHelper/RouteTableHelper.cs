@@ -476,6 +476,7 @@ namespace Core.Net.IpHelper
                 string ip_old = "";
                 string gateway_old = "";
                 uint metric_old = 0;
+                bool failed = false;
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (string.IsNullOrEmpty(Utility.ToString(dr["destination"])) || string.IsNullOrEmpty(Utility.ToString(dr["mask"])))
@@ -506,14 +507,15 @@ namespace Core.Net.IpHelper
                             gateway = gateway_old;
                     }
 
-                    DeleteRoute(destination, mask, gateway, if_old, metric_old);
+                    if (DeleteRoute(destination, mask, gateway, if_old, metric_old) != WinApiRouteManagementResult.Success)
+                        failed = true;
                     ret = true;
                 }
-                return ret;
+                return ret && !failed;
             }
             catch (Exception)
             {
-                return ret;
+                return false;
             }
 
         }
