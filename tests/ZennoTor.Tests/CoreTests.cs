@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using Core.Cache;
 using Core.Config;
+using Core.Packet;
 using Xunit;
 
 namespace ZennoTor.Tests
@@ -36,6 +37,23 @@ namespace ZennoTor.Tests
             Assert.Equal("v", GlobalCache.GetObject<string>("core.test"));
             Thread.Sleep(1100);
             Assert.Null(GlobalCache.GetObject<string>("core.test"));
+        }
+
+        [Fact]
+        public void JResultsParsedOnTwoThreadsAtOnceKeepTheirOwnData()
+        {
+            bool mixed = false;
+            ThreadStart parse = () =>
+            {
+                string id = Thread.CurrentThread.ManagedThreadId.ToString();
+                for (int i = 0; i < 20000; i++)
+                    if (JResult.FromJson("{\"success\":true,\"data\":\"" + id + "\"}").GetStringData() != id) mixed = true;
+            };
+            var other = new Thread(parse);
+            other.Start();
+            parse();
+            other.Join();
+            Assert.False(mixed);
         }
     }
 }

@@ -397,13 +397,13 @@ namespace Core.Packet
             JResult result = null;
             // Null or empty input returns null, the same as malformed JSON, so callers cannot tell
             // the two apart.
-            if (string.IsNullOrEmpty(json)) return result;
+            if (string.IsNullOrEmpty(_json)) return result;
             try
             {
                 result = new JResult();
                 // A top-level array or scalar makes the cast yield null, the indexer below then
                 // throws, and the catch returns null.
-                JObject jobj = Newtonsoft.Json.JsonConvert.DeserializeObject(json) as JObject;
+                JObject jobj = Newtonsoft.Json.JsonConvert.DeserializeObject(_json) as JObject;
                 // A missing field keeps its default: success stays false, message and data stay
                 // null.
                 if (jobj["success"] != null) result.success = jobj["success"].Value<bool>();
