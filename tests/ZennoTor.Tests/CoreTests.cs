@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using Core.Cache;
+using Core.Common;
 using Core.Config;
 using Core.Packet;
 using Xunit;
@@ -54,6 +55,16 @@ namespace ZennoTor.Tests
             parse();
             other.Join();
             Assert.False(mixed);
+        }
+
+        class RouteCopy { public string DestinationIp { get; set; } }
+
+        [Fact]
+        public void CopyToFillsTheSameNamedMemberOfAnotherType()
+        {
+            var copy = new RouteCopy();
+            new Route { DestinationIp = "10.0.0.0", Mask = "255.0.0.0" }.CopyTo(copy);
+            Assert.Equal("10.0.0.0", copy.DestinationIp);
         }
     }
 }

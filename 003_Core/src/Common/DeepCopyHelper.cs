@@ -111,9 +111,9 @@ namespace Core.Common
                             if (destitem.MemberType == MemberTypes.Field)   //字段才复制           
                             {
                                 FieldInfo destfi = (FieldInfo)destitem;
-                                // The value is read from obj through dest's member info, which
-                                // needs obj and dest to share the declaring type.
-                                object fieldvalue = destfi.GetValue(obj);
+                                // The value is read from obj through its own member info, so obj
+                                // and dest may be of different types.
+                                object fieldvalue = ((FieldInfo)sourceItem).GetValue(obj);
 
                                 if (fieldvalue is ICloneable)   //克隆
                                 {
@@ -130,7 +130,7 @@ namespace Core.Common
                                 var set = destfi.GetSetMethod(false); //判断属性是否是可读写的
                                 if (set != null)
                                 {
-                                    object objpropertyValue = destfi.GetValue(obj, null);
+                                    object objpropertyValue = ((PropertyInfo)sourceItem).GetValue(obj, null);
                                     if (objpropertyValue is ICloneable)
                                     {
                                         destfi.SetValue(dest, (objpropertyValue as ICloneable).Clone(), null);
