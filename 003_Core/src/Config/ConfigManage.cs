@@ -85,12 +85,13 @@ namespace Core.Config
                 ConfigObj = new config();
                 SaveConfigFile(fileName);
             }
+            // SaveConfigFile above takes and releases the same lock, so it must run before
+            // this acquire rather than inside it.
+            rwLock.AcquireWriterLock(lockTimeOut);
+            FileStream fs = null;
             try
             {
-                // SaveConfigFile above takes and releases the same lock, so it must run before
-                // this acquire rather than inside it.
-                rwLock.AcquireWriterLock(lockTimeOut);
-                FileStream fs = File.Open(fileName, FileMode.OpenOrCreate);
+                fs = File.Open(fileName, FileMode.OpenOrCreate);
                 fs.Seek(0, SeekOrigin.Begin);
                 byte[] datas = new byte[fs.Length];
                 fs.Read(datas, 0, datas.Length);
@@ -107,6 +108,7 @@ namespace Core.Config
             finally
             {
                 rwLock.ReleaseWriterLock();
+                if (fs != null) fs.Dispose();
             }             
         }
 
@@ -118,9 +120,10 @@ namespace Core.Config
         {
             if (string.IsNullOrEmpty(fileName)) return;
 
+            rwLock.AcquireWriterLock(lockTimeOut);
+            FileStream fs = null;
             try
             {
-                rwLock.AcquireWriterLock(lockTimeOut);
                 // Values equal to their type default are left out of the file, so null strings and
                 // zero ticks are not stored.
                 JsonSerializerSettings setting = new JsonSerializerSettings()
@@ -133,7 +136,7 @@ namespace Core.Config
                 string jsondata = JsonConvert.SerializeObject(ConfigObj, setting);
 
                 byte[] data = Encoding.UTF8.GetBytes(jsondata);
-                FileStream fs = File.Open(fileName, FileMode.Create);
+                fs = File.Open(fileName, FileMode.Create);
                 fs.Seek(0, SeekOrigin.Begin);
                 fs.Write(data, 0, data.Length);
                 fs.Flush();
@@ -147,6 +150,7 @@ namespace Core.Config
             finally
             {
                 rwLock.ReleaseWriterLock();
+                if (fs != null) fs.Dispose();
             }            
         }
 
