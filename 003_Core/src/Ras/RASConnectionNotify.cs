@@ -62,22 +62,24 @@ namespace Core.Ras
 
         private void StartNotify()
         {
-            _NotifyThread = new Thread( new ThreadStart( RunNotify ) );
+            // The stop event is manual-reset and stays set after a stop, so it is cleared here,
+            // before the thread starts; otherwise a restarted thread would exit at once.
+            _StopEvent.Reset();
+            // A background thread, so a component left enabled does not keep the process alive.
+            _NotifyThread = new Thread( new ThreadStart( RunNotify ) ) { IsBackground = true };
             _NotifyThread.Start();
         }
 
         public void StopNotify()
         {
+            _Enabled = false;
             _StopEvent.Set();
-            _NotifyThread.Join();
+            _NotifyThread?.Join();
             _NotifyThread = null;
         }
 
         private void RunNotify()
         {
-            // The stop event is manual-reset and stays set after a stop, so it is cleared here
-            // before waiting; otherwise a restarted thread would exit at once.
-            _StopEvent.Reset();
             WaitHandle[] w = new WaitHandle[] { _StopEvent, _NotifyEvent };
             lock (this)
             {
@@ -152,9 +154,9 @@ namespace Core.Ras
             {
                 if (_SynchronizingObject != null && _SynchronizingObject.InvokeRequired)
                 {
-                    // Invoke blocks this thread until the handler finishes on the synchronizing
-                    // object's thread, while the lock on this instance is still held.
-                    _SynchronizingObject.Invoke( Notify, new object[] { this, e } );
+                    // BeginInvoke does not wait for the synchronizing object's thread, which may be
+                    // the one stopping this watcher and joining it.
+                    _SynchronizingObject.BeginInvoke( Notify, new object[] { this, e } );
                 }
                 else
                 {
@@ -168,6 +170,11 @@ namespace Core.Ras
         {
             // Clearing Enabled stops and joins the watcher thread before base disposal runs.
             Enabled = false;
+            if ( disposing )
+            {
+                _NotifyEvent.Close();
+                _StopEvent.Close();
+            }
             base.Dispose( disposing );
         }
     }
