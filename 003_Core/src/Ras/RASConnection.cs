@@ -454,8 +454,7 @@ namespace Core.Ras
                 try
                 {
                     RasAPI.RasCheck(RasAPI.RasHangUp(_Handle));
-                    // Polls the status at most 30 times with no delay between tries, so it may end
-                    // before the link is fully down.
+                    // Polls the status at most 30 times, 100 ms apart, until the link is down.
                     for (int i=0;i<30;i++)
                     {
                         errorcode = RasAPI.RasGetConnectStatus(_Handle, status);
@@ -465,6 +464,7 @@ namespace Core.Ras
                         {
                             break;
                         }
+                        Thread.Sleep(100);
                     }
                 }
                 catch(RASException rasException)
@@ -554,9 +554,8 @@ namespace Core.Ras
         /// </summary>
         private void OnDialNotify1(IntPtr hrasconn, uint unMsg, RASCONNSTATE rascs, uint dwError, uint dwExtendedError)
         {
-            // With no DialNotify1 subscriber, Connected is never raised from here either, since
-            // this return skips it.
-            if (DialNotify1 == null) return;
+            // With no DialNotify1 subscriber only Connected is raised, when the state is Connected.
+            if (DialNotify1 == null) { if (rascs == RASCONNSTATE.RASCS_Connected) OnConnected(); return; }
 
             string strMessage = "";
 
@@ -656,6 +655,10 @@ namespace Core.Ras
             {
                 // Stopping the watch thread here keeps it from running after disposal.
                 StopWatch();
+                if (components != null) components.Dispose();
+                _ConnEvent.Close();
+                _DisconnEvent.Close();
+                _StopEvent.Close();
             }
             base.Dispose( disposing );
         }
