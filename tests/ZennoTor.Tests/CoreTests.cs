@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Threading;
 using Core.Cache;
+using Core.Common;
 using Core.Config;
+using Core.Packet;
 using Xunit;
 
 namespace ZennoTor.Tests
@@ -40,6 +42,33 @@ namespace ZennoTor.Tests
             Assert.Equal("v", GlobalCache.GetObject<string>("core.test"));
             Thread.Sleep(1100);
             Assert.Null(GlobalCache.GetObject<string>("core.test"));
+        }
+
+        [Fact]
+        public void JResultsParsedOnTwoThreadsAtOnceKeepTheirOwnData()
+        {
+            bool mixed = false;
+            ThreadStart parse = () =>
+            {
+                string id = Thread.CurrentThread.ManagedThreadId.ToString();
+                for (int i = 0; i < 20000; i++)
+                    if (JResult.FromJson("{\"success\":true,\"data\":\"" + id + "\"}").GetStringData() != id) mixed = true;
+            };
+            var other = new Thread(parse);
+            other.Start();
+            parse();
+            other.Join();
+            Assert.False(mixed);
+        }
+
+        class RouteCopy { public string DestinationIp { get; set; } }
+
+        [Fact]
+        public void CopyToFillsTheSameNamedMemberOfAnotherType()
+        {
+            var copy = new RouteCopy();
+            new Route { DestinationIp = "10.0.0.0", Mask = "255.0.0.0" }.CopyTo(copy);
+            Assert.Equal("10.0.0.0", copy.DestinationIp);
         }
     }
 }
