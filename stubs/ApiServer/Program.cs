@@ -45,11 +45,12 @@ uint U(IPAddress a) => System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndia
 
 app.MapGet("/config/getStartSetting", () => Results.File(Path.GetFullPath("data/settings.json"), "application/json"));
 
-// Login reply (LoginSession.Analysis): state|expires|online|level|cfg|cfg|cfg|server time|client ip|paid|token
-app.MapGet("/config/getUser", (HttpContext c) =>
+// Login, POST form username/password; reply (LoginSession.Analysis): state|expires|online|level|cfg|cfg|cfg|server time|client ip|paid|token
+app.MapPost("/config/getUser", (HttpContext c) =>
 {
-    var u = User(Q(c, "username"));
-    if (u == null || u[1] != Q(c, "password")) return Results.Text(x18ZyIKtY(4764) + "ERROR" + x18ZyIKtY(4770));
+    string F(string k) => c.Request.HasFormContentType ? c.Request.Form[k].FirstOrDefault() : null;
+    var u = User(F("username"));
+    if (u == null || u[1] != F("password")) return Results.Text(x18ZyIKtY(4764) + "ERROR" + x18ZyIKtY(4770));
     var tk = NewToken(u[0]);   // online count below = users holding a token
     var r = string.Join("|", x18ZyIKtY(4776), u[2], tokens.Values.Distinct().Count(), u[3], "", "", "", Now(), Ip(c), u[4] == "1" ? x18ZyIKtY(4740) : "0", tk);
     return Results.Text(x18ZyIKtY(4764) + r + x18ZyIKtY(4770));

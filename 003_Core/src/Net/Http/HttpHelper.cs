@@ -341,7 +341,8 @@ namespace Core.Net.Http
                     }
                     else
                     {
-                        IO.File.WriteAllBytes(fileName, result.ResultByte);
+                        try { IO.File.WriteAllBytes(fileName, result.ResultByte); }
+                        catch (Exception ex) { OnFailed(url, userToken, ex); return; }
                         RaiseCompleted(result, new HttpCompletedEventArgs()
                         {
                             Url = result.ResponseUri,
@@ -363,7 +364,7 @@ namespace Core.Net.Http
         }
 
         /// <summary>
-        /// 异步请求未得到应答（网络错误、超时）时，以 Error 报告完成
+        /// 异步请求未得到应答（网络错误、超时）或文件未能写入时，以 Error 报告完成
         /// </summary>
         private void OnFailed(string url, object userToken, Exception ex)
         {
