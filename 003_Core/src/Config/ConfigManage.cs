@@ -85,12 +85,12 @@ namespace Core.Config
                 ConfigObj = new config();
                 SaveConfigFile(fileName);
             }
-            // SaveConfigFile above takes and releases the same lock, so it must run before
-            // this acquire rather than inside it.
-            rwLock.AcquireWriterLock(lockTimeOut);
             FileStream fs = null;
             try
             {
+                // SaveConfigFile above takes and releases the same lock, so it must run before
+                // this acquire rather than inside it.
+                rwLock.AcquireWriterLock(lockTimeOut);
                 fs = File.Open(fileName, FileMode.OpenOrCreate);
                 fs.Seek(0, SeekOrigin.Begin);
                 byte[] datas = new byte[fs.Length];
@@ -107,7 +107,8 @@ namespace Core.Config
             }
             finally
             {
-                rwLock.ReleaseWriterLock();
+                // A wait that timed out holds no lock to release.
+                if (rwLock.IsWriterLockHeld) rwLock.ReleaseWriterLock();
                 if (fs != null) fs.Dispose();
             }             
         }
@@ -120,10 +121,10 @@ namespace Core.Config
         {
             if (string.IsNullOrEmpty(fileName)) return;
 
-            rwLock.AcquireWriterLock(lockTimeOut);
             FileStream fs = null;
             try
             {
+                rwLock.AcquireWriterLock(lockTimeOut);
                 // Values equal to their type default are left out of the file, so null strings and
                 // zero ticks are not stored.
                 JsonSerializerSettings setting = new JsonSerializerSettings()
@@ -149,7 +150,8 @@ namespace Core.Config
             }
             finally
             {
-                rwLock.ReleaseWriterLock();
+                // A wait that timed out holds no lock to release.
+                if (rwLock.IsWriterLockHeld) rwLock.ReleaseWriterLock();
                 if (fs != null) fs.Dispose();
             }            
         }
