@@ -1,2 +1,2 @@
-// Core.Enum: imported by Packet/PacketCommon.cs, which takes no type from it yet; this type makes the namespace exist.
+// Core.Enum: imported by Packet/GameInfo.cs, which takes no type from it yet; this type makes the namespace exist.
 namespace Core.Enum { public static class Namespace { } }
