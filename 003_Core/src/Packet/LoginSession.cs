@@ -187,7 +187,7 @@ namespace Core.Packet
             }
         }
 		[System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)] private string _gameCfgName;
-        public string gametCfgName
+        public string gameCfgName
         {
             [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -360,7 +360,7 @@ namespace Core.Packet
                 //game cfg
                 if (arr.Length > 4 && !string.IsNullOrEmpty(arr[4]))
                 {
-                    gametCfgName = arr[4];
+                    gameCfgName = arr[4];
                 }
                 //node cfg
                 if (arr.Length > 5 && !string.IsNullOrEmpty(arr[5]))
