@@ -153,8 +153,7 @@ namespace Core.Packet
             {
                 if (string.IsNullOrEmpty(level))
                     return "";
-                int a = Utility.ToInt32(level);
-                return GetUserLevelName((UserLevel)a);
+                return GetUserLevelName((UserLevel)Utility.ToInt32(level));
             }
         }
 		/// <summary>
@@ -168,8 +167,7 @@ namespace Core.Packet
             {
                 if (string.IsNullOrEmpty(level))
                     return "";
-                int a = Utility.ToInt32(level);
-                switch ((UserLevel)a)
+                switch ((UserLevel)Utility.ToInt32(level))
                 {
                     case UserLevel.Free:
                         return PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4734);
