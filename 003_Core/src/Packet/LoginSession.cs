@@ -312,11 +312,11 @@ namespace Core.Packet
             // A null or empty reply is ignored, and loginString keeps its previous value.
             if (string.IsNullOrEmpty(loginStr)) return;
             loginString = loginStr;
-            var loginArray = loginStr.Trim();
+            var loginText = loginStr.Trim();
             // Two substrings are removed before splitting. This has to happen before Split so they
             // cannot leave stray characters inside a field.
-            loginArray = loginArray.Replace(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4764), "").Replace(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4770), "");
-            var arr = loginArray.Split('|');
+            loginText = loginText.Replace(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4764), "").Replace(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4770), "");
+            var arr = loginText.Split('|');
             // Split never returns null or an empty array, so this guard does not change the flow.
             if (arr == null || arr.Length == 0) return;
             try
