@@ -75,16 +75,16 @@ namespace Core.Cache
                 return false;
             }
             this.rwLock.AcquireReaderLock(this.lockTimeOut);
-            bool flag = false;
+            bool contains = false;
             try
             {
-                flag = this.dictionary.ContainsKey(key);
+                contains = this.dictionary.ContainsKey(key);
             }
             finally
             {
                 this.rwLock.ReleaseReaderLock();
             }
-            return flag;
+            return contains;
         }
 
         /// <summary>
@@ -115,16 +115,16 @@ namespace Core.Cache
                 return false;
             }
             this.rwLock.AcquireWriterLock(this.lockTimeOut);
-            bool flag = false;
+            bool removed = false;
             try
             {
-                flag = this.dictionary.Remove(key);
+                removed = this.dictionary.Remove(key);
             }
             finally
             {
                 this.rwLock.ReleaseWriterLock();
             }
-            return flag;
+            return removed;
         }
 
         /// <summary>
@@ -134,16 +134,16 @@ namespace Core.Cache
         public bool TryGetValue(TKey key, out TValue value)
         {
             this.rwLock.AcquireReaderLock(this.lockTimeOut);
-            bool flag = false;
+            bool found = false;
             try
             {
-                flag = this.dictionary.TryGetValue(key, out value);
+                found = this.dictionary.TryGetValue(key, out value);
             }
             finally
             {
                 this.rwLock.ReleaseReaderLock();
             }
-            return flag;
+            return found;
         }
 
         public int Count {
