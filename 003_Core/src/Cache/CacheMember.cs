@@ -97,10 +97,9 @@ namespace Core.Cache
             List<TKey> list = new List<TKey>();
             this.rwLock.AcquireReaderLock(this.lockTimeOut);
             try {
-                Dictionary<TKey, TValue>.KeyCollection keys = this.dictionary.Keys;
-                foreach (TKey local in keys)
+                foreach (TKey key in this.dictionary.Keys)
                 {
-                    list.Add(local);
+                    list.Add(key);
                 }
             }
             finally {
