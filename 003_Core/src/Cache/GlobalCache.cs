@@ -100,9 +100,9 @@ namespace Core.Cache
                 }
                 foreach (string str in keys)
                 {
-                    object obj2;
-                    DateTime? nullable;
-                    if (((TryGetValue(str, out obj2, out nullable) && nullable.HasValue) && (nullable.Value < DateTime.Now))) {
+                    object value;
+                    DateTime? expires;
+                    if (((TryGetValue(str, out value, out expires) && expires.HasValue) && (expires.Value < DateTime.Now))) {
                         Remove(str);
                     }
                 }
@@ -115,13 +115,13 @@ namespace Core.Cache
         /// </summary>
         /// <param name="key">键</param>
         public static string GetString(string key) {
-            DateTime? nullable;
-            object obj2;
+            DateTime? expires;
+            object value;
             string str;
             // Anything that is not a string, including a missing or expired key, comes back as the
             // empty string.
-            if ((TryGetValue(key, out obj2, out nullable) && (obj2 is string))) {
-                str = Convert.ToString(obj2);
+            if ((TryGetValue(key, out value, out expires) && (value is string))) {
+                str = Convert.ToString(value);
             } else {
                 str = string.Empty;
             }
@@ -133,11 +133,11 @@ namespace Core.Cache
         /// </summary>
         /// <param name="key">键</param>
         public static object GetObject(string key) {
-            DateTime? nullable;
-            object obj2;
+            DateTime? expires;
+            object value;
             object obj3;
-            if (TryGetValue(key, out obj2, out nullable)) {
-                obj3 = obj2;
+            if (TryGetValue(key, out value, out expires)) {
+                obj3 = value;
             } else {
                 obj3 = null;
             }
@@ -152,9 +152,9 @@ namespace Core.Cache
         {
             // A stored value of another type makes the cast throw InvalidCastException; only a
             // missing, expired or null value yields default(T).
-            object local = GetObject(key);
-            if (local != null) {
-                return (T) local;
+            object value = GetObject(key);
+            if (value != null) {
+                return (T) value;
             }
             return default(T);
         }
@@ -173,15 +173,15 @@ namespace Core.Cache
         /// </summary>
         public static bool TryGetValue(string key, out object value)
         {
-            DateTime? nullable;
-            return TryGetValue(key, out value, out nullable);
+            DateTime? expires;
+            return TryGetValue(key, out value, out expires);
         }
 
         public static bool TryGetValue(string key, out object value, out DateTime? expires)
         {
             object stored;
-            bool flag = cache.TryGetValue(key, out stored);
-            if (flag)
+            bool found = cache.TryGetValue(key, out stored);
+            if (found)
             {
                 // The type check is on the type name, so any type named DateTime matches. A null
                 // first element makes GetType throw.
@@ -197,16 +197,16 @@ namespace Core.Cache
                         value = null;
                         return false;
                     }
-                    return flag;
+                    return found;
                 }
                 // Items stored without an expiry come back as-is with expires null.
                 value = stored;
                 expires = null;
-                return flag;
+                return found;
             }
             value = null;
             expires = null;
-            return flag;
+            return found;
         }
 
         /// <summary>
