@@ -61,9 +61,7 @@ namespace Core.Cache
             // Lifetime is relative to local time; for example 30 seconds added at 10:00:00 gives
             // an expiry of 10:00:30. Zero or a negative count makes the item already expired on
             // the next read.
-            DateTime now = DateTime.Now;
-            now = now.AddSeconds((double)expires);
-            Add(key, value, now);
+            Add(key, value, DateTime.Now.AddSeconds(expires));
         }
 
         /// <summary>
@@ -117,15 +115,13 @@ namespace Core.Cache
         public static string GetString(string key) {
             DateTime? expires;
             object value;
-            string str;
             // Anything that is not a string, including a missing or expired key, comes back as the
             // empty string.
             if ((TryGetValue(key, out value, out expires) && (value is string))) {
-                str = Convert.ToString(value);
+                return Convert.ToString(value);
             } else {
-                str = string.Empty;
+                return string.Empty;
             }
-            return str;
         }
 
         /// <summary>
@@ -135,13 +131,11 @@ namespace Core.Cache
         public static object GetObject(string key) {
             DateTime? expires;
             object value;
-            object obj3;
             if (TryGetValue(key, out value, out expires)) {
-                obj3 = value;
+                return value;
             } else {
-                obj3 = null;
+                return null;
             }
-            return obj3;
         }
 
         /// <summary>
@@ -188,11 +182,10 @@ namespace Core.Cache
                 if ((stored is object[]) && ((stored as object[]).Length == 2) && ((stored as object[])[0].GetType().Name == ("DateTime"))) {
                     value = (stored as object[])[1];
                     expires = (DateTime?)(stored as object[])[0];
-                    DateTime? nullable = expires;
                     DateTime now = DateTime.Now;
                     // Expired items are removed on read and reported as missing, with value null
                     // but expires still set to the past date.
-                    if ((nullable.HasValue && (nullable.GetValueOrDefault() < now))) {
+                    if ((expires.HasValue && (expires.GetValueOrDefault() < now))) {
                         cache.Remove(key);
                         value = null;
                         return false;
