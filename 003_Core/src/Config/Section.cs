@@ -172,7 +172,7 @@ namespace Core.Config
         public object Clone()
         {
             // Shallow copy: reference fields remain shared with the source.
-            return (item)MemberwiseClone();
+            return MemberwiseClone();
         }
     }
     /// <summary>
@@ -310,7 +310,7 @@ namespace Core.Config
         public object Clone()
         {
             // Shallow copy: the clone shares the same item and subsection lists.
-            return (section)MemberwiseClone();
+            return MemberwiseClone();
         }
     }
 
