@@ -44,7 +44,6 @@ namespace Core.Packet
         {
             if (routes == null || routes.Count == 0)
                 return string.Empty;
-            var str = string.Empty;
             var tmpList = new List<string>();
             foreach (var route in routes)
             {
@@ -52,8 +51,7 @@ namespace Core.Packet
                 // SerializationRoute only works if these produce ':' and '|'.
                 tmpList.Add(route.DestinationIp + PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4880) + route.Mask);
             }
-            str = string.Join(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4886), tmpList.ToArray());
-            return str;
+            return string.Join(PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(4886), tmpList.ToArray());
         }
         /// <summary>
         /// 将字符串转换为节点ID序列
