@@ -601,7 +601,7 @@ namespace Core.Net.IpHelper
             // First try to get the interface via the API call
             // General interface entry
             IpHlpApi.MIB_IPINTERFACE_ROW entry = new IpHlpApi.MIB_IPINTERFACE_ROW();
-            entry.Family = 0x2;
+            entry.Family = (ushort)AddressFamily.InterNetwork;
             entry.InterfaceLuid = 0x0;
             entry.InterfaceIndex = interfaceIndex;
 
