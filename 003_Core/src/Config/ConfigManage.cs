@@ -254,9 +254,7 @@ namespace Core.Config
         //按名称追加节点
         public section AddSection(string secName)
         {
-            section sec = ConfigObj.AddSection(secName);
-
-            return sec;
+            return ConfigObj.AddSection(secName);
         }
 
         //追加项
