@@ -90,7 +90,7 @@ namespace Core.Net.Socks
                 MessageLength = Math.Min(total, n) - headerLength
             };
             // TCP (6) and UDP (17) start with the source and destination ports
-            if ((ip.ip_protocol == 6 || ip.ip_protocol == 17) && n >= headerLength + 4)
+            if ((ip.ip_protocol == (byte)ProtocolType.Tcp || ip.ip_protocol == (byte)ProtocolType.Udp) && n >= headerLength + 4)
             {
                 args.OriginationPort = ((data[headerLength] << 8) | data[headerLength + 1]).ToString();
                 args.DestinationPort = ((data[headerLength + 2] << 8) | data[headerLength + 3]).ToString();
