@@ -128,9 +128,9 @@ namespace Core.Net.IpHelper
                         continue;
                     }
 
-                    string s0 = line.ToUpper().Replace("ROUTE ADD", "").Replace("METRIC", "").Replace("IF", "").Replace("DELETE", "").Replace("MASK", "").Replace("ADD", "").Replace("0000", "");
-                    string[] strs = s0.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                    s0 = null;
+                    string values = line.ToUpper().Replace("ROUTE ADD", "").Replace("METRIC", "").Replace("IF", "").Replace("DELETE", "").Replace("MASK", "").Replace("ADD", "").Replace("0000", "");
+                    string[] strs = values.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    values = null;
                     if (strs.Length < 5)
                     {
                         continue;
