@@ -117,7 +117,7 @@ namespace Updater
 
         private DataTable GetDataTable()
         {
-            DataTable them_stitle = new DataTable();
+            DataTable table = new DataTable();
             DataColumn imgType = new DataColumn("ImgType", typeof(System.Drawing.Image));
             DataColumn name = new DataColumn("Name");
             DataColumn status = new DataColumn("Status");
@@ -126,14 +126,14 @@ namespace Updater
             DataColumn localfile = new DataColumn("LocalFile", typeof(FileItem));
             DataColumn msgColumn = new DataColumn("Message");
 
-            them_stitle.Columns.Add(imgType);
-            them_stitle.Columns.Add(name);
-            them_stitle.Columns.Add(status);
-            them_stitle.Columns.Add(opType);
-            them_stitle.Columns.Add(itemType);
-            them_stitle.Columns.Add(localfile);
-            them_stitle.Columns.Add(msgColumn);
-            return them_stitle;
+            table.Columns.Add(imgType);
+            table.Columns.Add(name);
+            table.Columns.Add(status);
+            table.Columns.Add(opType);
+            table.Columns.Add(itemType);
+            table.Columns.Add(localfile);
+            table.Columns.Add(msgColumn);
+            return table;
         }
 
         /// <summary>
