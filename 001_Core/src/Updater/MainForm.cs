@@ -88,20 +88,17 @@ namespace Updater
         protected IAsyncResult AsyncInvoke<T1, T2>(VoidAction<T1, T2> method, T1 p1, T2 p2, AsyncCallback callback = null)
         {
             VoidAction<T1, T2> action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(p1, p2, callback, action);
-            return result;
+            return action.BeginInvoke(p1, p2, callback, action);
         }
         protected IAsyncResult AsyncInvoke<T1>(VoidAction<T1> method, T1 p1, AsyncCallback callback = null)
         {
             VoidAction<T1> action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(p1, callback, action);
-            return result;
+            return action.BeginInvoke(p1, callback, action);
         }
         protected IAsyncResult AsyncInvoke(VoidAction method, AsyncCallback callback = null)
         {
             VoidAction action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(callback, action);
-            return result;
+            return action.BeginInvoke(callback, action);
         }
 
       
@@ -302,8 +299,7 @@ namespace Updater
         private bool isConnected()
         {
             int i = 0;
-            bool connected = InternetGetConnectedState(out i, 0);
-            return connected;
+            return InternetGetConnectedState(out i, 0);
         }
 
         /// <summary>
