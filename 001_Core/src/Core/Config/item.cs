@@ -123,8 +123,7 @@ namespace Core.Config
             {
                 try
                 {
-                    object result = Core.Common.Utility.FormatString(strvalue, typeof(T));
-                    return (T)result;
+                    return (T)Core.Common.Utility.FormatString(strvalue, typeof(T));
                 }
                 catch (Exception)
                 {
@@ -135,8 +134,7 @@ namespace Core.Config
             {
                 try
                 {
-                    object result = Core.Common.Utility.FormatString(cstrvalue, typeof(T));
-                    return (T)result;
+                    return (T)Core.Common.Utility.FormatString(cstrvalue, typeof(T));
                 }
                 catch (Exception)
                 {
