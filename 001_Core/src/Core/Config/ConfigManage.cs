@@ -129,7 +129,7 @@ namespace Core.Config
             if (string.IsNullOrEmpty(fileName)) { return; }
             try
             {
-                rwLock.AcquireWriterLock(5 * 1000);
+                rwLock.AcquireWriterLock((int)lockTimeOut.TotalMilliseconds);
                 //序列化配置，忽略默认值
                 JsonSerializerSettings opt = new JsonSerializerSettings();
                 opt.DefaultValueHandling = DefaultValueHandling.Ignore;
