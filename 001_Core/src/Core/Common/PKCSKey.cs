@@ -8,9 +8,9 @@ namespace Core.Common
         public static string Rcode(string msg, bool encrypt)
         {
             string key = "YOUR_KEY_HERE";
-            sbyte[] ivBytes = new sbyte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
+            sbyte[] salt = new sbyte[] { 0, 0, 0, 0, 0, 0, 0, 0 };
             int count = 0x13;
-            PKCSKeyGenerator gen = new PKCSKeyGenerator(key, Array.ConvertAll(ivBytes, r => (byte)r), count, 1);
+            PKCSKeyGenerator gen = new PKCSKeyGenerator(key, Array.ConvertAll(salt, r => (byte)r), count, 1);
             try
             {
                 if (encrypt)
