@@ -88,20 +88,17 @@ namespace Updater
         protected IAsyncResult AsyncInvoke<T1, T2>(VoidAction<T1, T2> method, T1 p1, T2 p2, AsyncCallback callback = null)
         {
             VoidAction<T1, T2> action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(p1, p2, callback, action);
-            return result;
+            return action.BeginInvoke(p1, p2, callback, action);
         }
         protected IAsyncResult AsyncInvoke<T1>(VoidAction<T1> method, T1 p1, AsyncCallback callback = null)
         {
             VoidAction<T1> action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(p1, callback, action);
-            return result;
+            return action.BeginInvoke(p1, callback, action);
         }
         protected IAsyncResult AsyncInvoke(VoidAction method, AsyncCallback callback = null)
         {
             VoidAction action = method.Invoke;
-            IAsyncResult result = action.BeginInvoke(callback, action);
-            return result;
+            return action.BeginInvoke(callback, action);
         }
 
       
@@ -117,7 +114,7 @@ namespace Updater
 
         private DataTable GetDataTable()
         {
-            DataTable them_stitle = new DataTable();
+            DataTable table = new DataTable();
             DataColumn imgType = new DataColumn("ImgType", typeof(System.Drawing.Image));
             DataColumn name = new DataColumn("Name");
             DataColumn status = new DataColumn("Status");
@@ -126,14 +123,14 @@ namespace Updater
             DataColumn localfile = new DataColumn("LocalFile", typeof(FileItem));
             DataColumn msgColumn = new DataColumn("Message");
 
-            them_stitle.Columns.Add(imgType);
-            them_stitle.Columns.Add(name);
-            them_stitle.Columns.Add(status);
-            them_stitle.Columns.Add(opType);
-            them_stitle.Columns.Add(itemType);
-            them_stitle.Columns.Add(localfile);
-            them_stitle.Columns.Add(msgColumn);
-            return them_stitle;
+            table.Columns.Add(imgType);
+            table.Columns.Add(name);
+            table.Columns.Add(status);
+            table.Columns.Add(opType);
+            table.Columns.Add(itemType);
+            table.Columns.Add(localfile);
+            table.Columns.Add(msgColumn);
+            return table;
         }
 
         /// <summary>
@@ -302,8 +299,7 @@ namespace Updater
         private bool isConnected()
         {
             int i = 0;
-            bool connected = InternetGetConnectedState(out i, 0);
-            return connected;
+            return InternetGetConnectedState(out i, 0);
         }
 
         /// <summary>
