@@ -26,57 +26,57 @@ namespace ZennoTor.ALRADOR {
         //定义事件
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private GameButton.DeleteClickHandler dh;
+        private GameButton.DeleteClickHandler _DeleteClicked;
         public event GameButton.DeleteClickHandler DeleteClicked {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
                 // The handler is swapped in with Interlocked.CompareExchange and retried until no
                 // other thread replaced the delegate in between, so concurrent subscriptions are
                 // not lost. The remove accessors and the other two events follow the same pattern.
-                GameButton.DeleteClickHandler deleteClickHandler = this.dh;
+                GameButton.DeleteClickHandler deleteClickHandler = this._DeleteClicked;
                 GameButton.DeleteClickHandler deleteClickHandler2;
                 do {
                     deleteClickHandler2 = deleteClickHandler;
                     GameButton.DeleteClickHandler value2 = (GameButton.DeleteClickHandler)Delegate.Combine(deleteClickHandler2, value);
-                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this.dh, value2, deleteClickHandler2);
+                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this._DeleteClicked, value2, deleteClickHandler2);
                 }
                 while((object)deleteClickHandler != deleteClickHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                GameButton.DeleteClickHandler deleteClickHandler = this.dh;
+                GameButton.DeleteClickHandler deleteClickHandler = this._DeleteClicked;
                 GameButton.DeleteClickHandler deleteClickHandler2;
                 do {
                     deleteClickHandler2 = deleteClickHandler;
                     GameButton.DeleteClickHandler value2 = (GameButton.DeleteClickHandler)Delegate.Remove(deleteClickHandler2, value);
-                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this.dh, value2, deleteClickHandler2);
+                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this._DeleteClicked, value2, deleteClickHandler2);
                 }
                 while((object)deleteClickHandler != deleteClickHandler2);
             }
         }
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private GameButton.MouseClickHandler di;
+        private GameButton.MouseClickHandler _ButtonClicked;
         public event GameButton.MouseClickHandler ButtonClicked {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
-                GameButton.MouseClickHandler mouseClickHandler = this.di;
+                GameButton.MouseClickHandler mouseClickHandler = this._ButtonClicked;
                 GameButton.MouseClickHandler mouseClickHandler2;
                 do {
                     mouseClickHandler2 = mouseClickHandler;
                     GameButton.MouseClickHandler value2 = (GameButton.MouseClickHandler)Delegate.Combine(mouseClickHandler2, value);
-                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this.di, value2, mouseClickHandler2);
+                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this._ButtonClicked, value2, mouseClickHandler2);
                 }
                 while((object)mouseClickHandler != mouseClickHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                GameButton.MouseClickHandler mouseClickHandler = this.di;
+                GameButton.MouseClickHandler mouseClickHandler = this._ButtonClicked;
                 GameButton.MouseClickHandler mouseClickHandler2;
                 do {
                     mouseClickHandler2 = mouseClickHandler;
                     GameButton.MouseClickHandler value2 = (GameButton.MouseClickHandler)Delegate.Remove(mouseClickHandler2, value);
-                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this.di, value2, mouseClickHandler2);
+                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this._ButtonClicked, value2, mouseClickHandler2);
                 }
                 while((object)mouseClickHandler != mouseClickHandler2);
             }
@@ -84,27 +84,27 @@ namespace ZennoTor.ALRADOR {
         public delegate void LoadGameIconCompleteHandler(object sender, Exception error, string gameId, Image img);
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MyGameManage.LoadGameIconCompleteHandler dj;
+        private MyGameManage.LoadGameIconCompleteHandler _LoadGameIconComplete;
         public event MyGameManage.LoadGameIconCompleteHandler LoadGameIconComplete {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
-                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this.dj;
+                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this._LoadGameIconComplete;
                 MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler2;
                 do {
                     loadGameIconCompleteHandler2 = loadGameIconCompleteHandler;
                     MyGameManage.LoadGameIconCompleteHandler value2 = (MyGameManage.LoadGameIconCompleteHandler)Delegate.Combine(loadGameIconCompleteHandler2, value);
-                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this.dj, value2, loadGameIconCompleteHandler2);
+                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this._LoadGameIconComplete, value2, loadGameIconCompleteHandler2);
                 }
                 while((object)loadGameIconCompleteHandler != loadGameIconCompleteHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this.dj;
+                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this._LoadGameIconComplete;
                 MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler2;
                 do {
                     loadGameIconCompleteHandler2 = loadGameIconCompleteHandler;
                     MyGameManage.LoadGameIconCompleteHandler value2 = (MyGameManage.LoadGameIconCompleteHandler)Delegate.Remove(loadGameIconCompleteHandler2, value);
-                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this.dj, value2, loadGameIconCompleteHandler2);
+                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this._LoadGameIconComplete, value2, loadGameIconCompleteHandler2);
                 }
                 while((object)loadGameIconCompleteHandler != loadGameIconCompleteHandler2);
             }
@@ -112,12 +112,12 @@ namespace ZennoTor.ALRADOR {
         private List<GameBtnInfo> curGameItemList;
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DSkinListBox dk;
+        private DSkinListBox _ListBox;
         public DSkinListBox ListBox {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.dk; }
+            get { return this._ListBox; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { this.dk = value; }
+            set { this._ListBox = value; }
         }
         private int _ItemWidth;
         public int ItemWidth {
@@ -587,9 +587,9 @@ namespace ZennoTor.ALRADOR {
             // exception or an image, unless no handler is attached. The order is: cache, then
             // local file, then download host.
             if (string.IsNullOrEmpty(gid)) {
-                if (this.dj != null)
+                if (this._LoadGameIconComplete != null)
                 {
-                    this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify3), gid, null);
+                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify3), gid, null);
                 }
             }else{
                 Image image = null;
@@ -611,22 +611,22 @@ namespace ZennoTor.ALRADOR {
                                 // as the event's error.
                                 try{
                                     if (e.Error != null) {
-                                        if (this.dj != null)
+                                        if (this._LoadGameIconComplete != null)
                                         {
-                                            this.dj(sender, e.Error, gid, null);
+                                            this._LoadGameIconComplete(sender, e.Error, gid, null);
                                         }
                                     }else{
                                         Image loadedImage;
                                         loadedImage = Image.FromFile(text);
-                                        if (this.dj != null)
+                                        if (this._LoadGameIconComplete != null)
                                         {
-                                            this.dj(sender, null, gid, loadedImage);
+                                            this._LoadGameIconComplete(sender, null, gid, loadedImage);
                                         }
                                     }
                                 }catch (Exception ex){
-                                    if (this.dj != null)
+                                    if (this._LoadGameIconComplete != null)
                                     {
-                                        this.dj(sender, ex, gid, null);
+                                        this._LoadGameIconComplete(sender, ex, gid, null);
                                     }
                                 }
                             };
@@ -635,21 +635,21 @@ namespace ZennoTor.ALRADOR {
                                 httpHelper.HttpGetFile(url, text);
                                 if (File.Exists(text)) {
                                     Image downloadedImage = Image.FromFile(text);
-                                    if (this.dj != null)
+                                    if (this._LoadGameIconComplete != null)
                                     {
-                                        this.dj(sender, null, gid, downloadedImage);
+                                        this._LoadGameIconComplete(sender, null, gid, downloadedImage);
                                     }
                                 }
                             }catch (Exception ex){
-                                if (this.dj != null)
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, ex, gid, null);
+                                    this._LoadGameIconComplete(sender, ex, gid, null);
                                 }
                             }
                         }else {
-                            if (this.dj != null)
+                            if (this._LoadGameIconComplete != null)
                             {
-                                this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify5), gid, null);
+                                this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify5), gid, null);
                             }
                         }
                     }else{
@@ -658,27 +658,27 @@ namespace ZennoTor.ALRADOR {
                                 // A Bitmap made from the path keeps the file open while the image
                                 // lives, as GDI+ does for file-backed images.
                                 image = new Bitmap(text);
-                                if (this.dj != null)
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, null, gid, image);
+                                    this._LoadGameIconComplete(sender, null, gid, image);
                                 }
                             }else{
-                                if (this.dj != null)
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify6 + text + UINotifyX.MyGameManage_Notify7), gid, null);
+                                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify6 + text + UINotifyX.MyGameManage_Notify7), gid, null);
                                 }
                             }
                         }catch (Exception ex){
-                            if (this.dj != null)
+                            if (this._LoadGameIconComplete != null)
                             {
-                                this.dj(sender, ex, gid, null);
+                                this._LoadGameIconComplete(sender, ex, gid, null);
                             }
                         }
                     }
                 }else{
-                    if (this.dj != null)
+                    if (this._LoadGameIconComplete != null)
                     {
-                        this.dj(sender, null, gid, image);
+                        this._LoadGameIconComplete(sender, null, gid, image);
                     }
                 }
             }
@@ -688,18 +688,18 @@ namespace ZennoTor.ALRADOR {
         {
             // Delete and click events from each GameButton are forwarded unchanged, with the
             // button as sender, to this class's own subscribers.
-            if (this.dh != null)
+            if (this._DeleteClicked != null)
             {
-                this.dh(sender, e);
+                this._DeleteClicked(sender, e);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sender_Click(object sender, EventArgs e)
         {
-            if (this.di != null)
+            if (this._ButtonClicked != null)
             {
-                this.di(sender, e);
+                this._ButtonClicked(sender, e);
             }
         }
     }
