@@ -302,7 +302,7 @@ namespace ZennoTor.ALRADOR {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddGame(GameBtnInfo gbi)
         {
-            bool flag = false;
+            bool found = false;
             List<GameBtnInfo>.Enumerator enumerator = this.curGameItemList.GetEnumerator();
             try{
                 while (enumerator.MoveNext()){
@@ -311,14 +311,14 @@ namespace ZennoTor.ALRADOR {
                     // again nor updated with new values. Like InsertGame, this changes only the
                     // in-memory list; Update must be called to persist it.
                     if (current.gid == gbi.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 this.curGameItemList.Add(gbi);
                 this.RefreshPageBar();
             }
@@ -326,20 +326,20 @@ namespace ZennoTor.ALRADOR {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InsertGame(GameBtnInfo gbi)
         {
-            bool flag = false;
+            bool found = false;
             List<GameBtnInfo>.Enumerator enumerator = this.curGameItemList.GetEnumerator();
             try{
                 while (enumerator.MoveNext()){
                     GameBtnInfo current = enumerator.Current;
                     if (current.gid == gbi.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 // New games go to the front, so they appear on the first page, unlike AddGame,
                 // which appends.
                 this.curGameItemList.Insert(0, gbi);
@@ -476,17 +476,17 @@ namespace ZennoTor.ALRADOR {
             List<GameBtnInfo>   result;
             try{
                 List<GameBtnInfo> list = new List<GameBtnInfo>();
-                // The window is the half-open range from num2 up to num. For example, pageSize 9
+                // The window is the half-open range from start up to end. For example, pageSize 9
                 // and pageIndex 2 give items 9 to 17. Items past the window end the loop early. A
-                // pageIndex of 0 gives num 0, so the result is empty.
-                int num = pageSize * pageIndex;
-                int num2 = num - pageSize;
+                // pageIndex of 0 gives end 0, so the result is empty.
+                int end = pageSize * pageIndex;
+                int start = end - pageSize;
                 if (this.curGameItemList != null){
                     for (int i = 0; i < this.curGameItemList.Count; i++){
-                        if (i < num2)
+                        if (i < start)
                         {
                         }else{
-                            if (i >= num)
+                            if (i >= end)
                             {
                                 result = list;
                                 return result;
@@ -507,7 +507,7 @@ namespace ZennoTor.ALRADOR {
             if (g == null){
                 return;
             }
-            bool flag = false;
+            bool found = false;
             if (this.curGameItemList == null) {
                 this.curGameItemList = new List<GameBtnInfo>();
             }
@@ -516,14 +516,14 @@ namespace ZennoTor.ALRADOR {
                 while (enumerator.MoveNext()){
                     GameBtnInfo current = enumerator.Current;
                     if (current.gid == g.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 GameBtnInfo gameBtnInfo = new GameBtnInfo();
                 gameBtnInfo.gid = g.gid;
                 gameBtnInfo.gname = g.gname;
@@ -595,11 +595,11 @@ namespace ZennoTor.ALRADOR {
                 Image image = null;
                 image = GlobalCache.GetObject<Image>(UINotifyX.MyGameManage_Notify4 + gid);
                 if (image == null){
-                    string text = UINotifyX.MyGameManage_FileIconPath + gid + UINotifyX.MyGameManage_IconSuffix;
+                    string iconFile = UINotifyX.MyGameManage_FileIconPath + gid + UINotifyX.MyGameManage_IconSuffix;
                     // A download is attempted only when the file is missing and remoteDownload is
                     // true. A missing file without remoteDownload falls through to the disk
                     // branch, which reports that the file was not found.
-                    if (!File.Exists(text) && remoteDownload) {
+                    if (!File.Exists(iconFile) && remoteDownload) {
                         item item = Program.appCfg.GetItem(Setting.SYSTEM_APP, UINotifyX.MyGameManage_CDNHost);
                         // If no download host is configured in the app settings, an error is
                         // reported instead of downloading.
@@ -617,7 +617,7 @@ namespace ZennoTor.ALRADOR {
                                         }
                                     }else{
                                         Image loadedImage;
-                                        loadedImage = Image.FromFile(text);
+                                        loadedImage = Image.FromFile(iconFile);
                                         if (this._LoadGameIconComplete != null)
                                         {
                                             this._LoadGameIconComplete(sender, null, gid, loadedImage);
@@ -630,11 +630,11 @@ namespace ZennoTor.ALRADOR {
                                     }
                                 }
                             };
-                            Directory.CreateDirectory(Path.GetDirectoryName(text));
+                            Directory.CreateDirectory(Path.GetDirectoryName(iconFile));
                             try{
-                                httpHelper.HttpGetFile(url, text);
-                                if (File.Exists(text)) {
-                                    Image downloadedImage = Image.FromFile(text);
+                                httpHelper.HttpGetFile(url, iconFile);
+                                if (File.Exists(iconFile)) {
+                                    Image downloadedImage = Image.FromFile(iconFile);
                                     if (this._LoadGameIconComplete != null)
                                     {
                                         this._LoadGameIconComplete(sender, null, gid, downloadedImage);
@@ -654,10 +654,10 @@ namespace ZennoTor.ALRADOR {
                         }
                     }else{
                         try{
-                            if (File.Exists(text)){
+                            if (File.Exists(iconFile)){
                                 // A Bitmap made from the path keeps the file open while the image
                                 // lives, as GDI+ does for file-backed images.
-                                image = new Bitmap(text);
+                                image = new Bitmap(iconFile);
                                 if (this._LoadGameIconComplete != null)
                                 {
                                     this._LoadGameIconComplete(sender, null, gid, image);
@@ -665,7 +665,7 @@ namespace ZennoTor.ALRADOR {
                             }else{
                                 if (this._LoadGameIconComplete != null)
                                 {
-                                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify6 + text + UINotifyX.MyGameManage_Notify7), gid, null);
+                                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify6 + iconFile + UINotifyX.MyGameManage_Notify7), gid, null);
                                 }
                             }
                         }catch (Exception ex){
