@@ -175,8 +175,7 @@ namespace ZennoTor.ALRADOR {
                 // This is ceiling division. For example, 20 games with a PageSize of 9 give 20 / 9
                 // = 2 with remainder 2, so there are 3 pages. 18 games give exactly 2 pages.
                 // PageSize is never below 1, so the division is always defined.
-                int num = this.RecodCount % this.PageSize;
-                if (num == 0) {
+                if (this.RecodCount % this.PageSize == 0) {
                     return this.RecodCount / this.PageSize;
                 }
                 return this.RecodCount / this.PageSize + 1;
@@ -296,8 +295,7 @@ namespace ZennoTor.ALRADOR {
             // if that same list is what the cache returns.
             this.curGameItemList = this.GetMyGames();
             this.RefreshPageBar();
-            List<GameBtnInfo> val = this.GetPageList(this.PageSize, this.PageIndex);
-            this.BindListBox(this.ListBox, val);
+            this.BindListBox(this.ListBox, this.GetPageList(this.PageSize, this.PageIndex));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddGame(GameBtnInfo gbi)
@@ -449,11 +447,10 @@ namespace ZennoTor.ALRADOR {
                 if (this.curGameItemList == null || this.curGameItemList.Count == 0){
                     item item = Program.userCfg.GetItem(UINotifyX.MyGameManage_CacheKey, UINotifyX.MyGameManage_FavoriteGames);
                     if (item != null && !string.IsNullOrEmpty(item.cstrvalue)){
-                        string cstrvalue = item.cstrvalue;
                         // A config value that deserializes to null becomes an empty list. The
                         // result is written back to the cache so the next call does not parse the
                         // config again.
-                        this.curGameItemList = JsonConvert.DeserializeObject< List<GameBtnInfo>>(cstrvalue);
+                        this.curGameItemList = JsonConvert.DeserializeObject< List<GameBtnInfo>>(item.cstrvalue);
                         if (this.curGameItemList == null){
                             this.curGameItemList = new List<GameBtnInfo>();
                         }
@@ -488,8 +485,7 @@ namespace ZennoTor.ALRADOR {
                         }else{
                             if (i >= end)
                             {
-                                result = list;
-                                return result;
+                                return list;
                             }
                             list.Add(this.curGameItemList[i]);
                         }
@@ -538,10 +534,9 @@ namespace ZennoTor.ALRADOR {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateConfig(object val)
         {
-            string text = JsonConvert.SerializeObject(val);
             item item = new item();
             item.name = UINotifyX.MyGameManage_FavoriteGames;
-            item.cstrvalue = text;
+            item.cstrvalue = JsonConvert.SerializeObject(val);
             // The old setting is removed before the new one is added, so the config keeps a single
             // favourites entry. The file is saved immediately after.
             Program.userCfg.RemoveItem(UINotifyX.MyGameManage_CacheKey, UINotifyX.MyGameManage_FavoriteGames);
@@ -592,8 +587,7 @@ namespace ZennoTor.ALRADOR {
                     this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify3), gid, null);
                 }
             }else{
-                Image image = null;
-                image = GlobalCache.GetObject<Image>(UINotifyX.MyGameManage_Notify4 + gid);
+                Image image = GlobalCache.GetObject<Image>(UINotifyX.MyGameManage_Notify4 + gid);
                 if (image == null){
                     string iconFile = UINotifyX.MyGameManage_FileIconPath + gid + UINotifyX.MyGameManage_IconSuffix;
                     // A download is attempted only when the file is missing and remoteDownload is
@@ -616,8 +610,7 @@ namespace ZennoTor.ALRADOR {
                                             this._LoadGameIconComplete(sender, e.Error, gid, null);
                                         }
                                     }else{
-                                        Image loadedImage;
-                                        loadedImage = Image.FromFile(iconFile);
+                                        Image loadedImage = Image.FromFile(iconFile);
                                         if (this._LoadGameIconComplete != null)
                                         {
                                             this._LoadGameIconComplete(sender, null, gid, loadedImage);
