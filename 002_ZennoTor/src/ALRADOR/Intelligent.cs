@@ -928,47 +928,47 @@ namespace ZennoTor.ALRADOR
             int i = 0;
             foreach (var server in servers)
             {
-                int x1 = 0; //ping值
-                int x2 = 0; //ping丢失
-                int x3 = 0; //负载
-                int x4 = 0; //等级
-                int x5 = 0; //用户运营商
-                int x6 = 0; //服务器区域权重
+                int pingScore = 0; //ping值
+                int lossScore = 0; //ping丢失
+                int loadScore = 0; //负载
+                int levelScore = 0; //等级
+                int lineScore = 0; //用户运营商
+                int zoneScore = 0; //服务器区域权重
                 //ping 时间, 时间越多,说明网络速度越差,权重越小=2000-ping时间*10
                 if (server.pingTime > 0 && server.pingTime < 300)
-                    x1 = 2000 - (server.pingTime * 10);
-                else x1 = 0;
+                    pingScore = 2000 - (server.pingTime * 10);
+                else pingScore = 0;
                 //等级, 级别越高权重越多
-                x4 = Utility.ToInt32(server.level) * 100;
+                levelScore = Utility.ToInt32(server.level) * 100;
                 //ping丢失率
                 if (server.lostTimes == 1)
                 {
                     server.lostTimes = 0;
                     server.lossRate = 0;
                 }
-                if (server.lostTimes == 0) x2 = 2000;
-                else if (server.lostTimes == 1) x2 = 1000;
+                if (server.lostTimes == 0) lossScore = 2000;
+                else if (server.lostTimes == 1) lossScore = 1000;
                 //丢失了几次开始计算,权重越小
-                else if (server.lostTimes >= 2) x2 = 0;
+                else if (server.lostTimes >= 2) lossScore = 0;
                 //服务器负载, 负载越大, 权重越小
                 if (!string.IsNullOrEmpty(server.serverload))
                 {
                     double load = server.serverloadNum * 100;
-                    if (load >= 0 && load < 100) x3 = 1000 - (int)(load * 10);
-                    else x3 = 0;
+                    if (load >= 0 && load < 100) loadScore = 1000 - (int)(load * 10);
+                    else loadScore = 0;
                 }
                 //服务器线路权重
                 if (curISPType == ((int)ISP.Dianxin).ToString() || curISPType == ((int)ISP.Yidong).ToString())
                 {
-                    if (server.linetype == curISPType || server.linetype == "0") x5 = Utility.ToInt32(server.lineweight);
-                    else x5 = 0;
+                    if (server.linetype == curISPType || server.linetype == "0") lineScore = Utility.ToInt32(server.lineweight);
+                    else lineScore = 0;
                 }
                 else
                 {
-                    if (server.linetype == curISPType) x5 = Utility.ToInt32(server.lineweight);
-                    else x5 = 0;
+                    if (server.linetype == curISPType) lineScore = Utility.ToInt32(server.lineweight);
+                    else lineScore = 0;
                 }
-                x5 = x5 * 100;
+                lineScore = lineScore * 100;
                 // The zone weight applies only when IP information is available. area_id falls
                 // back to city_id, and unknown ids fall into type "4".
                 if (info != null)
@@ -982,11 +982,11 @@ namespace ZennoTor.ALRADOR
                     string zone_type = GetZoneType(area_id);
                     if (server.zone_type == zone_type)
                     {
-                        x6 = Utility.ToInt32(server.zoneweight) * 100;
+                        zoneScore = Utility.ToInt32(server.zoneweight) * 100;
                     }
                 }
                 //全局分数
-                double total = x1 + x2 + x3 + x4 + x5 + x6;
+                double total = pingScore + lossScore + loadScore + levelScore + lineScore + zoneScore;
                 //如果丢失率100%,或者人数已满 ,则权重为0
                 if (server.serverloadNum == 1)
                 {
@@ -1006,7 +1006,7 @@ namespace ZennoTor.ALRADOR
                 server.serverScore = total;
                 ll = LogLevel.REPORT;
                 log.Put(string.Format("检查服务器:[{0}]{1} 能力值:ping={2}({3}) ,丢失率={4}({5}) ,负载={6}({7}) ,等级={8}({9}) ,线路={10}({11}) ,总权重={12}",
-                   server.id, server.servername, server.pingTime, x1, server.lostTimes, x2, server.serverload, x3, server.level, x4, server.lineweight, x5, total)
+                   server.id, server.servername, server.pingTime, pingScore, server.lostTimes, lossScore, server.serverload, loadScore, server.level, levelScore, server.lineweight, lineScore, total)
                    , this, null, ll);
                 i++;
             }
