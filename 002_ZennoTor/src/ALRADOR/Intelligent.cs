@@ -1739,7 +1739,7 @@ result.Stderr)), LogLevel.ERR);
                         DataTable routeTable = GlobalCache.GetObject<DataTable>("isrRouteTable");
                         if (routeTable == null)
                         {
-                            routeTable = RouteTableHelper.LoadRouteTableForDataFileName(ConstPool.openvpnRouteTable02);
+                            routeTable = RouteTableHelper.LoadRouteTableForDataFileName(ConstPool.openvpnRouteTable);
                         }
                         log.Put("正在创建全局路由/添加 openvpn 路由表", this);
                         bool addRouteResult = RouteTableHelper.AddRoutes(routeTable, ClientIP, VirtualGw);

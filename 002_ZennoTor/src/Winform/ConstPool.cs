@@ -15,7 +15,7 @@ namespace ZennoTor.Winform
         public static string openvpnDriverUninstallCmd = "remove tap0901";
         public static string openvpnDriverMetricCmd = "restart tap0901";
         public static string openvpnTapMetric = "InterfaceMetric";
-        public static string openvpnRouteTable02 = "data/route.dat";
+        public static string openvpnRouteTable = "data/route.dat";
         public static string winRouteTable = "data/dumproute.dat";
     }
 
