@@ -1162,11 +1162,11 @@ namespace ZennoTor.ALRADOR
                     //但是,无论是openvpn 还是tap模式拨号,都需要使用tap驱动,所以先在这里准备tap驱动
                     initTAPDriver();
                     //DriverPath
-                    string oldDir = "";
+                    string driverDir = "";
                     string configPath = Path.GetFullPath(ConstPool.openvpnConfigFile);
-                    if (Utility.SystemIs64bit()) oldDir = Path.GetFullPath(ConstPool.openvpnDriver200_x64);
-                    else oldDir = Path.GetFullPath(ConstPool.openvpnDriver200_x86);
-                    ovpnDial = new UserDialer(oldDir, configPath, 2, false);
+                    if (Utility.SystemIs64bit()) driverDir = Path.GetFullPath(ConstPool.openvpnDriver200_x64);
+                    else driverDir = Path.GetFullPath(ConstPool.openvpnDriver200_x86);
+                    ovpnDial = new UserDialer(driverDir, configPath, 2, false);
                     ovpnDial.RemoteDefaultGateway = rm.IPv4RemoteDefaultGateway;
                     LoginSession session = GlobalCache.GetObject<LoginSession>("sgActiveID");
                     ovpnDial.setDialParams(server.serverip, server.openvport, server.openvpro, session.uid, session.pwd);
