@@ -727,9 +727,7 @@ namespace ZennoTor.ALRADOR
             List<ConnProtocol> r = new List<ConnProtocol>();
             foreach (string sup in support)
             {
-                int t = Utility.ToInt32(sup);
-                ConnProtocol cp = (ConnProtocol)t;
-                r.Add(cp);
+                r.Add((ConnProtocol)Utility.ToInt32(sup));
             }
             return r;
         }
@@ -1236,8 +1234,7 @@ namespace ZennoTor.ALRADOR
                     if (DialComplete != null) DialComplete(this, new DotRas.DialCompletedEventArgs(null, new Exception("不能使用winovpn拨号"), false, true, false, null));
                     return;
                 }
-                ServerInfo Server = GlobalCache.GetObject<ServerInfo>("CurServer");
-                TryDial(Server);
+                TryDial(GlobalCache.GetObject<ServerInfo>("CurServer"));
             }
             else if (cmd == "abort")
             {
@@ -1506,8 +1503,7 @@ result.Stderr)), LogLevel.ERR);
                 else
                 {
                     log.Put("需要尝试下一个接口", this);
-                    ServerInfo Server = GlobalCache.GetObject<ServerInfo>("CurServer");
-                    TryDial(Server);
+                    TryDial(GlobalCache.GetObject<ServerInfo>("CurServer"));
                 }
                 // The return keeps the Connected branch from running after a failed attempt.
                 return;
