@@ -23,11 +23,11 @@ namespace ZennoTor.ALRADOR
             }
         }
 
-        static string ds;
+        static string currentIP;
         public static string CurrentIP
         {
-            get { return ds; }
-            set { ds = value; }
+            get { return currentIP; }
+            set { currentIP = value; }
         }
 
         public static string CurrentServerUrl
