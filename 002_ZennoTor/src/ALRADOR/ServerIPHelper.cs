@@ -18,8 +18,7 @@ namespace ZennoTor.ALRADOR
             {
                 // Read from settings on every get, so a change to settings shows up at once; it
                 // throws if the "basic"/"test_ip" item is missing.
-                string sip = SERVER_IP_Value();
-                return sip;
+                return SERVER_IP_Value();
             }
         }
 
@@ -34,8 +33,7 @@ namespace ZennoTor.ALRADOR
         {
             get
             {
-                string r = "https://"+CurrentIP;
-                return r;
+                return "https://"+CurrentIP;
             }
         }
 
@@ -161,9 +159,7 @@ namespace ZennoTor.ALRADOR
 
             // Entries are separated by "|" and normalized as the main address; empty entries
             // are dropped, so an empty value gives no backup.
-            string[] sips = item.cstrvalue.ToLower().Replace("https://", "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-
-            return sips;
+            return item.cstrvalue.ToLower().Replace("https://", "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         public static bool TestPing(string host, int pingTimes = 4)
