@@ -20,8 +20,7 @@ namespace ZennoTor.ALRADOR
         private IAsyncResult AsyncInvoke<T0>(VoidAction<T0> method, T0 p1, AsyncCallback callback = null)
         {
             VoidAction<T0> invokeMethod = new VoidAction<T0>(method.Invoke);
-            var asyncResult = invokeMethod.BeginInvoke(p1, callback, p1);
-            return asyncResult;
+            return invokeMethod.BeginInvoke(p1, callback, p1);
         }
 
         private List<AsyncCallback> logChangeCallbacks = new List<AsyncCallback>();
