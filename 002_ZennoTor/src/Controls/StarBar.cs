@@ -116,16 +116,14 @@ namespace ZennoTor.Controls
         {
             // All five buttons share this handler, so the sender's Tag ("1" to "5") decides the
             // score. Clicking the third star sets Score to 3. A click never gives 0.
-            int v = Convert.ToInt32((sender as DSkin.DirectUI.DuiButton).Tag);
-            this.Score = v;
+            this.Score = Convert.ToInt32((sender as DSkin.DirectUI.DuiButton).Tag);
         }
 
         private void duiButton1_MouseEnter(object sender, MouseEventArgs e)
         {
             // This previews the hovered star's value without storing it. MouseLeave then redraws
             // from Score.
-            int v = Convert.ToInt32((sender as DSkin.DirectUI.DuiButton).Tag);
-            SetStar(v);
+            SetStar(Convert.ToInt32((sender as DSkin.DirectUI.DuiButton).Tag));
         }
 
         private void duiButton1_MouseLeave(object sender, EventArgs e)
