@@ -40,7 +40,7 @@ namespace ZennoTor.ALRADOR
             logChangeCallbacks.Clear();
         }
 
-        private void EmptyAsyncInvokeMethod<LogItem>(LogItem item)
+        private void EmptyAsyncInvokeMethod<T>(T item)
         {
             return;
         }
