@@ -366,16 +366,16 @@ namespace ZennoTor.ALRADOR
                 doc.XmlResolver = null;
                 doc.LoadXml(txt);
                 XmlNodeList nodes = doc.GetElementsByTagName("record");
-                List<string> xx = new List<string>();
+                List<string> records = new List<string>();
                 string message = "";
                 foreach (XmlNode node in nodes)
                 {
                     message = JsonConvert.SerializeXmlNode(node);
                     message = message.Substring(10);
                     message = message.Substring(0,message.Length-1);
-                    xx.Add(message);
+                    records.Add(message);
                 }
-                string jsonData = "{\"games\":["+ string.Join(",", xx.ToArray()) + "]}";
+                string jsonData = "{\"games\":["+ string.Join(",", records.ToArray()) + "]}";
                 GameList list = JsonConvert.DeserializeObject<GameList>(jsonData);
                 int cacheTimeOut = Program.appCfg.GetItemValue<int>("MySettingConfig", "gameListTimeOut");
                 //序列化并加载到缓存
@@ -471,16 +471,16 @@ namespace ZennoTor.ALRADOR
                 doc.XmlResolver = null;
                 doc.LoadXml(txt);
                 XmlNodeList nodes = doc.GetElementsByTagName("record");
-                List<string> xx = new List<string>();
+                List<string> records = new List<string>();
                 string message = "";
                 foreach (XmlNode node in nodes)
                 {
                     message = JsonConvert.SerializeXmlNode(node);
                     message = message.Substring(10);
                     message = message.Substring(0, message.Length - 1);
-                    xx.Add(message);
+                    records.Add(message);
                 }
-                string jsonData = "{\"servers\":[" + string.Join(",", xx.ToArray()) + "]}";
+                string jsonData = "{\"servers\":[" + string.Join(",", records.ToArray()) + "]}";
                 ServerList list = JsonConvert.DeserializeObject<ServerList>(jsonData);
                 int cacheTimeOut = Program.appCfg.GetItemValue<int>("MySettingConfig", "serverListTimeOut");
                 //序列化并加载到缓存
@@ -571,16 +571,16 @@ namespace ZennoTor.ALRADOR
                 doc.XmlResolver = null;
                 doc.LoadXml(txt);
                 XmlNodeList nodes = doc.GetElementsByTagName("record");
-                List<string> xx = new List<string>();
+                List<string> records = new List<string>();
                 string message = "";
                 foreach (XmlNode node in nodes)
                 {
                     message = JsonConvert.SerializeXmlNode(node);
                     message = message.Substring(10);
                     message = message.Substring(0, message.Length - 1);
-                    xx.Add(message);
+                    records.Add(message);
                 }
-                string jsonData = "{\"record\":[" + string.Join(",", xx.ToArray()) + "]}";
+                string jsonData = "{\"record\":[" + string.Join(",", records.ToArray()) + "]}";
                 ServerLoadList list = JsonConvert.DeserializeObject<ServerLoadList>(jsonData);
                 int cacheTimeOut = Program.appCfg.GetItemValue<int>("MySettingConfig", "serverLoadTimeOut");
                 //序列化并加载到缓存
