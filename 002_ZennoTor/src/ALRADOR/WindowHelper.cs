@@ -218,14 +218,14 @@ namespace ZennoTor.ALRADOR
         {
             try
             {
-                string tmpUrl = System.IO.Path.GetTempPath();
-                tmpUrl = System.IO.Path.Combine(tmpUrl, "zennotor_wndhwnd.tmp");
+                string tmpPath = System.IO.Path.GetTempPath();
+                tmpPath = System.IO.Path.Combine(tmpPath, "zennotor_wndhwnd.tmp");
                 // Deleted first because OpenOrCreate does not truncate, so shorter text would
                 // leave old digits behind.
-                if (System.IO.File.Exists(tmpUrl))
-                    System.IO.File.Delete(tmpUrl);
+                if (System.IO.File.Exists(tmpPath))
+                    System.IO.File.Delete(tmpPath);
 
-                var stream = System.IO.File.Open(tmpUrl, System.IO.FileMode.OpenOrCreate);
+                var stream = System.IO.File.Open(tmpPath, System.IO.FileMode.OpenOrCreate);
                 stream.Seek(0, System.IO.SeekOrigin.Begin);
                 // ToInt32 throws for a handle beyond 32 bits; the catch below then swallows it and
                 // no file is written.
