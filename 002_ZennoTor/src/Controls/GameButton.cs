@@ -382,7 +382,7 @@ namespace ZennoTor.Controls
 		{
 			// Sender is the tile itself so the handler can read GameId to know which game to
 			// remove.
-			_DeleteClicked?.Invoke(this, (EventArgs)(object)e);
+			_DeleteClicked?.Invoke(this, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -417,7 +417,7 @@ namespace ZennoTor.Controls
 			// The delete button appears only when EnableDeleteButton is set at the moment of
 			// entering.
 			panelBG.BackColor = BgHoverColor;
-			((DuiBaseControl)panelBG).BackgroundImage = (Image)(object)Resources.game_btn_bg_80_100;
+			((DuiBaseControl)panelBG).BackgroundImage = Resources.game_btn_bg_80_100;
 			((DuiBaseControl)labTitle).ForeColor = TitleHoverColor;
 		}
 
@@ -519,13 +519,13 @@ namespace ZennoTor.Controls
 			((DuiBaseControl)btnDelete).Cursor = Cursors.Hand;
 			((DuiBaseControl)btnDelete).Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			((DuiButton)btnDelete).HoverColor = Color.Empty;
-			((DuiButton)btnDelete).HoverImage = (Image)(object)Resources.close_hover_18;
+			((DuiButton)btnDelete).HoverImage = Resources.close_hover_18;
 			((DuiButton)btnDelete).IsPureColor = true;
 			((DuiBaseControl)btnDelete).Location = new Point(68, 7);
 			((DuiBaseControl)btnDelete).Name = "btnDelete";
-			((DuiButton)btnDelete).NormalImage = (Image)(object)Resources.close_nomal_18;
+			((DuiButton)btnDelete).NormalImage = Resources.close_nomal_18;
 			((DuiButton)btnDelete).PressColor = Color.Empty;
-			((DuiButton)btnDelete).PressedImage = (Image)(object)Resources.close_press_18;
+			((DuiButton)btnDelete).PressedImage = Resources.close_press_18;
 			((DuiBaseControl)btnDelete).ShowBorder = false;
 			((DuiButton)btnDelete).ShowButtonBorder = false;
 			((DuiBaseControl)btnDelete).Size = new Size(18, 18);
@@ -547,7 +547,7 @@ namespace ZennoTor.Controls
 			((DuiBaseControl)picIcon).AutoSize = false;
 			((DuiBaseControl)picIcon).Cursor = Cursors.Hand;
 			((DuiBaseControl)picIcon).Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
-			picIcon.Image = (Image)(object)Resources.game_default_48;
+			picIcon.Image = Resources.game_default_48;
 			picIcon.Images = new Image[1]
 			{
 				Resources.game_default_48
