@@ -26,57 +26,57 @@ namespace ZennoTor.ALRADOR {
         //定义事件
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private GameButton.DeleteClickHandler dh;
+        private GameButton.DeleteClickHandler _DeleteClicked;
         public event GameButton.DeleteClickHandler DeleteClicked {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
                 // The handler is swapped in with Interlocked.CompareExchange and retried until no
                 // other thread replaced the delegate in between, so concurrent subscriptions are
                 // not lost. The remove accessors and the other two events follow the same pattern.
-                GameButton.DeleteClickHandler deleteClickHandler = this.dh;
+                GameButton.DeleteClickHandler deleteClickHandler = this._DeleteClicked;
                 GameButton.DeleteClickHandler deleteClickHandler2;
                 do {
                     deleteClickHandler2 = deleteClickHandler;
                     GameButton.DeleteClickHandler value2 = (GameButton.DeleteClickHandler)Delegate.Combine(deleteClickHandler2, value);
-                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this.dh, value2, deleteClickHandler2);
+                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this._DeleteClicked, value2, deleteClickHandler2);
                 }
                 while((object)deleteClickHandler != deleteClickHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                GameButton.DeleteClickHandler deleteClickHandler = this.dh;
+                GameButton.DeleteClickHandler deleteClickHandler = this._DeleteClicked;
                 GameButton.DeleteClickHandler deleteClickHandler2;
                 do {
                     deleteClickHandler2 = deleteClickHandler;
                     GameButton.DeleteClickHandler value2 = (GameButton.DeleteClickHandler)Delegate.Remove(deleteClickHandler2, value);
-                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this.dh, value2, deleteClickHandler2);
+                    deleteClickHandler = Interlocked.CompareExchange<GameButton.DeleteClickHandler>(ref this._DeleteClicked, value2, deleteClickHandler2);
                 }
                 while((object)deleteClickHandler != deleteClickHandler2);
             }
         }
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private GameButton.MouseClickHandler di;
+        private GameButton.MouseClickHandler _ButtonClicked;
         public event GameButton.MouseClickHandler ButtonClicked {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
-                GameButton.MouseClickHandler mouseClickHandler = this.di;
+                GameButton.MouseClickHandler mouseClickHandler = this._ButtonClicked;
                 GameButton.MouseClickHandler mouseClickHandler2;
                 do {
                     mouseClickHandler2 = mouseClickHandler;
                     GameButton.MouseClickHandler value2 = (GameButton.MouseClickHandler)Delegate.Combine(mouseClickHandler2, value);
-                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this.di, value2, mouseClickHandler2);
+                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this._ButtonClicked, value2, mouseClickHandler2);
                 }
                 while((object)mouseClickHandler != mouseClickHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                GameButton.MouseClickHandler mouseClickHandler = this.di;
+                GameButton.MouseClickHandler mouseClickHandler = this._ButtonClicked;
                 GameButton.MouseClickHandler mouseClickHandler2;
                 do {
                     mouseClickHandler2 = mouseClickHandler;
                     GameButton.MouseClickHandler value2 = (GameButton.MouseClickHandler)Delegate.Remove(mouseClickHandler2, value);
-                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this.di, value2, mouseClickHandler2);
+                    mouseClickHandler = Interlocked.CompareExchange<GameButton.MouseClickHandler>(ref this._ButtonClicked, value2, mouseClickHandler2);
                 }
                 while((object)mouseClickHandler != mouseClickHandler2);
             }
@@ -84,27 +84,27 @@ namespace ZennoTor.ALRADOR {
         public delegate void LoadGameIconCompleteHandler(object sender, Exception error, string gameId, Image img);
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private MyGameManage.LoadGameIconCompleteHandler dj;
+        private MyGameManage.LoadGameIconCompleteHandler _LoadGameIconComplete;
         public event MyGameManage.LoadGameIconCompleteHandler LoadGameIconComplete {
             [MethodImpl(MethodImplOptions.NoInlining)]
             add {
-                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this.dj;
+                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this._LoadGameIconComplete;
                 MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler2;
                 do {
                     loadGameIconCompleteHandler2 = loadGameIconCompleteHandler;
                     MyGameManage.LoadGameIconCompleteHandler value2 = (MyGameManage.LoadGameIconCompleteHandler)Delegate.Combine(loadGameIconCompleteHandler2, value);
-                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this.dj, value2, loadGameIconCompleteHandler2);
+                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this._LoadGameIconComplete, value2, loadGameIconCompleteHandler2);
                 }
                 while((object)loadGameIconCompleteHandler != loadGameIconCompleteHandler2);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove {
-                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this.dj;
+                MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler = this._LoadGameIconComplete;
                 MyGameManage.LoadGameIconCompleteHandler loadGameIconCompleteHandler2;
                 do {
                     loadGameIconCompleteHandler2 = loadGameIconCompleteHandler;
                     MyGameManage.LoadGameIconCompleteHandler value2 = (MyGameManage.LoadGameIconCompleteHandler)Delegate.Remove(loadGameIconCompleteHandler2, value);
-                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this.dj, value2, loadGameIconCompleteHandler2);
+                    loadGameIconCompleteHandler = Interlocked.CompareExchange<MyGameManage.LoadGameIconCompleteHandler>(ref this._LoadGameIconComplete, value2, loadGameIconCompleteHandler2);
                 }
                 while((object)loadGameIconCompleteHandler != loadGameIconCompleteHandler2);
             }
@@ -112,12 +112,12 @@ namespace ZennoTor.ALRADOR {
         private List<GameBtnInfo> curGameItemList;
         [CompilerGenerated]
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DSkinListBox dk;
+        private DSkinListBox _ListBox;
         public DSkinListBox ListBox {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return this.dk; }
+            get { return this._ListBox; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { this.dk = value; }
+            set { this._ListBox = value; }
         }
         private int _ItemWidth;
         public int ItemWidth {
@@ -175,8 +175,7 @@ namespace ZennoTor.ALRADOR {
                 // This is ceiling division. For example, 20 games with a PageSize of 9 give 20 / 9
                 // = 2 with remainder 2, so there are 3 pages. 18 games give exactly 2 pages.
                 // PageSize is never below 1, so the division is always defined.
-                int num = this.RecodCount % this.PageSize;
-                if (num == 0) {
+                if (this.RecodCount % this.PageSize == 0) {
                     return this.RecodCount / this.PageSize;
                 }
                 return this.RecodCount / this.PageSize + 1;
@@ -296,13 +295,12 @@ namespace ZennoTor.ALRADOR {
             // if that same list is what the cache returns.
             this.curGameItemList = this.GetMyGames();
             this.RefreshPageBar();
-            List<GameBtnInfo> val = this.GetPageList(this.PageSize, this.PageIndex);
-            this.BindListBox(this.ListBox, val);
+            this.BindListBox(this.ListBox, this.GetPageList(this.PageSize, this.PageIndex));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddGame(GameBtnInfo gbi)
         {
-            bool flag = false;
+            bool found = false;
             List<GameBtnInfo>.Enumerator enumerator = this.curGameItemList.GetEnumerator();
             try{
                 while (enumerator.MoveNext()){
@@ -311,14 +309,14 @@ namespace ZennoTor.ALRADOR {
                     // again nor updated with new values. Like InsertGame, this changes only the
                     // in-memory list; Update must be called to persist it.
                     if (current.gid == gbi.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 this.curGameItemList.Add(gbi);
                 this.RefreshPageBar();
             }
@@ -326,20 +324,20 @@ namespace ZennoTor.ALRADOR {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InsertGame(GameBtnInfo gbi)
         {
-            bool flag = false;
+            bool found = false;
             List<GameBtnInfo>.Enumerator enumerator = this.curGameItemList.GetEnumerator();
             try{
                 while (enumerator.MoveNext()){
                     GameBtnInfo current = enumerator.Current;
                     if (current.gid == gbi.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 // New games go to the front, so they appear on the first page, unlike AddGame,
                 // which appends.
                 this.curGameItemList.Insert(0, gbi);
@@ -449,11 +447,10 @@ namespace ZennoTor.ALRADOR {
                 if (this.curGameItemList == null || this.curGameItemList.Count == 0){
                     item item = Program.userCfg.GetItem(UINotifyX.MyGameManage_CacheKey, UINotifyX.MyGameManage_FavoriteGames);
                     if (item != null && !string.IsNullOrEmpty(item.cstrvalue)){
-                        string cstrvalue = item.cstrvalue;
                         // A config value that deserializes to null becomes an empty list. The
                         // result is written back to the cache so the next call does not parse the
                         // config again.
-                        this.curGameItemList = JsonConvert.DeserializeObject< List<GameBtnInfo>>(cstrvalue);
+                        this.curGameItemList = JsonConvert.DeserializeObject< List<GameBtnInfo>>(item.cstrvalue);
                         if (this.curGameItemList == null){
                             this.curGameItemList = new List<GameBtnInfo>();
                         }
@@ -476,20 +473,19 @@ namespace ZennoTor.ALRADOR {
             List<GameBtnInfo>   result;
             try{
                 List<GameBtnInfo> list = new List<GameBtnInfo>();
-                // The window is the half-open range from num2 up to num. For example, pageSize 9
+                // The window is the half-open range from start up to end. For example, pageSize 9
                 // and pageIndex 2 give items 9 to 17. Items past the window end the loop early. A
-                // pageIndex of 0 gives num 0, so the result is empty.
-                int num = pageSize * pageIndex;
-                int num2 = num - pageSize;
+                // pageIndex of 0 gives end 0, so the result is empty.
+                int end = pageSize * pageIndex;
+                int start = end - pageSize;
                 if (this.curGameItemList != null){
                     for (int i = 0; i < this.curGameItemList.Count; i++){
-                        if (i < num2)
+                        if (i < start)
                         {
                         }else{
-                            if (i >= num)
+                            if (i >= end)
                             {
-                                result = list;
-                                return result;
+                                return list;
                             }
                             list.Add(this.curGameItemList[i]);
                         }
@@ -507,7 +503,7 @@ namespace ZennoTor.ALRADOR {
             if (g == null){
                 return;
             }
-            bool flag = false;
+            bool found = false;
             if (this.curGameItemList == null) {
                 this.curGameItemList = new List<GameBtnInfo>();
             }
@@ -516,14 +512,14 @@ namespace ZennoTor.ALRADOR {
                 while (enumerator.MoveNext()){
                     GameBtnInfo current = enumerator.Current;
                     if (current.gid == g.gid){
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
             }finally{
                 enumerator.Dispose();
             }
-            if (!flag){
+            if (!found){
                 GameBtnInfo gameBtnInfo = new GameBtnInfo();
                 gameBtnInfo.gid = g.gid;
                 gameBtnInfo.gname = g.gname;
@@ -538,10 +534,9 @@ namespace ZennoTor.ALRADOR {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateConfig(object val)
         {
-            string text = JsonConvert.SerializeObject(val);
             item item = new item();
             item.name = UINotifyX.MyGameManage_FavoriteGames;
-            item.cstrvalue = text;
+            item.cstrvalue = JsonConvert.SerializeObject(val);
             // The old setting is removed before the new one is added, so the config keeps a single
             // favourites entry. The file is saved immediately after.
             Program.userCfg.RemoveItem(UINotifyX.MyGameManage_CacheKey, UINotifyX.MyGameManage_FavoriteGames);
@@ -587,19 +582,18 @@ namespace ZennoTor.ALRADOR {
             // exception or an image, unless no handler is attached. The order is: cache, then
             // local file, then download host.
             if (string.IsNullOrEmpty(gid)) {
-                if (this.dj != null)
+                if (this._LoadGameIconComplete != null)
                 {
-                    this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify3), gid, null);
+                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify3), gid, null);
                 }
             }else{
-                Image image = null;
-                image = GlobalCache.GetObject<Image>(UINotifyX.MyGameManage_Notify4 + gid);
+                Image image = GlobalCache.GetObject<Image>(UINotifyX.MyGameManage_Notify4 + gid);
                 if (image == null){
-                    string text = UINotifyX.MyGameManage_FileIconPath + gid + UINotifyX.MyGameManage_IconSuffix;
+                    string iconFile = UINotifyX.MyGameManage_FileIconPath + gid + UINotifyX.MyGameManage_IconSuffix;
                     // A download is attempted only when the file is missing and remoteDownload is
                     // true. A missing file without remoteDownload falls through to the disk
                     // branch, which reports that the file was not found.
-                    if (!File.Exists(text) && remoteDownload) {
+                    if (!File.Exists(iconFile) && remoteDownload) {
                         item item = Program.appCfg.GetItem(Setting.SYSTEM_APP, UINotifyX.MyGameManage_CDNHost);
                         // If no download host is configured in the app settings, an error is
                         // reported instead of downloading.
@@ -611,74 +605,73 @@ namespace ZennoTor.ALRADOR {
                                 // as the event's error.
                                 try{
                                     if (e.Error != null) {
-                                        if (this.dj != null)
+                                        if (this._LoadGameIconComplete != null)
                                         {
-                                            this.dj(sender, e.Error, gid, null);
+                                            this._LoadGameIconComplete(sender, e.Error, gid, null);
                                         }
                                     }else{
-                                        Image loadedImage;
-                                        loadedImage = Image.FromFile(text);
-                                        if (this.dj != null)
+                                        Image loadedImage = Image.FromFile(iconFile);
+                                        if (this._LoadGameIconComplete != null)
                                         {
-                                            this.dj(sender, null, gid, loadedImage);
+                                            this._LoadGameIconComplete(sender, null, gid, loadedImage);
                                         }
                                     }
                                 }catch (Exception ex){
-                                    if (this.dj != null)
+                                    if (this._LoadGameIconComplete != null)
                                     {
-                                        this.dj(sender, ex, gid, null);
+                                        this._LoadGameIconComplete(sender, ex, gid, null);
                                     }
                                 }
                             };
-                            Directory.CreateDirectory(Path.GetDirectoryName(text));
+                            Directory.CreateDirectory(Path.GetDirectoryName(iconFile));
                             try{
-                                httpHelper.HttpGetFile(url, text);
-                                if (File.Exists(text)) {
-                                    Image downloadedImage = Image.FromFile(text);
-                                    if (this.dj != null)
+                                httpHelper.HttpGetFile(url, iconFile);
+                                if (File.Exists(iconFile)) {
+                                    Image downloadedImage = Image.FromFile(iconFile);
+                                    if (this._LoadGameIconComplete != null)
                                     {
-                                        this.dj(sender, null, gid, downloadedImage);
+                                        this._LoadGameIconComplete(sender, null, gid, downloadedImage);
                                     }
                                 }
                             }catch (Exception ex){
-                                if (this.dj != null)
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, ex, gid, null);
+                                    this._LoadGameIconComplete(sender, ex, gid, null);
                                 }
                             }
                         }else {
-                            if (this.dj != null)
+                            if (this._LoadGameIconComplete != null)
                             {
-                                this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify5), gid, null);
+                                this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify5), gid, null);
                             }
                         }
                     }else{
                         try{
-                            if (File.Exists(text)){
+                            if (File.Exists(iconFile)){
                                 // A Bitmap made from the path keeps the file open while the image
                                 // lives, as GDI+ does for file-backed images.
-                                image = new Bitmap(text);
-                                if (this.dj != null)
+                                image = new Bitmap(iconFile);
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, null, gid, image);
+                                    this._LoadGameIconComplete(sender, null, gid, image);
                                 }
                             }else{
-                                if (this.dj != null)
+                                if (this._LoadGameIconComplete != null)
                                 {
-                                    this.dj(sender, new Exception(UINotifyX.MyGameManage_Notify6 + text + UINotifyX.MyGameManage_Notify7), gid, null);
+                                    this._LoadGameIconComplete(sender, new Exception(UINotifyX.MyGameManage_Notify6 + iconFile + UINotifyX.MyGameManage_Notify7), gid, null);
                                 }
                             }
                         }catch (Exception ex){
-                            if (this.dj != null)
+                            if (this._LoadGameIconComplete != null)
                             {
-                                this.dj(sender, ex, gid, null);
+                                this._LoadGameIconComplete(sender, ex, gid, null);
                             }
                         }
                     }
                 }else{
-                    if (this.dj != null)
+                    if (this._LoadGameIconComplete != null)
                     {
-                        this.dj(sender, null, gid, image);
+                        this._LoadGameIconComplete(sender, null, gid, image);
                     }
                 }
             }
@@ -688,18 +681,18 @@ namespace ZennoTor.ALRADOR {
         {
             // Delete and click events from each GameButton are forwarded unchanged, with the
             // button as sender, to this class's own subscribers.
-            if (this.dh != null)
+            if (this._DeleteClicked != null)
             {
-                this.dh(sender, e);
+                this._DeleteClicked(sender, e);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void sender_Click(object sender, EventArgs e)
         {
-            if (this.di != null)
+            if (this._ButtonClicked != null)
             {
-                this.di(sender, e);
+                this._ButtonClicked(sender, e);
             }
         }
     }
