@@ -98,14 +98,12 @@ namespace ZennoTor.Forms.Sub
             }
 
             // Locks the same list instance that the refresh loop and the grid update lock on.
-            List<ProcessItem> ckReplace = processItems;
-            lock (ckReplace)
+            lock (processItems)
             {
                 // A PID of zero means no table entry matched, so such packets are dropped.
                 if (curPid != 0 && bytes != 0)
                 {
-                    var tempProc = processItems.Where(c => c.PID == curPid);
-                    List<ProcessItem> temp_ = tempProc.ToList();
+                    List<ProcessItem> temp_ = processItems.Where(c => c.PID == curPid).ToList();
                     if (temp_ != null && temp_.Count > 0)
                     {
                         if (isOrigination)
@@ -156,8 +154,7 @@ namespace ZennoTor.Forms.Sub
         {
             while (!IsDisposed)
             {
-                List<NetstatItem> ckReplace = netstatItems;
-                lock (ckReplace)
+                lock (netstatItems)
                 {
                     // Clearing and refilling under one lock means packet matching sees either the
                     // old table or the full new one, never a partial one.
@@ -191,13 +188,10 @@ namespace ZennoTor.Forms.Sub
                     }
                 }
 
-                List<ProcessItem> ckReplaceProcess = processItems;
-                lock (ckReplaceProcess)
+                lock (processItems)
                 {
-                    var pids = netstatItems.GroupBy(c => c.PID).Select(g => g.Key);
-                    List<uint> combinePids = pids.ToList();
-                    IEnumerable<uint> processIds0 = processItems.Select(c => c.PID);
-                    List<uint> processIds = processIds0.ToList();
+                    List<uint> combinePids = netstatItems.GroupBy(c => c.PID).Select(g => g.Key).ToList();
+                    List<uint> processIds = processItems.Select(c => c.PID).ToList();
 
                     // Rows are seeded from the table only while the list is empty. After that, new
                     // PIDs are added only when packets arrive for them.
