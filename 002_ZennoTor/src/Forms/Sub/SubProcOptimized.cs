@@ -103,16 +103,16 @@ namespace ZennoTor.Forms.Sub
                 // A PID of zero means no table entry matched, so such packets are dropped.
                 if (curPid != 0 && bytes != 0)
                 {
-                    List<ProcessItem> temp_ = processItems.Where(c => c.PID == curPid).ToList();
-                    if (temp_ != null && temp_.Count > 0)
+                    List<ProcessItem> listedItems = processItems.Where(c => c.PID == curPid).ToList();
+                    if (listedItems != null && listedItems.Count > 0)
                     {
                         if (isOrigination)
                         {
-                            temp_[0].NetRecvBytes += bytes;
+                            listedItems[0].NetRecvBytes += bytes;
                         }
                         else
                         {
-                            temp_[0].NetSendBytes += bytes;
+                            listedItems[0].NetSendBytes += bytes;
                         }
                     }
                     else
@@ -159,10 +159,10 @@ namespace ZennoTor.Forms.Sub
                     // Clearing and refilling under one lock means packet matching sees either the
                     // old table or the full new one, never a partial one.
                     netstatItems.Clear();
-                    List<MIB_TCPROW_OWNER_PID> connections = Netstat.GetAllTCPConnections();
-                    List<MIB_UDPROW_OWNER_PID> connections_ = Netstat.GetAllUDPConnections();
+                    List<MIB_TCPROW_OWNER_PID> tcpConnections = Netstat.GetAllTCPConnections();
+                    List<MIB_UDPROW_OWNER_PID> udpConnections = Netstat.GetAllUDPConnections();
 
-                    foreach (MIB_TCPROW_OWNER_PID pr in connections)
+                    foreach (MIB_TCPROW_OWNER_PID pr in tcpConnections)
                     {
                         netstatItems.Add(new NetstatItem
                         {
@@ -176,7 +176,7 @@ namespace ZennoTor.Forms.Sub
                     }
 
                     // UDP rows have no remote endpoint, so RemoteAddress and RemotePort stay zero.
-                    foreach (MIB_UDPROW_OWNER_PID pr in connections_)
+                    foreach (MIB_UDPROW_OWNER_PID pr in udpConnections)
                     {
                         netstatItems.Add(new NetstatItem
                         {
