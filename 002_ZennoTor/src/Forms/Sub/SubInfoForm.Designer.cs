@@ -38,19 +38,19 @@ namespace ZennoTor.Forms.Sub
 			if (this.Params["gameId"] != null)
 			{
 				this.gameid = this.Params["gameId"] as string;
-				string itemStringValue = Program.appCfg.GetItemStringValue("Server", "NoticeServer");
-				string itemStringValue2 = Program.appCfg.GetItemStringValue("Server", "NoticeWebPath");
-				if (!string.IsNullOrEmpty(itemStringValue) && !string.IsNullOrEmpty(itemStringValue2))
+				string noticeServer = Program.appCfg.GetItemStringValue("Server", "NoticeServer");
+				string noticeWebPath = Program.appCfg.GetItemStringValue("Server", "NoticeWebPath");
+				if (!string.IsNullOrEmpty(noticeServer) && !string.IsNullOrEmpty(noticeWebPath))
 				{
-					string url = Core.Common.Utility.CombinURL(itemStringValue, itemStringValue2);
-					var dictionary = new Dictionary<string, string>
+					string url = Core.Common.Utility.CombinURL(noticeServer, noticeWebPath);
+					var urlparams = new Dictionary<string, string>
 					{
 						{
 							"gameId",
 							this.gameid
 						}
 					};
-					url = Core.Common.Utility.AddUrlParams(url, dictionary);
+					url = Core.Common.Utility.AddUrlParams(url, urlparams);
 					base.Busy(null);
 					this.dSkinBrowser1.Url = url;
 				}
