@@ -63,21 +63,18 @@ namespace ZennoTor.Forms.Sub
 			if (jsValue != null)
 			{
 				Uri uri = new Uri(SubInfoForm.curUrl);
-				string text = "";
 				Uri uri2 = null;
 				try
 				{
 					uri2 = new Uri(jsValue.ToString());
-					text = uri2.AbsoluteUri;
 				}
 				catch
 				{
 					uri2 = new Uri(uri, jsValue.ToString());
-					text = uri2.AbsoluteUri;
 				}
 				if (uri2.Scheme == Uri.UriSchemeHttp || uri2.Scheme == Uri.UriSchemeHttps)
 				{
-					Core.Common.Utility.OpenUrl(text);
+					Core.Common.Utility.OpenUrl(uri2.AbsoluteUri);
 				}
 			}
 			return JsValue.JsTrue();
