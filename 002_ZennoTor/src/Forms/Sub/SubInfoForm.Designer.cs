@@ -62,19 +62,19 @@ namespace ZennoTor.Forms.Sub
 			JsValue jsValue = new JsValue(f, 0);
 			if (jsValue != null)
 			{
-				Uri uri = new Uri(SubInfoForm.curUrl);
-				Uri uri2 = null;
+				Uri pageUri = new Uri(SubInfoForm.curUrl);
+				Uri uri = null;
 				try
 				{
-					uri2 = new Uri(jsValue.ToString());
+					uri = new Uri(jsValue.ToString());
 				}
 				catch
 				{
-					uri2 = new Uri(uri, jsValue.ToString());
+					uri = new Uri(pageUri, jsValue.ToString());
 				}
-				if (uri2.Scheme == Uri.UriSchemeHttp || uri2.Scheme == Uri.UriSchemeHttps)
+				if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
 				{
-					Core.Common.Utility.OpenUrl(uri2.AbsoluteUri);
+					Core.Common.Utility.OpenUrl(uri.AbsoluteUri);
 				}
 			}
 			return JsValue.JsTrue();
