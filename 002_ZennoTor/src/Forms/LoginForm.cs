@@ -50,8 +50,7 @@ namespace ZennoTor.Forms
                 Program.log.Put("获取智能配置...", "LoginForm.LoginForm_Load");
                 if (string.IsNullOrEmpty(ServerIPHelper.CurrentIP))
                 {
-                    var r = Program.appCfg.GetItemValue<bool>("remote", "usingRandomIP");
-                    if (!r)
+                    if (!Program.appCfg.GetItemValue<bool>("remote", "usingRandomIP"))
                     {
                         ServerIPHelper.CurrentIP = ServerIPHelper.DefaultIP;
                     }
@@ -453,8 +452,7 @@ namespace ZennoTor.Forms
                     ct = Program.userCfg.GetItem("login", "PWD");
                     if (ct != null)
                     {
-                        string pwd = ((Core.Config.item)ct).cstrvalue;
-                        this.txtPwd.Text = pwd;
+                        this.txtPwd.Text = ct.cstrvalue;
                     }
                 }
                 ct = Program.userCfg.GetItem("login", "chkZdlogin");
