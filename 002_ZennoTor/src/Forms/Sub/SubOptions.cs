@@ -400,9 +400,9 @@ namespace ZennoTor.Forms.Sub
             labLog.Text = "";
             //禁用异常连接监测
             Microsoft.Win32.RegistryKey subKey;
-            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s886, Core.Handler.Gateway.Ymgr.Strs.s992, (Object)1);
-            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s886, Core.Handler.Gateway.Ymgr.Strs.s1022, (Object)1);
-            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s1064, Core.Handler.Gateway.Ymgr.Strs.s1158, (Object)2);
+            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s886, Core.Handler.Gateway.Ymgr.Strs.s992, 1);
+            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s886, Core.Handler.Gateway.Ymgr.Strs.s1022, 1);
+            Core.SysTools.RegistryHelper.SetRegistryData(Microsoft.Win32.Registry.LocalMachine, Core.Handler.Gateway.Ymgr.Strs.s1064, Core.Handler.Gateway.Ymgr.Strs.s1158, 2);
 
             //允许用户配置自动断开拨号连接 
             subKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Core.Handler.Gateway.Ymgr.Strs.s422);
