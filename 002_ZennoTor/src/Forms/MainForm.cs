@@ -1540,20 +1540,20 @@ namespace ZennoTor.Forms
             // This is the per-protocol limit, in one-second ticks, before a stalled dial or
             // hang-up is forced to finish. TUN and PPTP allow 7, L2TP 15 and SSTP 30, and any
             // other mode keeps the default of 7.
-            int hartSeconds = 7;
+            int timeoutSeconds = 7;
             switch (intelligent.CurConnMode)
             {
                 case ConnProtocol.TUN:
-                    hartSeconds = 7;
+                    timeoutSeconds = 7;
                     break;
                 case ConnProtocol.PPTP:
-                    hartSeconds = 7;
+                    timeoutSeconds = 7;
                     break;
                 case ConnProtocol.L2TP:
-                    hartSeconds = 15;
+                    timeoutSeconds = 15;
                     break;
                 case ConnProtocol.SSTP:
-                    hartSeconds = 30;
+                    timeoutSeconds = 30;
                     break;
             }
             // The countdown only advances while the dial state message stays the same as when the
@@ -1565,20 +1565,20 @@ namespace ZennoTor.Forms
                 // This shows the seconds left. For SSTP the label counts 29, 28 … 0, then -1, and
                 // the check below fires on the 31st unchanged tick, because the test is strictly
                 // greater than the limit.
-                this.labTimes.Text = (hartSeconds - dialStateChecktimerSecond).ToString();
+                this.labTimes.Text = (timeoutSeconds - dialStateChecktimerSecond).ToString();
             }
 
             // A timeout while waiting for the connection redials ("redial"). A timeout while
             // hanging up ends it as cancelled ("abort"), calls disconnect again and returns the UI
             // to the idle state.
-            if (curSpeedUIState == "wgspeed" && dialStateChecktimerSecond > hartSeconds)
+            if (curSpeedUIState == "wgspeed" && dialStateChecktimerSecond > timeoutSeconds)
             {
                 //连接成功前超时
                 log.Put("连接加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
                 intelligent.ActiveDialComplete("redial");
                 dialStateChecktimerSecond = 0;
             }
-            else if (curSpeedUIState == "cspeed" && dialStateChecktimerSecond > hartSeconds)
+            else if (curSpeedUIState == "cspeed" && dialStateChecktimerSecond > timeoutSeconds)
             {
                 //断开连接过程超时
                 log.Put("断开加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
