@@ -469,13 +469,13 @@ namespace ZennoTor.Forms
             this.Busy(null);
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
-            int timer_seconds = 0;
+            int timer_ticks = 0;
             timer.Tick += (s, e) =>
             {
                 // This timer polls every 200 ms until the server's game list is there, at most 30
-                // ticks; it is disabled after merging, or after the last try. timer_seconds counts
+                // ticks; it is disabled after merging, or after the last try. timer_ticks counts
                 // ticks, not seconds.
-                if (timer_seconds < 30 && this.intelligent.SrcGameList != null && this.intelligent.SrcGameList.Games.Count > 0)
+                if (timer_ticks < 30 && this.intelligent.SrcGameList != null && this.intelligent.SrcGameList.Games.Count > 0)
                 {
                     //从当前用户支持的游戏列表中获取出清单游戏列表
                     var fgames = this.intelligent.SrcGameList.Games.FindAll(o => { return o.flag != null && o.flag.Contains("1"); });
@@ -520,7 +520,7 @@ namespace ZennoTor.Forms
                     timer.Enabled = false;
                     this.UnBusy();
                 }
-                else if (timer_seconds >= 30)
+                else if (timer_ticks >= 30)
                 {
                     //结束状态界面
                     this.UnBusy();
@@ -528,7 +528,7 @@ namespace ZennoTor.Forms
                     timer.Enabled = false;
                     this.log.Put("从服务端加载游戏列表失败，本次将不再加载新游戏", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
                 }
-                timer_seconds++;
+                timer_ticks++;
             };
             timer.Start();
             //鼠标滑过提示语切换
