@@ -216,8 +216,8 @@ namespace ZennoTor.Forms.Sub
                 // leaves that row's delay and loss blank.
                 if (Pth.Result.Count == 0) return;
                 HostInfo curHI = (HostInfo)sender;
-                double sum_m = 0;
-                double sum_l = 0;
+                double avg_delay = 0;
+                double avg_lost = 0;
                 long delay_sum = 0;
                 int lost_sum = 0;
                 foreach (var x in Pth.Result)
@@ -228,15 +228,15 @@ namespace ZennoTor.Forms.Sub
                 // Averages are taken over every pinged host of the zone. For example, round trips
                 // of 40 and 60 ms with one of the two hosts lost give a delay of 50 and a loss of
                 // 0.5.
-                sum_m = delay_sum * 1.0 / Pth.Result.Count;
-                sum_l = lost_sum * 1.0 / Pth.Result.Count;
+                avg_delay = delay_sum * 1.0 / Pth.Result.Count;
+                avg_lost = lost_sum * 1.0 / Pth.Result.Count;
                 // The row has to be read from Tag before Tag is replaced with the ZoneInfo below.
                 DSkinGridListRow curRow = curHI.Tag as DSkinGridListRow;
                 ZoneInfo curZi = curRow.RowData as ZoneInfo;
-                curZi.delay = (int)sum_m;
+                curZi.delay = (int)avg_delay;
                 // Loss is shown as a whole percentage of the mean rounded to two places, so 0.5
                 // becomes "50%".
-                curZi.lost = (int)(Math.Round(sum_l, 2) * 100) + "%";
+                curZi.lost = (int)(Math.Round(avg_lost, 2) * 100) + "%";
                 curHI.Tag = curZi;
                 // Cell indexes follow the designer column order: 0 is the zone name, 1 the delay,
                 // 2 the loss and 3 the hidden zid. Reordering the columns breaks this and the zid
