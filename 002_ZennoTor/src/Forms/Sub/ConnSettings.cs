@@ -153,9 +153,7 @@ namespace ZennoTor.Forms.Sub
                     {
                         // Every tag other than "AUTO" must be a ConnProtocol name, or Enum.Parse
                         // throws. Only the protocols listed in subFlag stay enabled.
-                        object conn_Enum = Enum.Parse(typeof(ConnProtocol), s_tag);
-
-                        if (subFlag.Contains((ConnProtocol)conn_Enum))
+                        if (subFlag.Contains((ConnProtocol)Enum.Parse(typeof(ConnProtocol), s_tag)))
                             item.Enabled = true;
                         else item.Enabled = false;
                     }
