@@ -148,8 +148,7 @@ namespace ZennoTor.Forms.Sub
                 if (this.CurParent.GetType() == typeof(MainForm))
                 {
                     MainForm frm = this.CurParent as MainForm;
-                    var obj = (sender as Sk.ListItemButton).Tag;
-                    var g = (GameBtnInfo)obj;
+                    var g = (GameBtnInfo)(sender as Sk.ListItemButton).Tag;
                     frm.AddGame(g);
                 }
             }
