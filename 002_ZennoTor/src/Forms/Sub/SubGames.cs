@@ -181,16 +181,16 @@ namespace ZennoTor.Forms.Sub
             return games;
         }
 
-        private bool like(string gNamePY, string keyword)
+        private bool like(string name, string keyword)
         {
             // Matching ignores case. An empty name never matches.
-            if (string.IsNullOrEmpty(gNamePY))
+            if (string.IsNullOrEmpty(name))
                 return false;
 
             if (string.IsNullOrEmpty(keyword))
                 return true;
 
-            if (gNamePY.ToUpper().Contains(keyword.ToUpper()))
+            if (name.ToUpper().Contains(keyword.ToUpper()))
                 return true;
                 
             return false;
