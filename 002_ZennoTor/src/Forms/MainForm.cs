@@ -850,10 +850,10 @@ namespace ZennoTor.Forms
             bool mustChangeNode = m_changeNodeConn;
             m_changeNodeConn = false;
             //杀死Rasphone.exe进程
-            Process[] bw = Process.GetProcessesByName("rasphone");
-            if (bw != null && bw.Length > 0)
+            Process[] rasphones = Process.GetProcessesByName("rasphone");
+            if (rasphones != null && rasphones.Length > 0)
             {
-                foreach (var b in bw)
+                foreach (var b in rasphones)
                 {
                     try
                     {
