@@ -179,7 +179,6 @@ namespace ZennoTor.Forms.Sub
             {
                 if (gdv.SelectedItem != null)
                 {
-                    ListItemServerNodeTemplate v = gdv.SelectedItem as ListItemServerNodeTemplate;
                     GridDataSourceEntity gds = (gdv.SelectedItem as ListItemServerNodeTemplate).RowData as GridDataSourceEntity;
                     List<string> supportTypes = gds.ServerInfoEntity.SupportPro;
                     cmbConnMode.Items.Clear();
@@ -354,7 +353,6 @@ namespace ZennoTor.Forms.Sub
         {
             if (gdv.SelectedItem != null)
             {
-                ListItemServerNodeTemplate v = gdv.SelectedItem as ListItemServerNodeTemplate;
                 GridDataSourceEntity gds = (gdv.SelectedItem as ListItemServerNodeTemplate).RowData as GridDataSourceEntity;
                 // Every selection change stores the chosen node in the shared cache, rebuilds the
                 // protocol list for that node, and refreshes the main window's info panel.
