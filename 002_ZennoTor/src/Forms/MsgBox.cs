@@ -193,9 +193,9 @@ namespace ZennoTor.Forms
         // Counts wrapped lines from the single-line width. For a 1000 px string and a 400 px
         // width, 1000 % 400 = 200, so 2 + 1 = 3 lines of height. The returned width is the wrap
         // width, 400.
-        float width2 = sW % width;
+        float lastLineWidth = sW % width;
         int rtNum = 1;
-        if (width2 == 0)//整除
+        if (lastLineWidth == 0)//整除
         {
           rtNum = (int)sW / width;
         }
