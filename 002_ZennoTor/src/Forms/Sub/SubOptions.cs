@@ -58,15 +58,15 @@ namespace ZennoTor.Forms.Sub
                 chkAutoLogin.Checked = false;
             //启动加速长路由
 
-            Core.Config.item item2;
+            Core.Config.item ispItem;
             // The user config wins. The app config is read only when the user has no entry, and
             // with neither entry the box stays unchecked.
             Boolean LongRoute = false;
             Core.Config.item islongroute = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s6842);
             if (islongroute == null)
             {
-                Core.Config.item item3 = Program.appCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s6824, Core.Handler.Gateway.Ymgr.Strs.s6842);
-                if (item3 != null) LongRoute = Convert.ToBoolean(item3.strvalue);
+                Core.Config.item appLongRoute = Program.appCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s6824, Core.Handler.Gateway.Ymgr.Strs.s6842);
+                if (appLongRoute != null) LongRoute = Convert.ToBoolean(appLongRoute.strvalue);
             }
             else
             {
@@ -75,10 +75,10 @@ namespace ZennoTor.Forms.Sub
             chkLongRoute.Checked = LongRoute;
 
             //运营商 
-            item2 = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s11094);
+            ispItem = Program.userCfg.GetItem(Core.Handler.Gateway.Ymgr.Strs.s11084, Core.Handler.Gateway.Ymgr.Strs.s11094);
             // With no stored provider, detection runs in the background. Until it returns, the
             // designer default of the first radio button stays checked.
-            if (item2 == null)
+            if (ispItem == null)
             {
                 AsyncInvoke(TestISP, null);
             }
@@ -87,20 +87,20 @@ namespace ZennoTor.Forms.Sub
 
                 // Each radio button is set on its own. For "350" only radISP_ChinaUnicom ends up
                 // checked, and an unknown code leaves all four unchecked.
-                if (item2.strvalue == "349")
+                if (ispItem.strvalue == "349")
                     radIPS_ChinaTelecom.Checked = true;
                 else
                     radIPS_ChinaTelecom.Checked = false;
-                if (item2.strvalue == "351")
+                if (ispItem.strvalue == "351")
                     radISP_ChinaMobile.Checked = true;
                 else
                     radISP_ChinaMobile.Checked = false;
 
-                if (item2.strvalue == "350")
+                if (ispItem.strvalue == "350")
                     radISP_ChinaUnicom.Checked = true;
                 else
                     radISP_ChinaUnicom.Checked = false;
-                if (item2.strvalue == "355")
+                if (ispItem.strvalue == "355")
                     radISP_Other.Checked = true;
                 else
                     radISP_Other.Checked = false;
