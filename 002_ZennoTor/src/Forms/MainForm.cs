@@ -469,13 +469,13 @@ namespace ZennoTor.Forms
             this.Busy(null);
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
-            int timer_seconds = 0;
+            int timer_ticks = 0;
             timer.Tick += (s, e) =>
             {
                 // This timer polls every 200 ms until the server's game list is there, at most 30
-                // ticks; it is disabled after merging, or after the last try. timer_seconds counts
+                // ticks; it is disabled after merging, or after the last try. timer_ticks counts
                 // ticks, not seconds.
-                if (timer_seconds < 30 && this.intelligent.SrcGameList != null && this.intelligent.SrcGameList.Games.Count > 0)
+                if (timer_ticks < 30 && this.intelligent.SrcGameList != null && this.intelligent.SrcGameList.Games.Count > 0)
                 {
                     //从当前用户支持的游戏列表中获取出清单游戏列表
                     var fgames = this.intelligent.SrcGameList.Games.FindAll(o => { return o.flag != null && o.flag.Contains("1"); });
@@ -520,7 +520,7 @@ namespace ZennoTor.Forms
                     timer.Enabled = false;
                     this.UnBusy();
                 }
-                else if (timer_seconds >= 30)
+                else if (timer_ticks >= 30)
                 {
                     //结束状态界面
                     this.UnBusy();
@@ -528,7 +528,7 @@ namespace ZennoTor.Forms
                     timer.Enabled = false;
                     this.log.Put("从服务端加载游戏列表失败，本次将不再加载新游戏", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
                 }
-                timer_seconds++;
+                timer_ticks++;
             };
             timer.Start();
             //鼠标滑过提示语切换
@@ -850,10 +850,10 @@ namespace ZennoTor.Forms
             bool mustChangeNode = m_changeNodeConn;
             m_changeNodeConn = false;
             //杀死Rasphone.exe进程
-            Process[] bw = Process.GetProcessesByName("rasphone");
-            if (bw != null && bw.Length > 0)
+            Process[] rasphones = Process.GetProcessesByName("rasphone");
+            if (rasphones != null && rasphones.Length > 0)
             {
-                foreach (var b in bw)
+                foreach (var b in rasphones)
                 {
                     try
                     {
@@ -1540,20 +1540,20 @@ namespace ZennoTor.Forms
             // This is the per-protocol limit, in one-second ticks, before a stalled dial or
             // hang-up is forced to finish. TUN and PPTP allow 7, L2TP 15 and SSTP 30, and any
             // other mode keeps the default of 7.
-            int hartSeconds = 7;
+            int timeoutSeconds = 7;
             switch (intelligent.CurConnMode)
             {
                 case ConnProtocol.TUN:
-                    hartSeconds = 7;
+                    timeoutSeconds = 7;
                     break;
                 case ConnProtocol.PPTP:
-                    hartSeconds = 7;
+                    timeoutSeconds = 7;
                     break;
                 case ConnProtocol.L2TP:
-                    hartSeconds = 15;
+                    timeoutSeconds = 15;
                     break;
                 case ConnProtocol.SSTP:
-                    hartSeconds = 30;
+                    timeoutSeconds = 30;
                     break;
             }
             // The countdown only advances while the dial state message stays the same as when the
@@ -1565,20 +1565,20 @@ namespace ZennoTor.Forms
                 // This shows the seconds left. For SSTP the label counts 29, 28 … 0, then -1, and
                 // the check below fires on the 31st unchanged tick, because the test is strictly
                 // greater than the limit.
-                this.labTimes.Text = (hartSeconds - dialStateChecktimerSecond).ToString();
+                this.labTimes.Text = (timeoutSeconds - dialStateChecktimerSecond).ToString();
             }
 
             // A timeout while waiting for the connection redials ("redial"). A timeout while
             // hanging up ends it as cancelled ("abort"), calls disconnect again and returns the UI
             // to the idle state.
-            if (curSpeedUIState == "wgspeed" && dialStateChecktimerSecond > hartSeconds)
+            if (curSpeedUIState == "wgspeed" && dialStateChecktimerSecond > timeoutSeconds)
             {
                 //连接成功前超时
                 log.Put("连接加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);
                 intelligent.ActiveDialComplete("redial");
                 dialStateChecktimerSecond = 0;
             }
-            else if (curSpeedUIState == "cspeed" && dialStateChecktimerSecond > hartSeconds)
+            else if (curSpeedUIState == "cspeed" && dialStateChecktimerSecond > timeoutSeconds)
             {
                 //断开连接过程超时
                 log.Put("断开加速线路超时", Core.Common.Constant.TaskLogName, null, Core.Log.LogLevel.Info);

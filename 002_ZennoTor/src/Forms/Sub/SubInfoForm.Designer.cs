@@ -38,19 +38,19 @@ namespace ZennoTor.Forms.Sub
 			if (this.Params["gameId"] != null)
 			{
 				this.gameid = this.Params["gameId"] as string;
-				string itemStringValue = Program.appCfg.GetItemStringValue("Server", "NoticeServer");
-				string itemStringValue2 = Program.appCfg.GetItemStringValue("Server", "NoticeWebPath");
-				if (!string.IsNullOrEmpty(itemStringValue) && !string.IsNullOrEmpty(itemStringValue2))
+				string noticeServer = Program.appCfg.GetItemStringValue("Server", "NoticeServer");
+				string noticeWebPath = Program.appCfg.GetItemStringValue("Server", "NoticeWebPath");
+				if (!string.IsNullOrEmpty(noticeServer) && !string.IsNullOrEmpty(noticeWebPath))
 				{
-					string url = Core.Common.Utility.CombinURL(itemStringValue, itemStringValue2);
-					var dictionary = new Dictionary<string, string>
+					string url = Core.Common.Utility.CombinURL(noticeServer, noticeWebPath);
+					var urlparams = new Dictionary<string, string>
 					{
 						{
 							"gameId",
 							this.gameid
 						}
 					};
-					url = Core.Common.Utility.AddUrlParams(url, dictionary);
+					url = Core.Common.Utility.AddUrlParams(url, urlparams);
 					base.Busy(null);
 					this.dSkinBrowser1.Url = url;
 				}
@@ -62,22 +62,19 @@ namespace ZennoTor.Forms.Sub
 			JsValue jsValue = new JsValue(f, 0);
 			if (jsValue != null)
 			{
-				Uri uri = new Uri(SubInfoForm.curUrl);
-				string text = "";
-				Uri uri2 = null;
+				Uri pageUri = new Uri(SubInfoForm.curUrl);
+				Uri uri = null;
 				try
 				{
-					uri2 = new Uri(jsValue.ToString());
-					text = uri2.AbsoluteUri;
+					uri = new Uri(jsValue.ToString());
 				}
 				catch
 				{
-					uri2 = new Uri(uri, jsValue.ToString());
-					text = uri2.AbsoluteUri;
+					uri = new Uri(pageUri, jsValue.ToString());
 				}
-				if (uri2.Scheme == Uri.UriSchemeHttp || uri2.Scheme == Uri.UriSchemeHttps)
+				if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
 				{
-					Core.Common.Utility.OpenUrl(text);
+					Core.Common.Utility.OpenUrl(uri.AbsoluteUri);
 				}
 			}
 			return JsValue.JsTrue();
