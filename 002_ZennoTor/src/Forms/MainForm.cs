@@ -1518,7 +1518,7 @@ namespace ZennoTor.Forms
         int changeStateTimerSecond = 0;//连接等待计时（秒）
         private void changeStateTimer_Tick(object sender, EventArgs e)
         {
-            // The counter is reset to 0 here, but line 1436 still runs on this tick, so it is left
+            // The counter is reset to 0 here, but the increment below still runs on this tick, so it is left
             // at 1. The first run after start-up flips "lspeed" to "wgspeed" on the fourth
             // one-second tick, and later runs flip it on the third.
             if (changeStateTimerSecond >= 3)
